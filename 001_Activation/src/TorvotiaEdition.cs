@@ -1,0 +1,26 @@
+using System.Windows;
+
+using System.Runtime;
+
+using CommonTypes;
+using Communication;
+using System.ComponentModel;
+
+namespace Activation
+{
+    [TypeConverter(typeof(EnumDisplayNameConverter))]
+    public enum TorvotiaEdition
+    {
+        /// <summary>
+        /// エディション1
+        /// </summary>
+        [EnumDisplayName(@"torvotia")]
+        torvotia,
+        /// <summary>
+        /// エディション2
+        /// </summary>
+        [EnumDisplayName(@"torvotia-ex")]
+        urizoex
+    }
+
+}

@@ -1,0 +1,7 @@
+namespace CommonTypes
+{
+    public interface IPageView
+    {
+        void preparePageView();
+    }
+}

@@ -1,0 +1,5 @@
+using CL = CommonTypes;
+
+namespace Data
+{
+}

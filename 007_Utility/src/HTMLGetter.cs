@@ -1,0 +1,7 @@
+namespace Utility
+{
+    /// <summary>
+    /// HTMLGetterのイベントハンドラ
+    /// </summary>
+    public delegate void HTMLGetterEventHandler(object o, HTMLGetterEventArgs e);
+}

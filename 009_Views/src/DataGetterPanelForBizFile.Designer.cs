@@ -1,0 +1,30 @@
+namespace Views
+{
+    partial class DataGetterPanelForBizFile
+    {
+        private System.ComponentModel.IContainer components = null;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.SuspendLayout();
+            // 
+            // DataGetterPanelForBizFile
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.Name = "DataGetterPanelForBizFile";
+            this.Size = new System.Drawing.Size(492, 513);
+            this.ResumeLayout(false);
+
+        }
+    }
+}

@@ -1,0 +1,26 @@
+namespace Views
+{
+	partial class DataGetterPanelForFromANavi
+	{
+		private System.ComponentModel.IContainer components = null;
+
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing && (components != null))
+			{
+				components.Dispose();
+			}
+			base.Dispose(disposing);
+		}
+
+		private void InitializeComponent()
+		{
+			this.SuspendLayout();
+			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
+			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+			this.Name = "DataGetterPanelForFromANavi";
+			this.Size = new System.Drawing.Size(492, 513);
+			this.ResumeLayout(false);
+		}
+	}
+}

@@ -1,0 +1,70 @@
+using System.Collections.Generic;
+using System.Windows.Forms;
+using CommonTypes;
+using DataGetter;
+using Utility;
+
+namespace Views
+{
+    public partial class DataGetterPanelForHotpepperBeauty : DataGetterPanelBaseAddress
+    {
+        public override SourceWebSite targetSite
+        {
+            get { return SourceWebSite.hotpepper_beauty; }
+        }
+
+        public List<TreeNode> selectedAddressNodes
+        {
+            // Only checked leaf nodes are used.
+            get { return TreeNodeUtl.getCheckedBottomNode(tree1.Nodes); }
+        }
+
+
+        public DataGetterPanelForHotpepperBeauty()
+        {
+            InitializeComponent();
+            tree1.checkSubNodeAfterCheck = true;
+        }
+
+
+
+        /// <summary>
+        /// Only region data is fetched here. Other types do nothing.
+        /// </summary>
+        protected override void getTreeData(DataType type)
+        {
+            switch (type)
+            {
+                case DataType.地域条件:
+                    {
+                        var data = new DataRequestHotpepperBeauty(this.blockPanelGettingTree1, this, DataType.地域条件)
+                                       {
+                                           unableControlOnProcess = this.btnGetTree1,
+                                           visibleControlOnProcess = this.blockPanelGettingTree1
+                                       };
+                        DataGetAgent.instance.enqueueDataRequest(data);
+                    }
+                    break;
+            }
+        }
+
+        protected override bool onDataGetButtonClicked()
+        {
+            // With nothing checked, no request is queued and true is returned.
+            foreach (TreeNode node in this.selectedAddressNodes)
+            {
+                // Nodes without a Tag are skipped. The Tag must be a string, because it is cast
+                // and passed as the id, with the node text as the name.
+                if (node.Tag != null)
+                {
+                    // The first refused request ends the loop with false. Earlier requests stay
+                    // queued.
+                    if (!DataGetAgent.instance.enqueueDataRequest(
+                        new DataRequestHotpepperBeauty(this, DataType.本体情報, (string)node.Tag, node.Text)))
+                        return false;
+                }
+            }
+            return true;
+        }
+    }
+}
