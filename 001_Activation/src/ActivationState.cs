@@ -51,7 +51,15 @@ namespace Activation
         /// 社内用
         /// </summary>
         [EnumDisplayName(@"社内ツール使用")]
-        forInternal = 6
+        forInternal = 6,
+        /// <summary>
+        /// 取得数制限なし
+        /// </summary>
+        FreeMode = 7,
+        /// <summary>
+        /// 有効化失敗
+        /// </summary>
+        InvalidUser = 8
         #endregion
     }
 }

@@ -26,7 +26,7 @@ namespace Activation
             {
                 m_activationSate = value;
 
-                CommandPort.sendCommand(CommandName.evtActivationStateChanged);
+                CommandPort.sendCommand(CommandName.eventActivationStateChanged);
 
                 if (activationStateChanged != null)
                     activationStateChanged(this, new EventArgs());

@@ -20,7 +20,11 @@ namespace Activation
         /// エディション2
         /// </summary>
         [EnumDisplayName(@"torvotia-ex")]
-        urizoex
+        urizoex,
+        /// <summary>
+        /// メールアドレスを取らないエディション
+        /// </summary>
+        LIGHTPLUS
     }
 
 }

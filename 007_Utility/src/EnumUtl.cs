@@ -3,13 +3,13 @@ using System.ComponentModel;
 
 namespace Utility
 {
-    public class EnumUtl
+    public static class EnumUtl
     {
         /// <summary>
         /// Uses the type's TypeConverter, so a custom converter on the enum can supply the display
         /// text.
         /// </summary>
-        static public String getDisplayName(Enum value)
+        static public String getDisplayName(this Enum value)
         {
             var converter = TypeDescriptor.GetConverter(value);
             return converter.ConvertToString(value);

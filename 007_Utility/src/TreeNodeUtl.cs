@@ -6,14 +6,14 @@ using System.Windows.Forms;
 
 namespace Utility
 {
-    public class TreeNodeUtl
+    public static class TreeNodeUtl
     {
         #region TreeNode
         /// <summary>
         /// Returns "" when the node is null or not yet attached to a TreeView, because FullPath
         /// needs the owning view's PathSeparator.
         /// </summary>
-        static public String toConditionString(TreeNode tn)
+        static public String toConditionString(this TreeNode tn)
         {
             if (tn == null || tn.TreeView == null)
             {
@@ -149,7 +149,7 @@ namespace Utility
         /// Unlike the bottom-node variants, this includes checked inner nodes as well as checked
         /// leaves, parent before children.
         /// </summary>
-        static public List<TreeNode> getCheckedNode(TreeNodeCollection targetNodes)
+        static public List<TreeNode> getCheckedNode(this TreeNodeCollection targetNodes)
         {
             List<TreeNode> ret = new List<TreeNode>();
             foreach (TreeNode tn in targetNodes)
@@ -198,7 +198,7 @@ namespace Utility
             }
             return ret;
         }
-        static public List<TreeNode> getCheckedBottomNode(TreeNodeCollection targetNodes)
+        static public List<TreeNode> getCheckedBottomNode(this TreeNodeCollection targetNodes)
         {
             List<TreeNode> ret = new List<TreeNode>();
             foreach (TreeNode node in targetNodes)
@@ -217,7 +217,7 @@ namespace Utility
             }
             return ret;
         }
-        static public void checkAllNodes(TreeNodeCollection nodes, bool check)
+        static public void checkAllNodes(this TreeNodeCollection nodes, bool check)
         {
             foreach (TreeNode tn in nodes)
             {

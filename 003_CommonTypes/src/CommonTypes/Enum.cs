@@ -160,6 +160,10 @@ namespace CommonTypes
         [EnumDisplayName("カラメル")]
         Calamel,
         [EnumDisplayName("Yahoo!ショッピング")]
-        YahooShopping
+        YahooShopping,
+        /// <summary>
+        /// 体験版の取得許可数が多いサイト
+        /// </summary>
+        rocket
     }
 }
