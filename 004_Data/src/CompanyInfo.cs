@@ -511,11 +511,10 @@ namespace Data
             {
                 if (m_propertyNames == null)
                 {
-                    // Editions other than LIGHT and LIGHTPLUS throw, so CSV export and header
-                    // building fail for them.
+                    // Editions other than torvotia and LIGHTPLUS throw.
                     switch (DataAPI.instance.activationValues.edition)
                     {
-                        case Activation.TorvotiaEdition.LIGHT:
+                        case Activation.TorvotiaEdition.torvotia:
                             
                             m_propertyNames =
                             new string[] {
@@ -569,8 +568,8 @@ namespace Data
         {
             get
             {
-                // A1 is the starting value, so a record with no sources reports A1.
-                SourceWebSite main = SourceWebSite.A1;
+                // Nothing is the starting value, so a record with no sources reports Nothing.
+                SourceWebSite main = SourceWebSite.Nothing;
 
                 foreach (var s in sourceSites)
                 {

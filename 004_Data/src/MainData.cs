@@ -185,8 +185,7 @@ namespace Data {
 
                 // No usage report is sent in these states.
                 if (DataAPI.instance.activationValues.activateState == Activation.ActivationState.FreeMode
-                    || DataAPI.instance.activationValues.activateState == Activation.ActivationState.Invalid
-                    || DataAPI.instance.activationValues.activateState == Activation.ActivationState.Error) {
+                    || DataAPI.instance.activationValues.activateState == Activation.ActivationState.InvalidUser) {
                 }
                 else {
                     if (withCheck) {

@@ -68,6 +68,10 @@ namespace Data
         {
             sendReport(userName, passWord, ReportLevel.Info, ReportType.None, memo,memoToDB);
         }
+        public void sendReport(string userName, string passWord, ReportLevel level, string memo)
+        {
+            sendReport(userName, passWord, level, memo, false);
+        }
         public void sendReport(string userName, string passWord, ReportLevel level, string memo,bool memoToDB)
         {
             sendReport(userName, passWord, level, ReportType.None,memo,memoToDB);

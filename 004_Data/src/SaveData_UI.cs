@@ -62,7 +62,7 @@ namespace Data
             {
                 if ((value != null) && (value.Count > 0))
                 {
-                    treeNodeDatas.Add(new TreeNodeSaveDeta(SourceWebSite.InsideTrendProject, DataType.Industry, value));
+                    treeNodeDatas.Add(new TreeNodeSaveDeta(SourceWebSite.Itp, DataType.Industry, value));
                 }
             }
         }
@@ -74,7 +74,7 @@ namespace Data
             {
                 if ((value != null) && (value.Count > 0))
                 {
-                    treeNodeDatas.Add(new TreeNodeSaveDeta(SourceWebSite.InsideTrendProject, DataType.Address, value));
+                    treeNodeDatas.Add(new TreeNodeSaveDeta(SourceWebSite.Itp, DataType.Address, value));
                 }
             }
         }
@@ -86,7 +86,7 @@ namespace Data
             {
                 if ((value != null) && (value.Count > 0))
                 {
-                    treeNodeDatas.Add(new TreeNodeSaveDeta(SourceWebSite.AtHomeTelephone, DataType.Address, value));
+                    treeNodeDatas.Add(new TreeNodeSaveDeta(SourceWebSite.AtHome, DataType.Address, value));
                 }
             }
         }
@@ -98,7 +98,7 @@ namespace Data
             {
                 if ((value != null) && (value.Count > 0))
                 {
-                    treeNodeDatas.Add(new TreeNodeSaveDeta(SourceWebSite.HelloWork, DataType.Industry, value));
+                    treeNodeDatas.Add(new TreeNodeSaveDeta(SourceWebSite.Hellowork, DataType.Industry, value));
                 }
             }
         }
@@ -110,7 +110,7 @@ namespace Data
             {
                 if ((value != null) && (value.Count > 0))
                 {
-                    treeNodeDatas.Add(new TreeNodeSaveDeta(SourceWebSite.HelloWork, DataType.Job, value));
+                    treeNodeDatas.Add(new TreeNodeSaveDeta(SourceWebSite.Hellowork, DataType.Job, value));
                 }
             }
         }
@@ -134,7 +134,7 @@ namespace Data
             {
                 if ((value != null) && (value.Count > 0))
                 {
-                    treeNodeDatas.Add(new TreeNodeSaveDeta(SourceWebSite.TownWork, DataType.Address, value));
+                    treeNodeDatas.Add(new TreeNodeSaveDeta(SourceWebSite.Townwork, DataType.Address, value));
                 }
             }
         }
@@ -158,7 +158,7 @@ namespace Data
             {
                 if ((value != null) && (value.Count > 0))
                 {
-                    treeNodeDatas.Add(new TreeNodeSaveDeta(SourceWebSite.Travel, DataType.Address, value));
+                    treeNodeDatas.Add(new TreeNodeSaveDeta(SourceWebSite.RakutenTravel, DataType.Address, value));
                 }
             }
         }

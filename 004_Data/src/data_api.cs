@@ -126,8 +126,8 @@ namespace Data
 		}
 
 		#region 保存関連
-		private SaveData_UI m_saveData_UI;
-		private SaveData_CompanyInfos m_saveData_CompanyInfos;
+		private Data.SaveData_UI m_saveData_UI;
+		private Data.SaveData_CompanyInfos m_saveData_CompanyInfos;
 
 		private System.Runtime.Serialization.Json.DataContractJsonSerializer m_saveDataSerializer_UI;
 		private System.Runtime.Serialization.Json.DataContractJsonSerializer m_saveDataSerializer_CompanyInfos;
@@ -140,11 +140,11 @@ namespace Data
 			m_agentMonitor = monitor;
 			saveFilePaths = new List<string>();
 
-			m_saveData_UI = new SaveData_UI();
-			m_saveData_CompanyInfos = new SaveData_CompanyInfos();
+			m_saveData_UI = new Data.SaveData_UI();
+			m_saveData_CompanyInfos = new Data.SaveData_CompanyInfos();
 
-			m_saveDataSerializer_UI = new System.Runtime.Serialization.Json.DataContractJsonSerializer(typeof(SaveData_UI));
-			m_saveDataSerializer_CompanyInfos = new System.Runtime.Serialization.Json.DataContractJsonSerializer(typeof(SaveData_CompanyInfos));
+			m_saveDataSerializer_UI = new System.Runtime.Serialization.Json.DataContractJsonSerializer(typeof(Data.SaveData_UI));
+			m_saveDataSerializer_CompanyInfos = new System.Runtime.Serialization.Json.DataContractJsonSerializer(typeof(Data.SaveData_CompanyInfos));
 
 			reportSender = new ReportSender(appDefines.reportApiUrl);
 			dataGetResultCollection = new DataGetResultCollection(appDefines.saveResultFileName);
@@ -254,7 +254,7 @@ namespace Data
 
 			using (var fs = System.IO.File.Open(path, System.IO.FileMode.Open))
 			{
-				m_saveData_UI = (SaveData_UI)m_saveDataSerializer_UI.ReadObject(fs);
+				m_saveData_UI = (Data.SaveData_UI)m_saveDataSerializer_UI.ReadObject(fs);
 			}
 		}
 
@@ -595,8 +595,8 @@ namespace Data
 			{
 				switch (DataAPI.instance.activationValues.edition)
 				{
-					case TorvotiaEdition.EDITION_NORMAL: templateFilePath += @"datalist_template_free.xls"; break;
-					case TorvotiaEdition.EDITION_EX: templateFilePath += @"datalist_template_free_urizoex.xls"; break;
+					case TorvotiaEdition.torvotia: templateFilePath += @"datalist_template_free.xls"; break;
+					case TorvotiaEdition.urizoex: templateFilePath += @"datalist_template_free_urizoex.xls"; break;
 					
 					default: templateFilePath += @"datalist_template_free.xls"; break;
 				}
@@ -793,7 +793,7 @@ namespace Data
 				CompanyInfo.withMakeUniform = false;
 				using (var fs = System.IO.File.Open(path, System.IO.FileMode.Open))
 				{
-					m_saveData_CompanyInfos = (SaveData_CompanyInfos)m_saveDataSerializer_CompanyInfos.ReadObject(fs);
+					m_saveData_CompanyInfos = (Data.SaveData_CompanyInfos)m_saveDataSerializer_CompanyInfos.ReadObject(fs);
 				}
 			}
 			finally

@@ -1,0 +1,58 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using Activation;
+using CommonTypes;
+using Data;
+using Utility;
+
+// Mono's WinForms crashes when controls are made on several test threads at once, and the
+// program's singletons are shared, so the tests run one at a time.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Tests
+{
+    /// <summary>
+    /// Builds the program's singletons once, as the start does, in a temporary data folder and
+    /// under a fresh registry key, past the activation dialog.
+    /// </summary>
+    public static class TestEnv
+    {
+        class TestAppDefines : AppDefinesBase
+        {
+            public TestAppDefines() : base(Guid.NewGuid().ToString()) { }
+            public override string dataFolderHome { get { return folder + "\\"; } }
+            // Nothing listens on the discard port, so a report is refused at once.
+            public override string reportApiUrl { get { return "http://127.0.0.1:9/"; } }
+        }
+
+        class LogMonitor : IAgentMonitor
+        {
+            public void outputLog(string txt) { logs.Add(txt); }
+            public void setProgress(SourceWebSite site, ProgressInfo info) { }
+        }
+
+        public static readonly string folder = Path.Combine(Path.GetTempPath(), "cic_tests_" + Guid.NewGuid().ToString("N"));
+        public static readonly List<string> logs = new List<string>();
+        static readonly object s_lock = new object();
+
+        public static DataAPI init()
+        {
+            lock (s_lock)
+            {
+                if (DataAPI.instance == null)
+                {
+                    Directory.CreateDirectory(folder);
+                    var appDefines = new TestAppDefines();
+                    var activation = new ActivationValuesTest(new RegistryUtl(appDefines.appGUID));
+                    // The activation dialog stores the user before anything else is written.
+                    activation.userName = "user@example.com";
+                    activation.activateState = ActivationState.standard;
+                    MainData.init(appDefines);
+                    new DataAPI(activation, appDefines, MainData.instance, new LogMonitor());
+                }
+                return DataAPI.instance;
+            }
+        }
+    }
+}
