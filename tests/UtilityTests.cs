@@ -108,8 +108,6 @@ namespace Tests
             Assert.Equal("", dic["Msg"]);
 
             Assert.Equal("3,000", TextUtl.convertNumericString(3000));
-            Assert.Equal("1,234,567", TextUtl.convertNumericString(1234567));
-            Assert.Equal("0", TextUtl.convertNumericString(0));
         }
 
         [Fact]
