@@ -21,6 +21,7 @@ namespace Data
         DataGet,
         DataGetAllEnd,/*取得終了*/
         InfoCountShown,
+        Logic,/*想定外のページ・処理*/
     }
     public class ReportSender
     {

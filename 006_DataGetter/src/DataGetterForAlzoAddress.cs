@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using HtmlDocument;
 using Utility;
 using Views;
-using Database;
 using Data;
 
 namespace DataGetter

@@ -35,7 +35,7 @@ namespace DataGetter
             get
             {
                 // This value picks the source site that the shared base class works with.
-                return CommonTypes.SourceWebSite.AnKaisaiArea;
+                return CommonTypes.SourceWebSite.AnArea;
             }
         }
     }

@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using HtmlDocument;
 using Utility;
-using Database;
 using CommonTypes;
 using Data;
 
@@ -18,7 +17,7 @@ namespace DataGetter
         protected override SourceWebSite site
         {
             // This getter reports its site as WorkpotRegular.
-            get { return SourceWebSite.WorkpotRegular; }
+            get { return SourceWebSite.AnRegular; }
         }
         /// <summary>
         /// 生成済みのインスタンスを返す。

@@ -22,7 +22,7 @@ namespace DataGetter
         {
             get
             {
-                return SourceWebSite.AN_SELECT;
+                return SourceWebSite.AnSelect;
             }
         }
 

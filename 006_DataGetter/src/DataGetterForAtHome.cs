@@ -4,7 +4,6 @@ using Data;
 using Utility;
 using System.Text.RegularExpressions;
 using HtmlDocument;
-using CommonTypes.CommonAction;
 
 namespace DataGetter
 {

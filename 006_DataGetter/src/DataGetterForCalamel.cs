@@ -18,7 +18,7 @@ namespace DataGetter
         /// Every CompanyInfo built here is tagged with this site value too, so keep the two in
         /// step.
         /// </summary>
-        protected override CommonTypes.SourceWebSite site { get { return CommonTypes.SourceWebSite.CompanyOfCarameru; } }
+        protected override CommonTypes.SourceWebSite site { get { return CommonTypes.SourceWebSite.Calamel; } }
 
         /// <summary>
         /// Lazily created, unsynchronised singleton, so first access from two threads at once could
@@ -185,7 +185,7 @@ namespace DataGetter
             }
 
             url2 = url2 + "?mode=sk"; //詳細情報ページのアドレス
-            Data.CompanyInfo info = new Data.CompanyInfo(CommonTypes.SourceWebSite.CompanyOfCarameru);
+            Data.CompanyInfo info = new Data.CompanyInfo(CommonTypes.SourceWebSite.Calamel);
             info.name = name;
             parseDetailInfoPage(info, url2);
         }

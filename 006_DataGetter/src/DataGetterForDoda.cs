@@ -226,7 +226,7 @@ namespace DataGetter
                 }
                 else
                 {
-                    DataAPI.instance.sendReport(ReportLevel.kWarning, ReportType.kError, "UniqueID取得失敗:" + url, false);
+                    DataAPI.instance.sendReport(ReportLevel.Warning, ReportType.Logic, "UniqueID取得失敗:" + url, false);
                 }
             }
 

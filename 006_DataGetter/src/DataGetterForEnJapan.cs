@@ -6,7 +6,6 @@ using Data;
 using Utility;
 using HtmlDocument;
 using System.Text.RegularExpressions;
-using CommonTypes.CommonAction;
 using System.Linq;
 
 namespace DataGetter
@@ -19,7 +18,7 @@ namespace DataGetter
 	{
 		protected override CommonTypes.SourceWebSite site
 		{
-			get { return CommonTypes.SourceWebSite.EnJapan; }
+			get { return CommonTypes.SourceWebSite.Create; }
 		}
 
 		private static DataGetterForCreate m_instance;

@@ -5,7 +5,6 @@ using System.Text.RegularExpressions;
 using CommonTypes;
 using Data;
 using HtmlDocument;
-using HtmlParser;
 using Utility;
 using System.Windows.Forms;
 

@@ -32,7 +32,7 @@ namespace DataGetter
         {
             get
             {
-                return SourceWebSite.JapanFindJob;
+                return SourceWebSite.FindJob;
             }
         }
 

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows.Forms;
 using Data;
 using CommonTypes;
-using DataAPI;
 using HtmlDocument;
 using Utility;
 

@@ -28,7 +28,7 @@ namespace DataGetter
         return m_instance;
       }
     }
-    protected override SourceWebSite site { get { return SourceWebSite.fooMoo; } }
+    protected override SourceWebSite site { get { return SourceWebSite.FooMoo; } }
 
     Dictionary<string, string> m_postData;
     int m_allTaskNum;
@@ -119,7 +119,7 @@ namespace DataGetter
       {
         lstPart = HTMLParser.triming(html, "<div class=\"locator detailInfo\">", "<!-- /shopNav -->");
       }
-      CompanyInfo ret = new CompanyInfo(SourceWebSite.fooMoo);
+      CompanyInfo ret = new CompanyInfo(SourceWebSite.FooMoo);
 
       ret.name = HTMLParser.capture1(lstPart, @"<th>店名</th>[^<]*?<td>(.+?)</td>", RegexOptions.IgnoreCase | RegexOptions.Singleline); 
       ret.address = HTMLParser.capture1(lstPart, @"<th>住所</th>.*?<address>(.+?)</address>", RegexOptions.IgnoreCase | RegexOptions.Singleline);

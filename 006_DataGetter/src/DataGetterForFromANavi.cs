@@ -30,7 +30,7 @@ namespace DataGetter
 
 		protected override CommonTypes.SourceWebSite site
 		{
-			get { return CommonTypes.SourceWebSite.fromANAVI; }
+			get { return CommonTypes.SourceWebSite.FromANavi; }
 		}
 
 		#region HTML取得処理をオーバーライドする
@@ -237,7 +237,7 @@ namespace DataGetter
 				return;
 			}
 
-			CompanyInfo info = new CompanyInfo( CommonTypes.SourceWebSite.fromANAVI );
+			CompanyInfo info = new CompanyInfo( CommonTypes.SourceWebSite.FromANavi );
 
 			//会社情報取得
 			string html	= htmlGetter.getHTML( url , "SJIS" );

@@ -33,7 +33,7 @@ namespace DataGetter
 
 		protected override CommonTypes.SourceWebSite site
 		{
-			get { return CommonTypes.SourceWebSite.gooSchool; }
+			get { return CommonTypes.SourceWebSite.VeeSchool; }
 		}
 
 		#region 会社情報を取得する
@@ -108,7 +108,7 @@ namespace DataGetter
 					string url = HTMLParser.getAbsoluteURL(kBaseUrl, nameMatch.Groups[1].Value);
 					string name = nameMatch.Groups[2].Value;
 
-					CompanyInfo info = new CompanyInfo(CommonTypes.SourceWebSite.gooSchool);
+					CompanyInfo info = new CompanyInfo(CommonTypes.SourceWebSite.VeeSchool);
 					info.name = name;
 					info.zipCode = zipCode;
 

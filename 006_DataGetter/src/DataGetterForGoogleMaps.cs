@@ -25,7 +25,7 @@ namespace DataGetter
 
 		protected override SourceWebSite site
 		{
-			get { return SourceWebSite.GooGleMaps; }
+			get { return SourceWebSite.GoogleMaps; }
 		}
 
 		public static DataGetterForGoogleMaps instance
@@ -242,7 +242,7 @@ namespace DataGetter
 				return;
 			}
 
-			CompanyInfo info = new CompanyInfo(SourceWebSite.GooGleMaps);
+			CompanyInfo info = new CompanyInfo(SourceWebSite.GoogleMaps);
 
 			{
 				info.name = div.searchTag("span", "class", "pp-place-title").innerPlainText;
@@ -283,7 +283,7 @@ namespace DataGetter
 			string html = htmlGetter.getHTML(url, "UTF-8");
 
 			HtmlDom html2 = new HtmlDom(html);
-			CompanyInfo info = new CompanyInfo(SourceWebSite.GooGleMaps);
+			CompanyInfo info = new CompanyInfo(SourceWebSite.GoogleMaps);
 			{
 				html2.searchTag("div", "id", "pp-headline-details");
 				info.name = html2.searchTag("div", "class", "Te jc l-Tg").searchTag("a").innerPlainText;

@@ -34,7 +34,7 @@ namespace DataGetter
         #endregion
 
         #region Properties
-        protected override SourceWebSite site { get { return SourceWebSite.mhlw; } }
+        protected override SourceWebSite site { get { return SourceWebSite.Hellowork; } }
         #endregion
 
         #region Variables
@@ -273,7 +273,7 @@ namespace DataGetter
             string html = htmlGetter.getHTML(url, "UTF-8", "https://www.hellowork.go.jp/servicef/B01050.do");
 
             HtmlDom dom = new HtmlDom(html);
-            CompanyInfo comp = new CompanyInfo(SourceWebSite.mhlw);
+            CompanyInfo comp = new CompanyInfo(SourceWebSite.Hellowork);
             foreach (Tag trTag in dom.searchTags("tr"))
             {
                 string title = trTag.searchTag("th").innerPlainText;

@@ -17,7 +17,7 @@ namespace DataGetter
     {
         protected override SourceWebSite site
         {
-            get { return SourceWebSite.HotpepperB; }
+            get { return SourceWebSite.HotpepperBeauty; }
         }
 
         private static DataGetterForHotpepperBeauty m_instance;

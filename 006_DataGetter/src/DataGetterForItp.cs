@@ -14,7 +14,7 @@ namespace DataGetter
     /// </summary>
     public class DataGetterForItp : DataGetterBaseForCompanyInfo
     {
-        protected override CommonTypes.SourceWebSite site { get { return CommonTypes.SourceWebSite.ItownPage; } }
+        protected override CommonTypes.SourceWebSite site { get { return CommonTypes.SourceWebSite.Itp; } }
 
         /// <summary>
         /// The search URLs ask for 50 rows per page to match this value.

@@ -5,7 +5,6 @@ using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Data;
 using CommonTypes;
-using DataAPI;
 using Utility;
 using HtmlDocument;
 
@@ -35,7 +34,7 @@ namespace DataGetter
         {
             get
             {
-                return SourceWebSite.JapanJobSense;
+                return SourceWebSite.JobSense;
             }
         }
 

@@ -3,7 +3,6 @@ using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Data;
 using CommonTypes;
-using DataAPI;
 using Utility;
 using HtmlDocument;
 

@@ -29,7 +29,7 @@ namespace DataGetter
         {
             get
             {
-                return SourceWebSite.MY_NABI_BAITO;
+                return SourceWebSite.MyNaviBaito;
             }
         }
 
@@ -198,7 +198,7 @@ namespace DataGetter
             string html = htmlGetter.getHTML(url, "UTF-8");
 
             // 取得先
-            CompanyInfo info = new CompanyInfo(SourceWebSite.MY_NABI_BAITO);
+            CompanyInfo info = new CompanyInfo(SourceWebSite.MyNaviBaito);
             info.srcUrl = url;
 
             // 日付

@@ -21,7 +21,7 @@ namespace DataGetter
 
 		protected override SourceWebSite site
 		{
-			get { return SourceWebSite.RakutenOpenRank; }
+			get { return SourceWebSite.Rakuten; }
 		}
 
 		public static DataGetterForRakuten instance
@@ -142,7 +142,7 @@ namespace DataGetter
 			string html = htmlGetter.getHTML(shopURL, "EUC-JP");
 
 			HtmlDom html2 = new HtmlDom(html);
-			CompanyInfo info = new CompanyInfo(SourceWebSite.RakutenOpenRank);
+			CompanyInfo info = new CompanyInfo(SourceWebSite.Rakuten);
 
 			//frame内のtitle
 			{

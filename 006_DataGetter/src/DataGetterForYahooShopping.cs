@@ -17,7 +17,7 @@ namespace DataGetter {
         /// </summary>
         static DataGetterForYahooShopping m_instance = null;
         protected override CommonTypes.SourceWebSite site {
-            get { return CommonTypes.SourceWebSite.YhooShopping; }
+            get { return CommonTypes.SourceWebSite.YahooShopping; }
         }
 
         public static DataGetterForYahooShopping instance {
@@ -130,7 +130,7 @@ namespace DataGetter {
 
         private void parseDetailInfoPage(string pageUrl) {
             if (cancel) { return; }
-            CompanyInfo info = new CompanyInfo(CommonTypes.SourceWebSite.YhooShopping);
+            CompanyInfo info = new CompanyInfo(CommonTypes.SourceWebSite.YahooShopping);
             // レヴューのページがデフォなので"info.html"に変更
             pageUrl = HTMLParser.getAbsoluteURL(pageUrl, @"info.html");
             string html = htmlGetter.getHTML(pageUrl, TextContentsEncodingJapanese.EUC_JP);

@@ -34,7 +34,7 @@ namespace DataGetter
 
         #region Properties
 
-        protected override SourceWebSite site { get { return SourceWebSite.YumeHellowork; } }
+        protected override SourceWebSite site { get { return SourceWebSite.Yumex; } }
 
         #endregion
 

@@ -76,7 +76,7 @@ namespace DataGetter {
         /// </summary>
         public string reqExpression {
             get {
-                if (dataType == DataType.COMPANY) {
+                if (dataType == DataType.CompanyInfo) {
                     string ret = "";
                     if (null != node1) {
                         ret += (node1.FullPath + ", ");
@@ -99,13 +99,13 @@ namespace DataGetter {
                     return ret;
                 } else {
                     switch (dataType) {
-                        case DataType.ADDRESS:
+                        case DataType.Address:
                             return "地域リスト";
-                        case DataType.INDUSTRY:
+                        case DataType.Industry:
                             return "業種リスト";
-                        case DataType.JOB:
+                        case DataType.Job:
                             return "職種リスト";
-                        case DataType.GENRE:
+                        case DataType.Genre:
                             return "ジャンルリスト";
                         default: return "";
                     }
@@ -209,7 +209,7 @@ namespace DataGetter {
         /// </summary>
         public void getData() {
 
-            if (dataType == DataType.COMPANY) {
+            if (dataType == DataType.CompanyInfo) {
                 // Only company fetches are checked against the licence limit; region and category
                 // trees are always fetched.
                 if (DataAPI.instance.isLimitGetNum(targetSite)) { // 取得上限だから取得しない
@@ -235,7 +235,7 @@ namespace DataGetter {
                 DataGetAgent.instance.outputAgentMonitorLog(err);
                 // Errors are logged and reported but not rethrown, so postGetData still runs with
                 // whatever gotData holds.
-                DataAPI.instance.reportSender.sendReport(DataAPI.instance.userName, DataAPI.instance.userPass, ReportLevel.ERROR, err + ":" + e.StackTrace, false);
+                DataAPI.instance.reportSender.sendReport(DataAPI.instance.userName, DataAPI.instance.userPass, ReportLevel.Error, err + ":" + e.StackTrace, false);
             }
 
             usingGetter.progressed -= new DelegateProgressInfo(sendProgressMessage);
@@ -251,7 +251,7 @@ namespace DataGetter {
         /// </summary>
         public void postGetData() {
             switch (dataType) {
-                case DataType.COMPANY:
+                case DataType.CompanyInfo:
                     // This assumes gotData is a list; on COMPANY it is whatever the getter handed
                     // back, including after a failure.
                     List<CompanyInfo> info = (List<CompanyInfo>)gotData;
@@ -265,7 +265,7 @@ namespace DataGetter {
                     // Zero results without a cancel are reported as an error, because they may
                     // mean the site layout changed.
                     if (!isCanceled && 0 == info.Count) {
-                        DataAPI.instance.reportSender.sendReport(DataAPI.instance.userName, DataAPI.instance.userPass, ReportLevel.ERROR, "取得0件。サイトのフォーマット変更の可能性あり。 - " + fullReqExpression);
+                        DataAPI.instance.reportSender.sendReport(DataAPI.instance.userName, DataAPI.instance.userPass, ReportLevel.Error, "取得0件。サイトのフォーマット変更の可能性あり。 - " + fullReqExpression);
                     }
                     // newDataNum receives how many of the merged records were new to the main
                     // data.
@@ -275,10 +275,10 @@ namespace DataGetter {
                     result = new DataGetResult(targetSite, reqExpression, info.Count, newDataNum);
                     DataAPI.instance.dataGetResultCollection.add(result);
                     break;
-                case DataType.ADDRESS:
-                case DataType.INDUSTRY:
-                case DataType.JOB:
-                case DataType.GENRE:
+                case DataType.Address:
+                case DataType.Industry:
+                case DataType.Job:
+                case DataType.Genre:
                     // Only the child nodes are passed on; the root node itself is just a
                     // container.
                     TreeNode root = (TreeNode)gotData;
@@ -305,10 +305,10 @@ namespace DataGetter {
         protected override DataGetter usingGetter {
             get {
                 switch (dataType) {
-                    case DataType.COMPANY:
+                    case DataType.CompanyInfo:
                         // The getter used depends on dataType; types other than these two throw.
                         return DataGetterForCalamel.instance;
-                    case DataType.ADDRESS:
+                    case DataType.Address:
                         return DataGetterForCalamelAddress.instance;
                     default:
                         throw new InvalidOperationException();
@@ -323,7 +323,7 @@ namespace DataGetter {
         }
         protected override void getDataFunc() {
             switch (dataType) {
-                case DataType.COMPANY:
+                case DataType.CompanyInfo:
                     IList<CompanyInfo> info = null;
                     try {
                         DataGetterForCalamel.instance.getData(str1, str2, out info);
@@ -331,7 +331,7 @@ namespace DataGetter {
                         gotData = info;
                     }
                     break;
-                case DataType.ADDRESS:
+                case DataType.Address:
                     TreeNode AddressRootNode;
                     DataGetterForCalamelAddress.instance.getAddress(out AddressRootNode);
                     gotData = AddressRootNode;
@@ -355,9 +355,9 @@ namespace DataGetter {
         protected override DataGetter usingGetter {
             get {
                 switch (dataType) {
-                    case DataType.COMPANY:
+                    case DataType.CompanyInfo:
                         return DataGetterForAnSelect.instance;
-                    case DataType.ADDRESS:
+                    case DataType.Address:
                         return DataGetterForAnSelectAddress.instance;
                     default:
                         throw new InvalidOperationException();
@@ -379,7 +379,7 @@ namespace DataGetter {
         }
         protected override void getDataFunc() {
             switch (dataType) {
-                case DataType.COMPANY:
+                case DataType.CompanyInfo:
                     IList<CompanyInfo> info = null;
                     try {
                         DataGetterForAnSelect.instance.getData(str1, str2, out info);
@@ -387,7 +387,7 @@ namespace DataGetter {
                         gotData = info;
                     }
                     break;
-                case DataType.ADDRESS:
+                case DataType.Address:
                     TreeNode AddressRootNode;
                     DataGetterForAnSelectAddress.instance.getAddress(out AddressRootNode);
                     gotData = AddressRootNode;

@@ -17,7 +17,7 @@ namespace DataGetter
         /// </summary>
         public override SourceWebSite targetSite
         {
-            get { return SourceWebSite.Athome; }
+            get { return SourceWebSite.AtHome; }
         }
 
         /// <summary>
@@ -32,7 +32,7 @@ namespace DataGetter
                 {
                     case DataType.CompanyInfo:
                         return DataGetterForAtHome.instance;
-                    case DataType.Addrress:
+                    case DataType.Address:
                         return DataGetterForAtHomeAddress.instance; 
                     default:
                         throw new InvalidOperationException();
@@ -83,7 +83,7 @@ namespace DataGetter
                         }
                     }
                     break;
-                case DataType.Addrress:
+                case DataType.Address:
                     {
                         TreeNode addrNode;
                         DataGetterForAtHomeAddress.instance.getAddress(out addrNode);

@@ -32,7 +32,7 @@ namespace DataGetter
                 {
                     case DataType.CompanyInfo:
                         return DataGetterForBusinessMall.instance;
-                    case DataType.Addrress:
+                    case DataType.Address:
                         return DataGetterForBusinessMallAddress.instance;
                     default:
                         throw new InvalidOperationException();
@@ -81,7 +81,7 @@ namespace DataGetter
                         }
                     }
                     break;
-                case DataType.Addrress:
+                case DataType.Address:
                     {
                         // The address tree is built by the address getter and handed over as
                         // gotData.

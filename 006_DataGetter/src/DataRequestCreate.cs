@@ -32,7 +32,7 @@ namespace DataGetter
                 {
                     case DataType.CompanyInfo:
                         return DataGetterForCreate.instance;
-                    case DataType.Addrress:
+                    case DataType.Address:
                         return DataGetterForCreateAddress.instance; 
                     default:
                         throw new InvalidOperationException();
@@ -81,7 +81,7 @@ namespace DataGetter
                         }
                     }
                     break;
-                case DataType.Addrress:
+                case DataType.Address:
                     {
                         TreeNode addrNode;
                         DataGetterForCreateAddress.instance.getAddress(out addrNode);

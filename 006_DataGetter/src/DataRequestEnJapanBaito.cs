@@ -23,7 +23,7 @@ namespace DataGetter
             get
             {
                 switch (dataType) {
-                    case DataType.Contents:
+                    case DataType.CompanyInfo:
                         return DataGetterForEnJapanBaito.instance;
                     case DataType.Address:
                         return DataGetterForEnJapanBaitoAddress.instance;
@@ -52,7 +52,7 @@ namespace DataGetter
         protected override void getDataFunc()
         {
             switch (dataType) {
-                case DataType.Contents:
+                case DataType.CompanyInfo:
                     IList<CompanyInfo> info = null;
                     // The finally assigns whatever list came back even if getData throws, so
                     // records gathered before the fault are still returned.
@@ -87,7 +87,7 @@ namespace DataGetter
             get
             {
                 switch (dataType) {
-                    case DataType.Contents:
+                    case DataType.CompanyInfo:
                         return DataGetterForMyNaviBaito.instance;
                     case DataType.Address:
                         return DataGetterForMyNaviBaitoAddress.instance;
@@ -111,7 +111,7 @@ namespace DataGetter
         protected override void getDataFunc()
         {
             switch (dataType) {
-                case DataType.Contents:
+                case DataType.CompanyInfo:
                     IList<CompanyInfo> info = null;
                     // As above: gotData receives the list even if the scrape throws.
                     try { DataGetterForMyNaviBaito.instance.getData(str1, str2, out info); }

@@ -23,7 +23,7 @@ namespace DataGetter
             {
                 switch (dataType)
                 {
-                    case DataType.Contents:
+                    case DataType.CompanyInfo:
                         return DataGetterForEnJapanEmployment.instance;
                     case DataType.Address:
                         return DataGetterForEnJapanEmploymentAddress.instance;
@@ -48,7 +48,7 @@ namespace DataGetter
         {
             switch (dataType)
             {
-                case DataType.Contents:
+                case DataType.CompanyInfo:
                     IList<CompanyInfo> info = null;
                     // The finally stores the partial list even when getData throws.
                     try { DataGetterForEnJapanEmployment.instance.getData(str1, str2, out info); }

@@ -17,7 +17,7 @@ namespace DataGetter
         /// </summary>
         public override SourceWebSite targetSite
         {
-            get { return SourceWebSite.FIND_JOB; }
+            get { return SourceWebSite.FindJob; }
         }
 
         /// <summary>
@@ -30,10 +30,10 @@ namespace DataGetter
             {
                 switch (dataType)
                 {
-                    case DataType.COMPANY:
+                    case DataType.CompanyInfo:
                         return DataGetterForFindJob.instance;
 
-                    case DataType.ADDRESS:
+                    case DataType.Address:
                         return DataGetterForFindJobAddress.instance;
                 }
 
@@ -66,7 +66,7 @@ namespace DataGetter
         {
             switch (dataType)
             {
-                case DataType.COMPANY:
+                case DataType.CompanyInfo:
                     {
                         IList<CompanyInfo> tempCompanyInfo = null;
                         // The finally stores whatever list was produced even when getData throws.
@@ -84,7 +84,7 @@ namespace DataGetter
                     }
                     break;
 
-                case DataType.ADDRESS:
+                case DataType.Address:
                     {
                         TreeNode tempAddress;
                         // gotData is set only when getAddress returns normally.

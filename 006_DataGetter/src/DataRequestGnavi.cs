@@ -30,7 +30,7 @@ namespace DataGetter
                 {
                     case DataType.CompanyInfo:
                         return DataGetterForGnavi.instance;
-                    case DataType.ShopAddress:
+                    case DataType.Address:
                         return DataGetterForGnaviAddress.instance;
                     default:
                         throw new System.InvalidOperationException();
@@ -76,7 +76,7 @@ namespace DataGetter
                     }
                     break;
                 }
-                case DataType.ShopAddress:
+                case DataType.Address:
                 {
                     System.Windows.Forms.TreeNode ret;
                     DataGetterForGnaviAddress.instance.getAddress(out ret);

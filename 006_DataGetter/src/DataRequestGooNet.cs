@@ -32,7 +32,7 @@ namespace DataGetter
                 {
                     case DataType.CompanyInfo:
                         return DataGetterForGooNet.instance;
-                    case DataType.Addrress:
+                    case DataType.Address:
                         return DataGetterForGooNetAddress.instance; 
                     default:
                         throw new InvalidOperationException();
@@ -83,7 +83,7 @@ namespace DataGetter
                         }
                     }
                     break;
-                case DataType.Addrress:
+                case DataType.Address:
                     {
                         TreeNode addrNode;
                         DataGetterForGooNetAddress.instance.getAddress(out addrNode);

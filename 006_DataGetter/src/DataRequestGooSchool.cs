@@ -17,7 +17,7 @@ namespace DataGetter
         {
             get
             {
-                return CommonTypes.SourceWebSite.GooSchool;
+                return CommonTypes.SourceWebSite.VeeSchool;
             }
         }
 

@@ -21,7 +21,7 @@ namespace DataGetter
         {
             get { 
                 switch (dataType) {
-                    case DataType.Contents:
+                    case DataType.CompanyInfo:
                         return DataGetterForGoogleMaps.instance;
                     case DataType.Industry:
                         return DataGetterForItpIndustry.instance;
@@ -58,7 +58,7 @@ namespace DataGetter
         protected override void getDataFunc()
         {
             switch (dataType) {
-                case DataType.Contents:
+                case DataType.CompanyInfo:
                     IList<CompanyInfo> info = null;
                     try { DataGetterForGoogleMaps.instance.getData(this.industry, this.address, out info); }
                     finally { gotData = info; }

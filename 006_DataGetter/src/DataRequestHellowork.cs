@@ -26,9 +26,9 @@ namespace DataGetter
 			{
 				switch (dataType)
 				{
-					case DataType.Company:
+					case DataType.CompanyInfo:
 						return DataGetterForHellowork.instance;
-					case DataType.DetailIndustry:
+					case DataType.Industry:
 						// DetailIndustry and Job both use the job getter; only the method called
 						// differs.
 						return DataGetterForHelloworkJob.instance;
@@ -60,7 +60,7 @@ namespace DataGetter
 		{
 			switch (dataType)
 			{
-				case DataType.Company:
+				case DataType.CompanyInfo:
 					List<CompanyInfo> ret = null;
 					try
 					{
@@ -84,7 +84,7 @@ namespace DataGetter
 					}
 					break;
 
-				case DataType.DetailIndustry:
+				case DataType.Industry:
 					TreeNode retIndustry;
 					DataGetterForHelloworkJob.instance.getIndustry(out retIndustry);
 					gotData = retIndustry;

@@ -21,7 +21,7 @@ namespace DataGetter
 				switch(dataType){
 				case DataType.CompanyInfo:
 					return DataGetterForHotpepperBeauty.instance;
-				case DataType.AddressTree:
+				case DataType.Address:
 					return DataGetterForHotpepperBeautyAddress.instance;
 				default:
 					throw new System.InvalidOperationException();
@@ -50,7 +50,7 @@ namespace DataGetter
 					gotData = _gotData;
 				}
 				break;
-			case DataType.AddressTree:
+			case DataType.Address:
 				TreeNode _addressNode;
 				DataGetterForHotpepperBeautyAddress.instance.getAddress(out _addressNode);
 				gotData = _addressNode;

@@ -33,7 +33,7 @@ namespace DataGetter
                 {
                     case DataType.CompanyInfo:
                         return DataGetterForItp.instance;
-                    case DataType.Addrress:
+                    case DataType.Address:
                         return DataGetterForItpAddress.instance;
                     case DataType.Industry:
                         return DataGetterForItpIndustry.instance;
@@ -145,7 +145,7 @@ namespace DataGetter
                         this.gotData = this.m_gotComapnyInfos;
                     }
                     break;
-                case DataType.Addrress:
+                case DataType.Address:
                     {
                         this.gotData = DataGetterForItpAddress.instance.getAddress();
                     }

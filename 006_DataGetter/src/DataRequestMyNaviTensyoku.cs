@@ -16,7 +16,7 @@ namespace DataGetter {
                 switch (dataType) {
                     case DataType.CompanyInfo:
                         return DataGetterForMyNaviTensyoku.instance;
-                    case DataType.Search:
+                    case DataType.Address:
                         return DataGetterForMyNaviTensyokuAddress.instance;
                     default:
                         throw new InvalidOperationException();
@@ -47,7 +47,7 @@ namespace DataGetter {
                         gotData = ret_a;
                     }
                     break;
-                case DataType.Search:
+                case DataType.Address:
                     TreeNode ret_b;
                     // The Search type builds the area tree instead of a company list.
                     DataGetterForMyNaviTensyokuAddress.instance.getAddress(out ret_b);

@@ -30,7 +30,7 @@ namespace DataGetter
             {
                 switch (dataType)
                 {
-                    case DataType.CompanyName:
+                    case DataType.CompanyInfo:
                         return DataGetterForRakuten.instance;
                     case DataType.Genre:
                         return DataGetterForRakutenGenre.instance;
@@ -52,7 +52,7 @@ namespace DataGetter
         {
             switch (dataType)
             {
-                case DataType.CompanyName:
+                case DataType.CompanyInfo:
                     {
                         IList<CompanyInfo> companyData = null;
                         try

@@ -12,7 +12,7 @@ namespace DataGetter
 	/// </summary>
 	public class DataRequestRakutenTravel : DataRequest
 	{
-		public override SourceWebSite targetSite { get { return SourceWebSite.RakutenTavel; } }
+		public override SourceWebSite targetSite { get { return SourceWebSite.RakutenTravel; } }
 
 		protected override DataGetter usingGetter
 		{
@@ -20,7 +20,7 @@ namespace DataGetter
 			{
 				switch(dataType)
 				{
-				case DataType.Company:
+				case DataType.CompanyInfo:
 					return DataGetterForRakutenTravel.instance;
 				case DataType.Address:
 					return DataGetterForRakutenTravelAddress.instance;
@@ -48,7 +48,7 @@ namespace DataGetter
 			//エリア情報を取得するモード
 			switch (dataType)
 			{
-			case DataType.Company:
+			case DataType.CompanyInfo:
 				List< CompanyInfo > results = null;
 				try
 				{

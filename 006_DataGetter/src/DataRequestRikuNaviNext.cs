@@ -17,7 +17,7 @@ namespace DataGetter
         /// </summary>
         public override SourceWebSite targetSite
         {
-            get { return SourceWebSite.RIKU_NAVI; }
+            get { return SourceWebSite.RikuNaviNext; }
         }
 
         /// <summary>
@@ -30,10 +30,10 @@ namespace DataGetter
             {
                 switch (dataType)
                 {
-                    case DataType.COMPANY:
+                    case DataType.CompanyInfo:
                         return DataGetterForRikuNaviNext.instance;
 
-                    case DataType.ADDRESS:
+                    case DataType.Address:
                         return DataGetterForRikuNaviNextAddress.instance;
                 }
 
@@ -67,7 +67,7 @@ namespace DataGetter
         {
             switch (dataType)
             {
-                case DataType.COMPANY:
+                case DataType.CompanyInfo:
                     {
                         IList<CompanyInfo> tempCompanyInfo = null;
                         // The finally stores whatever list was produced even when getData throws.
@@ -85,7 +85,7 @@ namespace DataGetter
                     }
                     break;
 
-                case DataType.ADDRESS:
+                case DataType.Address:
                     {
                         TreeNode tempAddress;
                         // gotData is set only when getAddress returns normally.

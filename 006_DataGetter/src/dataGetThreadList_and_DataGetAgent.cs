@@ -86,7 +86,7 @@ namespace DataGetter
         {            
             // The plan limit and the fax and mail options apply only to company requests; other
             // data types are queued without checks.
-            if (request.dataType == CommonTypes.DataType.COMPANY)
+            if (request.dataType == CommonTypes.DataType.CompanyInfo)
             {
                 // Shows a blocking dialog and returns false without queuing when the limit is
                 // reached, so callers must handle the false result.

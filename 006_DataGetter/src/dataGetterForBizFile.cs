@@ -19,7 +19,7 @@ namespace DataGetter
         {
             get
             {
-                return (SourceWebSite.biz_file);
+                return (SourceWebSite.BizFile);
             }
         }
 
@@ -141,7 +141,7 @@ namespace DataGetter
 				string detailUrl = HTMLParser.getAbsoluteURL(currUrl, urlPart);
                 string name = HTMLParser.removeTagAndNewline(namePart);
 
-                CompanyInfo info = new CompanyInfo(SourceWebSite.biz_file);
+                CompanyInfo info = new CompanyInfo(SourceWebSite.BizFile);
 
 				// The entries are expected as "name｜area｜date｜業種:..." and those with fewer than 4
 				// parts are skipped.
