@@ -4,6 +4,8 @@ using System.IO;
 using Activation;
 using CommonTypes;
 using Data;
+using DataGetLog;
+using DataGetter;
 using Utility;
 
 // Mono's WinForms crashes when controls are made on several test threads at once, and the
@@ -34,6 +36,8 @@ namespace Tests
 
         public static readonly string folder = Path.Combine(Path.GetTempPath(), "cic_tests_" + Guid.NewGuid().ToString("N"));
         public static readonly List<string> logs = new List<string>();
+        public static readonly IAgentMonitor monitor = new LogMonitor();
+        public static DataGetLogAPI dataGetLog;
         static readonly object s_lock = new object();
 
         public static DataAPI init()
@@ -49,7 +53,12 @@ namespace Tests
                     activation.userName = "user@example.com";
                     activation.activateState = ActivationState.standard;
                     MainData.init(appDefines);
-                    new DataAPI(activation, appDefines, MainData.instance, new LogMonitor());
+                    new DataAPI(activation, appDefines, MainData.instance, monitor);
+                    // The agent is started with its monitor as the main window's views start it,
+                    // then the collection log that listens to it.
+                    DataRequest.defaultAgentMonitor = monitor;
+                    DataGetAgent.init(monitor);
+                    dataGetLog = new DataGetLogAPI(Path.Combine(folder, "datagetlog.dat"), Path.Combine(folder, "csv"));
                 }
                 return DataAPI.instance;
             }

@@ -11,7 +11,7 @@ namespace Utility
     public static class HTMLParser
     {
         /// <summary>
-        /// 最初のマッチのグループ1を返す。マッチしなければ ""。
+        /// 最初のマッチのグループ1を返す。グループのないパターンならマッチ全体。マッチしなければ ""。
         /// </summary>
         static public string capture1(string src, string pattern)
         {
@@ -19,7 +19,7 @@ namespace Utility
         }
 
         /// <summary>
-        /// 最初のマッチのグループ1を返す。マッチしなければ ""。
+        /// 最初のマッチのグループ1を返す。グループのないパターンならマッチ全体。マッチしなければ ""。
         /// </summary>
         static public string capture1(string src, string pattern, RegexOptions options)
         {
@@ -28,7 +28,11 @@ namespace Utility
                 return "";
             }
             Match m = Regex.Match(src, pattern, options);
-            return m.Success ? m.Groups[1].Value : "";
+            if (!m.Success)
+            {
+                return "";
+            }
+            return m.Groups.Count > 1 ? m.Groups[1].Value : m.Value;
         }
 
         /// <summary>

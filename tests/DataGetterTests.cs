@@ -1,0 +1,122 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Resources;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using BasicWidget;
+using CommonTypes;
+using Data;
+using DataGetter;
+using Views;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// Collections run from DataGetAgent over the site stand-in (stubs/sites), which the tests
+    /// reach through http_proxy.
+    /// </summary>
+    public class DataGetterTests
+    {
+        class Panel : IDataGetterPanel
+        {
+            public readonly Dictionary<DataType, TreeNodeCollection> trees = new Dictionary<DataType, TreeNodeCollection>();
+            public SourceWebSite targetSite { get { return SourceWebSite.JournalNetwork; } }
+            public void startGettingTreeData() { }
+            public void setTreeNodeData(TreeNodeCollection data, SourceWebSite site, DataType type) { trees[type] = data; }
+            public TreeNodeCollection getTreeNodeData(DataType type) { return trees[type]; }
+            public BlockPanel blockPanel { get { return null; } }
+            public TreeView[] treeViews { get { return new TreeView[0]; } }
+            public void preparePageView() { }
+        }
+
+        static void run(DataRequest request)
+        {
+            using (var finished = new ManualResetEventSlim())
+            {
+                EventHandler<DataGetThreadEventArgs> handler = (s, e) => finished.Set();
+                DataGetAgent.instance.finishingOneThread += handler;
+                try
+                {
+                    Assert.True(DataGetAgent.instance.enqueueDataRequest(request));
+                    Assert.True(finished.Wait(TimeSpan.FromSeconds(60)), "the collection did not finish");
+                }
+                finally
+                {
+                    DataGetAgent.instance.finishingOneThread -= handler;
+                }
+            }
+        }
+
+        [Fact]
+        public void JournalNetworkAreaListAndCompaniesReachPanelMainDataAndLog()
+        {
+            var api = TestEnv.init();
+            var panel = new Panel();
+
+            run(new DataRequestJournalNetwork(TestEnv.monitor, panel, DataType.Address));
+            TreeNode kanto = Assert.Single(panel.getTreeNodeData(DataType.Address).Cast<TreeNode>());
+            Assert.Equal("関東", kanto.Text);
+            Assert.Equal(new[] { "東京都", "神奈川県" }, kanto.Nodes.Cast<TreeNode>().Select(n => n.Text));
+            TreeNode tokyo = kanto.Nodes[0];
+            Assert.Equal("http://www.job-j.net/search/tokyo/", tokyo.Tag);
+
+            int logCount = TestEnv.dataGetLog.dataGetResults.Count;
+            var request = new DataRequestJournalNetwork(panel, DataType.CompanyInfo, (string)tokyo.Tag, tokyo.Text);
+            run(request);
+
+            // Three companies over two list pages, all new to MainData; the run's log then moves
+            // them into its CSV.
+            Assert.Equal(3, request.result.getDataNum);
+            Assert.Equal(3, request.result.newDataNum);
+            Assert.Same(request.result, api.dataGetResultCollection.dataGetResults.Last());
+            Assert.Equal(logCount + 1, TestEnv.dataGetLog.dataGetResults.Count);
+            var log = TestEnv.dataGetLog.dataGetResults[0];
+            Assert.Equal(SourceWebSite.JournalNetwork, log.site);
+            Assert.Equal(3, log.dataNum);
+            string csv = File.ReadAllText(log.csvPaths.Single(), Encoding.GetEncoding("Shift_JIS"));
+            string line = csv.Split('\n').Single(l => l.Contains("有限会社神田印刷"));
+            // The postal code of an address missing from the bundled list comes from the
+            // postcode search, which the stand-in serves too.
+            Assert.Contains("\"〒101-0041\",\"東京都千代田区神田2-2-2\",\"03-3333-4444\",\"03-3333-4445\",\"jinji@kanda.example.jp\"", line);
+            Assert.Contains("\"〒100-0005\",\"東京都千代田区丸の内1-1-1\"", csv);
+            Assert.Contains("株式会社日本橋フーズ", csv);
+            Assert.DoesNotContain(MainData.instance.companyInfos, c => c.sourceSites.Contains(SourceWebSite.JournalNetwork));
+        }
+
+        [Fact]
+        public void OcrReadsNumberDrawnWithReferenceGlyphsAndDropsUnknownGlyph()
+        {
+            // The getter's own reference glyphs, as DataGetterForBusinessMall registers them.
+            var resources = new ResourceManager("DataGetter.Properties.Resources", typeof(DataGetAgent).Assembly);
+            var ocr = new OCR.OcrAPI();
+            var glyphs = new Dictionary<char, Bitmap>();
+            foreach (char c in "0123456789-")
+            {
+                glyphs[c] = (Bitmap)resources.GetObject("bm_ref" + (c == '-' ? "_" : c.ToString()));
+                ocr.referencePatterns.Add(glyphs[c], c.ToString());
+            }
+
+            // A filled box stands for a character that has no pattern.
+            const string text = "03-1234#5678";
+            using (var image = new Bitmap(4 + text.Length * 12, 20))
+            {
+                using (var g = Graphics.FromImage(image))
+                {
+                    g.Clear(Color.White);
+                }
+                for (int i = 0; i < text.Length; i++)
+                {
+                    for (int x = 0; x < 10; x++)
+                        for (int y = 0; y < 14; y++)
+                            image.SetPixel(2 + i * 12 + x, 3 + y, text[i] == '#' || glyphs[text[i]].GetPixel(x, y).R < 128 ? Color.Black : Color.White);
+                }
+                Assert.Equal("03-12345678", ocr.recognize(image));
+            }
+        }
+    }
+}
