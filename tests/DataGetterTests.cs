@@ -89,6 +89,25 @@ namespace Tests
         }
 
         [Fact]
+        public void CompanyRequestAtLicenceLimitFetchesNothing()
+        {
+            var api = TestEnv.init();
+            int remain = api.activationValues.remainGettableNum;
+            api.activationValues.remainGettableNum = 0;
+            try
+            {
+                var request = new DataRequestJournalNetwork(new Panel(), DataType.CompanyInfo, "http://www.job-j.net/search/tokyo/", "東京都");
+                request.getData();
+                Assert.Null(request.gotData);
+                Assert.Contains(TestEnv.logs, l => l.Contains("取得上限に達しました"));
+            }
+            finally
+            {
+                api.activationValues.remainGettableNum = remain;
+            }
+        }
+
+        [Fact]
         public void OcrReadsNumberDrawnWithReferenceGlyphsAndDropsUnknownGlyph()
         {
             // The getter's own reference glyphs, as DataGetterForBusinessMall registers them.
