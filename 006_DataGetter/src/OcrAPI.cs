@@ -32,18 +32,15 @@ namespace OCR
         {
             bool[,] dots = toDots(image);
             List<KeyValuePair<bool[,], string>> patterns = new List<KeyValuePair<bool[,], string>>();
-            lock (referencePatterns)
+            foreach (KeyValuePair<Bitmap, string> pair in referencePatterns)
             {
-                foreach (KeyValuePair<Bitmap, string> pair in referencePatterns)
+                bool[,] pattern = toDots(pair.Key);
+                int left = 0, right = pattern.GetLength(0) - 1;
+                while (left <= right && isBlankColumn(pattern, left)) left++;
+                while (right >= left && isBlankColumn(pattern, right)) right--;
+                if (left <= right)
                 {
-                    bool[,] pattern = toDots(pair.Key);
-                    int left = 0, right = pattern.GetLength(0) - 1;
-                    while (left <= right && isBlankColumn(pattern, left)) left++;
-                    while (right >= left && isBlankColumn(pattern, right)) right--;
-                    if (left <= right)
-                    {
-                        patterns.Add(new KeyValuePair<bool[,], string>(cut(pattern, left, right - left + 1), pair.Value));
-                    }
+                    patterns.Add(new KeyValuePair<bool[,], string>(cut(pattern, left, right - left + 1), pair.Value));
                 }
             }
 
@@ -113,15 +110,12 @@ namespace OCR
         private static bool[,] toDots(Bitmap image)
         {
             bool[,] dots = new bool[image.Width, image.Height];
-            lock (image)
+            for (int x = 0; x < image.Width; x++)
             {
-                for (int x = 0; x < image.Width; x++)
+                for (int y = 0; y < image.Height; y++)
                 {
-                    for (int y = 0; y < image.Height; y++)
-                    {
-                        Color c = image.GetPixel(x, y);
-                        dots[x, y] = c.A >= 128 && c.GetBrightness() < 0.5f;
-                    }
+                    Color c = image.GetPixel(x, y);
+                    dots[x, y] = c.A >= 128 && c.GetBrightness() < 0.5f;
                 }
             }
             return dots;
