@@ -59,7 +59,35 @@ namespace Activation
         /// <summary>
         /// 有効化失敗
         /// </summary>
-        InvalidUser = 8
+        InvalidUser = 8,
+        /// <summary>
+        /// オプションサイトの閾値. どのコースもこれより下なので、コースでは解除されない
+        /// </summary>
+        Option = 9,
+        /// <summary>
+        /// 無料版
+        /// </summary>
+        Trial = 10,
+        /// <summary>
+        /// 凍結中. 条件の選択を受け付けない
+        /// </summary>
+        freeze = 11,
+        /// <summary>
+        /// 取得件数1500（１日）
+        /// </summary>
+        StandardServerA = 12,
+        /// <summary>
+        /// 取得件数2000（２日）
+        /// </summary>
+        DeluxeServerA = 13,
+        /// <summary>
+        /// 取得件数3000（１か月）
+        /// </summary>
+        StandardServerB = 14,
+        /// <summary>
+        /// 取得件数3000（２か月）
+        /// </summary>
+        DeluxeServerB = 15
         #endregion
     }
 }

@@ -24,7 +24,11 @@ namespace Activation
         /// <summary>
         /// メールアドレスを取らないエディション
         /// </summary>
-        LIGHTPLUS
+        LIGHTPLUS,
+        /// <summary>
+        /// 体験版. メールアドレスのオプションを出さない
+        /// </summary>
+        Trial
     }
 
 }

@@ -29,7 +29,13 @@ namespace CommonTypes
         [EnumDisplayName("ＦＡＸ番号")]
         fax,
         [EnumDisplayName("メモ")]
-        memo
+        memo,
+        [EnumDisplayName("設立年月日")]
+        settingUpDate,
+        [EnumDisplayName("代表者名")]
+        representative,
+        [EnumDisplayName("資本金")]
+        capital
     }
 
     /// <summary>
@@ -75,7 +81,15 @@ namespace CommonTypes
         [EnumDisplayName("職業")]
         Job,
         [EnumDisplayName("ジャンル")]
-        Genre
+        Genre,
+        /// <summary>
+        /// 楽天の第２階層ジャンル
+        /// </summary>
+        genre2,
+        /// <summary>
+        /// 楽天のカテゴリ
+        /// </summary>
+        category
     }
 
     /// <summary>
