@@ -71,8 +71,8 @@ namespace Views
 
 		private void applicationActivate(IProgressDialog progress)
 		{
-			DataAPI.instance.activationValues.edition = TorvotiaEdition.Normal;
-			activationState = ActivationState.NonTorvotiaUser;
+			DataAPI.instance.activationValues.edition = TorvotiaEdition.torvotia;
+			activationState = ActivationState.InvalidUser;
 			m_lastMessage = "";
 			m_errorOnTrial = false;
 
@@ -138,7 +138,7 @@ namespace Views
 						else if (trialUserName != txtUserName.Text)
 						{
 							m_lastMessage = "無料版は1人のお客様につき1度までのご利用とさせて頂いております。\r\nぜひ製品版の導入をご検討ください。";
-							activationState = ActivationState.NonTorvotiaUser;
+							activationState = ActivationState.InvalidUser;
 						}
 					}
 					else
@@ -151,7 +151,7 @@ namespace Views
 			}
 			catch(Exception)
 			{
-				activationState = ActivationState.NonTorvotiaUser;
+				activationState = ActivationState.InvalidUser;
 				m_lastMessage = "";
 			}
 		}
@@ -184,12 +184,12 @@ namespace Views
 			if (string.IsNullOrEmpty(oldUserName))
 			{
 				string mes = "UserName input: " + txtUserName.Text;
-				DataAPI.instance.reportSender.sendReport(txtUserName.Text, txtPassword.Text, ReportLevel.None, mes, true);
+				DataAPI.instance.reportSender.sendReport(txtUserName.Text, txtPassword.Text, ReportLevel.Info, mes, true);
 			}
 			else if (oldUserName != txtUserName.Text)
 			{
 				string mes = "UserName changed: " + oldUserName + " => " + txtUserName.Text;
-				DataAPI.instance.reportSender.sendReport(txtUserName.Text, txtPassword.Text, ReportLevel.None, mes, true);
+				DataAPI.instance.reportSender.sendReport(txtUserName.Text, txtPassword.Text, ReportLevel.Info, mes, true);
 			}
 		}
 
@@ -246,7 +246,7 @@ namespace Views
 				ctrl.Enabled = true;
 			}
 
-			if (activationState != ActivationState.NonTorvotiaUser)
+			if (activationState != ActivationState.InvalidUser)
 			{
 				reflectUserDataToRegistry();
 				activationSucceeded();
@@ -291,7 +291,7 @@ namespace Views
 		private void btnBack_Click(object sender, EventArgs e)
 		{
 			DialogResult = DialogResult.Retry;
-			activationState = ActivationState.NonTorvotiaUser;
+			activationState = ActivationState.InvalidUser;
 			Close();
 		}
 		#endregion ----event handler----

@@ -151,7 +151,7 @@ namespace Views
             if(agent.existBusyThread == false)
             {
                 DataAPI.instance.saveData_CompanyInfos();
-                DataAPI.instance.reportSender.sendReport(DataAPI.instance.userName,DataAPI.instance.userPass,ReportType.EndALL, "全取得終了", MainData.instance.companyInfos.Count, false);
+                DataAPI.instance.reportSender.sendReport(DataAPI.instance.userName,DataAPI.instance.userPass,ReportType.DataGetAllEnd, "全取得終了", MainData.instance.companyInfos.Count, false);
             }
         }
 

@@ -31,7 +31,7 @@ namespace Views
                 }
                 catch (Exception ex)
                 {
-                    DataAPI.instance.reportSender.sendReport(DataAPI.instance.userName, DataAPI.instance.userPass, ReportLevel.应急, "DataGetResultDialog:" + ex.Message + " " + ex.StackTrace, false);
+                    DataAPI.instance.reportSender.sendReport(DataAPI.instance.userName, DataAPI.instance.userPass, ReportLevel.Fatal, "DataGetResultDialog:" + ex.Message + " " + ex.StackTrace, false);
                 }
                 // If a field throws, a report is sent and the row is still added. Fields set
                 // before the exception are kept and later ones stay null.

@@ -27,7 +27,7 @@ namespace Views {
       btnSearch.Top = btnGet.Top + 120;
     }
     private void btnGetItp_Click(object sender, EventArgs e) {
-      ViewAPI.instance.showMainView(PageView.DataGetterView, CommonTypes.SourceWebSite.itp);
+      ViewAPI.instance.showMainView(PageView.DataGetterView, CommonTypes.SourceWebSite.Itp);
     }
 
     private void btnPurchase_Click(object sender, EventArgs e) {

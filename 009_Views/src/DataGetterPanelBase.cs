@@ -33,7 +33,7 @@ namespace Views
 		//----------------------------------------------------------------
 		// インターフェース実装
 		//----------------------------------------------------------------
-		public	virtual	SourceWebSite			targetSite		{ get { return SourceWebSite.None; } }
+		public	virtual	SourceWebSite			targetSite		{ get { return SourceWebSite.Nothing; } }
 		public	virtual	BlockPanel				blockPanel		{ get { return blockPanelByCource1; } }
 		public	virtual	TreeView[]				treeViews		{ get { return new TreeView[0]; } }
 
@@ -358,7 +358,7 @@ namespace Views
 			this.blockPanelByCource1.Name = "blockPanelByCource1";
 			this.blockPanelByCource1.Size = new System.Drawing.Size(124, 24);
 			this.blockPanelByCource1.TabIndex = 8;
-			this.blockPanelByCource1.thresholdState = Activation.ActivationState.Premium;
+			this.blockPanelByCource1.thresholdState = Activation.ActivationState.premium;
 			this.blockPanelByCource1.Visible = false;
 			// 
 			// btnGetData

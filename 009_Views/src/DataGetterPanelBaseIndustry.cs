@@ -20,5 +20,15 @@ namespace Views
         {
             getTreeData(DataType.Industry);
         }
+
+        public override void setTreeNodeData(TreeNodeCollection data, SourceWebSite site, DataType type)
+        {
+            if (type == DataType.Industry) setTree1Node(data);
+        }
+
+        public override TreeNodeCollection getTreeNodeData(DataType type)
+        {
+            return type == DataType.Industry ? tree1.Nodes : null;
+        }
     }
 }

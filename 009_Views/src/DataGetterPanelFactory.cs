@@ -56,7 +56,7 @@ namespace Views
                         // NoSite has no panel. A site with no case below throws
                         // NotImplementedException, so each new SourceWebSite value needs a case
                         // here.
-                        case SourceWebSite.NoSite:
+                        case SourceWebSite.Nothing:
                             throw new ArgumentException();
                         case SourceWebSite.AtHome:
                             m_panels[site] = new DataGetterPanelForAtHome(); 
@@ -94,10 +94,10 @@ namespace Views
                         case SourceWebSite.YahooBeauty:
                             m_panels[site] = new DataGetterPanelForYahooBeauty();
                             break;
-                        case SourceWebSite.GooSchool:
+                        case SourceWebSite.VeeSchool:
                             m_panels[site] = new DataGetterPanelForGooSchool();
                             break;
-                        case SourceWebSite.HotPepperBeauty:
+                        case SourceWebSite.HotpepperBeauty:
                             m_panels[site] = new DataGetterPanelForHotpepperBeauty();
                             break;
                         case SourceWebSite.BusinessMall:
@@ -121,7 +121,7 @@ namespace Views
                         case SourceWebSite.FromANavi:
                             m_panels[site] = new DataGetterPanelForFromANavi();
                             break;
-                        case SourceWebSite.EnJapanAlbaito:
+                        case SourceWebSite.EnJapanBaito:
                             m_panels[site] = new DataGetterPanelForEnJapanBaito();
                             break;
                         case SourceWebSite.MyNaviBaito:
@@ -136,7 +136,7 @@ namespace Views
                         case SourceWebSite.EnJapanEmployment:
                             m_panels[site] = new DataGetterPanelForEnJapanEmployment();
                             break;
-                        case SourceWebSite.MyNaviTenshoku:
+                        case SourceWebSite.MyNaviTensyoku:
                             m_panels[site] = new DataGetterPanelForMyNaviTensyoku();
                             break;
                         case SourceWebSite.Doda:
@@ -160,7 +160,7 @@ namespace Views
                         case SourceWebSite.Alzo:
                             m_panels[site] = new DataGetterPanelForAlzo();
                             break;
-                        case SourceWebSite.Ymex:
+                        case SourceWebSite.Yumex:
                             m_panels[site] = new DataGetterPanelForYumex();
                             break;
                         case SourceWebSite.Create:
@@ -191,7 +191,7 @@ namespace Views
                         panel.setTreeNodeData(store.nodeCollectionData, store.site, store.dataType);
                         // Itp aggregate data is also loaded into the GoogleMaps panel, still
                         // labelled with site Itp.
-                        if (store.site == SourceWebSite.Itp && store.dataType == DataType.Aggregate)
+                        if (store.site == SourceWebSite.Itp && store.dataType == DataType.Address)
                         {
                             DataGetterPanelFactory.createDataGetterPanel(SourceWebSite.GoogleMaps).
                                 setTreeNodeData(store.nodeCollectionData, store.site, store.dataType);
@@ -211,7 +211,7 @@ namespace Views
             DataAPI.instance.treeNodeSaveDatas.Clear();
             foreach (var site in m_panels.Keys)
             {
-                if (site != SourceWebSite.NoSite)
+                if (site != SourceWebSite.Nothing)
                 {
                     // Every DataType is tried for every panel. A failing pair is skipped, so a
                     // site keeps only the types its panel returned.

@@ -8,15 +8,15 @@ using Utility;
 namespace Views {
   //オルツ
   public partial class DataGetterPanelForAlzo : DataGetterPanelBaseAddress, IDataGetterPanel {
-    public override SourceWebSite targetSite { get { return SourceWebSite.alzoSeminar; } }
+    public override SourceWebSite targetSite { get { return SourceWebSite.Alzo; } }
     public DataGetterPanelForAlzo() {
       InitializeComponent();
       tree1.checkSubNodeAfterCheck = true;
     }
     protected override void getTreeData(DataType type) {
       // Only the course tree is fetched here. Other data types are ignored.
-      if (type == DataType.course) {
-        DataRequest request = new DataRequestAlzo(blockPanelGettingTree1, this, DataType.course);
+      if (type == DataType.Address) {
+        DataRequest request = new DataRequestAlzo(blockPanelGettingTree1, this, DataType.Address);
         request.unableControlOnProcess = btnGetTree1;
         request.visibleControlOnProcess = blockPanelGettingTree1;
         DataGetAgent.instance.enqueueDataRequest(request);
@@ -34,7 +34,7 @@ namespace Views {
       foreach (var node in this.selectedAddressNodes) {
         if (node.Tag != null) {
           var success = DataGetAgent.instance.enqueueDataRequest(
-            new DataRequestAlzo(this, DataType.competitionList, (string)node.Tag, node.Text));
+            new DataRequestAlzo(this, DataType.CompanyInfo, (string)node.Tag, node.Text));
           if (!success) {
             return false;
           }

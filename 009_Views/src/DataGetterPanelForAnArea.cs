@@ -14,7 +14,7 @@ namespace Views
   /// </summary>
   public partial class DataGetterPanelForAnArea : DataGetterPanelBaseAddress
   {
-    public override SourceWebSite targetSite { get { return SourceWebSite.kAnArea; } }
+    public override SourceWebSite targetSite { get { return SourceWebSite.AnArea; } }
 
     public List<System.Windows.Forms.TreeNode> selectedAddressNodes
     {
@@ -27,16 +27,17 @@ namespace Views
       InitializeComponent();
       // Set after InitializeComponent, because tree1 must already exist.
       tree1.checkSubNodeAfterCheck = true;
+      tree1DataType = DataType.Industry;
     }
 
     protected override void getTreeData(DataType type)
     {
-      if (type == DataType.kCity)
+      if (type == DataType.Industry)
       {
         // During the city request, the fetch button is disabled and the blocking panel is shown.
         var request = new DataRequestAnArea(
           this.blockPanelGettingTree1,
-          this, DataType.kCity);
+          this, DataType.Industry);
         request.unableControlOnProcess = this.btnGetTree1;
         request.visibleControlOnProcess = this.blockPanelGettingTree1;
         DataGetAgent.instance.enqueueDataRequest(request);
@@ -56,7 +57,7 @@ namespace Views
         if (node.Tag != null)
         {
           bool success = DataGetAgent.instance.enqueueDataRequest(new DataRequestAnArea(
-            this, DataType.kDetail, (string)node.Tag, node.Text));
+            this, DataType.CompanyInfo, (string)node.Tag, node.Text));
           if (!success)
           {
             return false;
@@ -71,7 +72,7 @@ namespace Views
     /// </summary>
     private void btnGetAddress_Click(object sender, EventArgs e)
     {
-      getTreeData(DataType.kCity);
+      getTreeData(DataType.Industry);
     }
   }
 }

@@ -56,7 +56,7 @@ namespace Views
             {
                 if (node.Tag != null)
                 {
-                    var success = DataGetAgent.instance.enqueueDataRequest(new DataRequestBizFile(this, DataType.Company, (String)node.Tag, node.Text));
+                    var success = DataGetAgent.instance.enqueueDataRequest(new DataRequestBizFile(this, DataType.CompanyInfo, (String)node.Tag, node.Text));
                     if (success == false)
                     {
                         return false;

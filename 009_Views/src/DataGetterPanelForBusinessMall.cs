@@ -14,7 +14,7 @@ namespace Views
   /// </summary>
   public partial class DataGetterPanelForBusinessMall : DataGetterPanelBaseAddress
   {
-    public override SourceWebSite targetSite { get { return SourceWebSite.kBusinessMall; } }
+    public override SourceWebSite targetSite { get { return SourceWebSite.BusinessMall; } }
 
     public List<System.Windows.Forms.TreeNode> selectedAddressNodes
     {
@@ -34,11 +34,11 @@ namespace Views
     /// </summary>
     protected override void getTreeData(DataType type)
     {
-      if (type == DataType.kCity)
+      if (type == DataType.Address)
       {
         var request = new DataRequestBusinessMall(
           this.blockPanelGettingTree1,
-          this, DataType.kCity);
+          this, DataType.Address);
         request.unableControlOnProcess = this.btnGetTree1;
         request.visibleControlOnProcess = this.blockPanelGettingTree1;
         DataGetAgent.instance.enqueueDataRequest(request);
@@ -61,7 +61,7 @@ namespace Views
           if (!node.Parent.Checked || node.Parent.Tag == null)
           {
             bool success = DataGetAgent.instance.enqueueDataRequest(new DataRequestBusinessMall(
-              this, DataType.kDetail, (string)node.Tag, node.Text));
+              this, DataType.CompanyInfo, (string)node.Tag, node.Text));
             if (!success)
             {
               return false;

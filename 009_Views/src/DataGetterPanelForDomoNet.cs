@@ -10,7 +10,7 @@ namespace Views
     {
         public override SourceWebSite targetSite
         {
-            get { return SourceWebSite.domoNet; }
+            get { return SourceWebSite.DomoNet; }
         }
 
         /// <summary>
@@ -33,6 +33,7 @@ namespace Views
             // Checking a region also checks its sub nodes, so selecting a parent selects every
             // leaf under it.
             tree1.checkSubNodeAfterCheck = true;
+            tree1DataType = DataType.Industry;
         }
 
         /// <summary>
@@ -41,10 +42,10 @@ namespace Views
         /// <param name="type">取得する情報の種類</param>
         protected override void getTreeData(DataType type)
         {
-            if (type != DataType.address)
+            if (type != DataType.Industry)
                 return;
 
-            var request = new DataRequestDomoNet(blockPanelGettingTree1, this, DataType.address);
+            var request = new DataRequestDomoNet(blockPanelGettingTree1, this, DataType.Industry);
             request.unableControlOnProcess = btnGetTree1;
             request.visibleControlOnProcess = blockPanelGettingTree1;
             DataGetAgent.instance.enqueueDataRequest(request);
@@ -61,7 +62,7 @@ namespace Views
                 // The Tag is the request's area value; nodes without one are skipped.
                 if (addressNode.Tag == null) continue;
                 bool addResult = DataGetAgent.instance.enqueueDataRequest(new DataRequestDomoNet(this,
-                                                                           DataType.dataGet,
+                                                                           DataType.CompanyInfo,
                                                                            (string)addressNode.Tag,
                                                                            addressNode.Text));
                 // Returns false at the first refused request; earlier ones stay queued.

@@ -13,7 +13,7 @@ namespace Views
   /// </summary>
   public partial class DataGetterPanelForEAidem : DataGetterPanelBaseAddress
   {
-    public override SourceWebSite targetSite { get { return SourceWebSite.kEAidem; } }
+    public override SourceWebSite targetSite { get { return SourceWebSite.EAidem; } }
 
     public List<System.Windows.Forms.TreeNode> selectedAddressNodes
     {
@@ -25,16 +25,17 @@ namespace Views
     {
       InitializeComponent();
       tree1.checkSubNodeAfterCheck = true;
+      tree1DataType = DataType.Industry;
     }
 
     protected override void getTreeData(DataType type)
     {
       // Only the city tree is fetched here; any other data type is ignored.
-      if (type == DataType.kCity)
+      if (type == DataType.Industry)
       {
         var request = new DataRequestEAidem(
           this.blockPanelGettingTree1,
-          this, DataType.kCity);
+          this, DataType.Industry);
         // While the request is queued or running, the fetch button is disabled and the blocking
         // panel is shown.
         request.unableControlOnProcess = this.btnGetTree1;
@@ -56,7 +57,7 @@ namespace Views
         if (node.Tag != null) 
         {
           bool success = DataGetAgent.instance.enqueueDataRequest(new DataRequestEAidem(
-            this, DataType.kDetail, (string)node.Tag, node.Text));
+            this, DataType.CompanyInfo, (string)node.Tag, node.Text));
           if (!success) 
           {
             return false;

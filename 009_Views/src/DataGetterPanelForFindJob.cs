@@ -15,7 +15,7 @@ namespace Views
 			tree1.checkSubNodeAfterCheck = true;
 		}
 
-		public override SourceWebSite targetSite { get { return SourceWebSite.XFindJob; } }
+		public override SourceWebSite targetSite { get { return SourceWebSite.FindJob; } }
 
 		public List<TreeNode> selectedAddressNodes
 		{
@@ -26,9 +26,9 @@ namespace Views
 		#region ----Get Managed DataGroup/Info----
 		protected override void getTreeData(DataType type)
 		{
-			if (type == DataType.Tree1)
+			if (type == DataType.Address)
 			{
-				DataRequest req = new DataRequestFindJob(blockPanelGettingTree1, this, DataType.Tree1);
+				DataRequest req = new DataRequestFindJob(blockPanelGettingTree1, this, DataType.Address);
 				req.unableControlOnProcess = btnGetTree1;
 				req.visibleControlOnProcess = blockPanelGettingTree1;
 				DataGetAgent.instance.enqueueDataRequest(req);
@@ -41,7 +41,7 @@ namespace Views
 			{
 				if (node.Tag != null)
 				{
-					if (!DataGetAgent.instance.enqueueDataRequest(new DataRequestFindJob(this, DataType.Address, (string)node.Tag, node.Text)))
+					if (!DataGetAgent.instance.enqueueDataRequest(new DataRequestFindJob(this, DataType.CompanyInfo, (string)node.Tag, node.Text)))
 					{
 						return false;
 					}

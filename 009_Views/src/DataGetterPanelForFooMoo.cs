@@ -14,7 +14,7 @@ namespace Views
         /// </summary>
         public override SourceWebSite targetSite
         {
-            get { return SourceWebSite.hotpepper_gourmet; }
+            get { return SourceWebSite.FooMoo; }
         }
 
         public List<TreeNode> selectedAddressNodes
@@ -36,9 +36,9 @@ namespace Views
         {
             switch (type)
             {
-                case DataType.地域条件:
+                case DataType.Address:
                     {
-                        var data = new DataRequestFooMoo(this.blockPanelGettingTree1, this, DataType.地域条件)
+                        var data = new DataRequestFooMoo(this.blockPanelGettingTree1, this, DataType.Address)
                         {
                             unableControlOnProcess = this.btnGetTree1,
                             visibleControlOnProcess = this.blockPanelGettingTree1
@@ -63,7 +63,7 @@ namespace Views
                     string categoryID = (string)node.Parent.Tag;
                     // The first refused request returns false. Earlier requests remain queued.
                     if (
-                        !DataGetAgent.instance.enqueueDataRequest(new DataRequestFooMoo(this, DataType.本体情報, categoryID, (string)node.Tag, node.Text)))
+                        !DataGetAgent.instance.enqueueDataRequest(new DataRequestFooMoo(this, DataType.CompanyInfo, categoryID, (string)node.Tag, node.Text)))
                             return false;
                 }
             }

@@ -32,9 +32,9 @@ namespace Views
 		{
 			switch (type)
 			{
-				case DataType.地域条件:
+				case DataType.Address:
 					{
-						var data = new DataRequestFromANavi(this.blockPanelGettingTree1, this, DataType.地域条件)
+						var data = new DataRequestFromANavi(this.blockPanelGettingTree1, this, DataType.Address)
 						{
 							unableControlOnProcess = this.btnGetTree1,
 							visibleControlOnProcess = this.blockPanelGettingTree1
@@ -55,7 +55,7 @@ namespace Views
 				{
 					// The first refused request returns false. Requests already queued are kept.
 					if (!DataGetAgent.instance.enqueueDataRequest(
-						new DataRequestFromANavi(this, DataType.本体情報, (string)node.Tag, node.Text,node)))
+						new DataRequestFromANavi(this, DataType.CompanyInfo, (string)node.Tag, node.Text,node)))
 						return false;
 				}
 			}
@@ -64,7 +64,7 @@ namespace Views
 
 		private void btnGetAddress_Click(object sender, EventArgs e)
 		{
-			getTreeData(DataType.地域条件);
+			getTreeData(DataType.Address);
 		}
 	}
 

@@ -11,7 +11,7 @@ namespace Views
         #region IDataGetterPanel members
         public override SourceWebSite targetSite
         {
-            get { return SourceWebSite.GooSchool; }
+            get { return SourceWebSite.VeeSchool; }
         }
 
         public List<TreeNode> selectedAddressNodes
@@ -44,11 +44,11 @@ namespace Views
         /// <param name="type"></param>
         protected override void getTreeData(DataType type)
         {
-            if (type == DataType.Tree1)
+            if (type == DataType.Address)
             {
                 // Only Tree1 is fetched here; any other type does nothing. btnGetTree1 is disabled
                 // and the blocking panel shown while the request runs.
-                DataRequest request = new DataRequestGooSchool(blockPanelGettingTree1, this, DataType.Tree1);
+                DataRequest request = new DataRequestGooSchool(blockPanelGettingTree1, this, DataType.Address);
                 request.unableControlOnProcess = btnGetTree1;
                 request.visibleControlOnProcess = blockPanelGettingTree1;
                 DataGetAgent.instance.enqueueDataRequest(request);
@@ -72,7 +72,7 @@ namespace Views
                     {
                         //収集リクエストに登録
                         bool success = DataGetAgent.instance.enqueueDataRequest(
-                            new DataRequestGooSchool(this, DataType.Data, (string)node.Tag, node.Text));
+                            new DataRequestGooSchool(this, DataType.CompanyInfo, (string)node.Tag, node.Text));
                         // The first failed enqueue returns false at once, and requests already
                         // queued in this loop stay queued.
                         if (!success) return false;
@@ -95,7 +95,7 @@ namespace Views
         public override void setTreeNodeData(TreeNodeCollection data, SourceWebSite site, DataType type)
         {
             // Only Tree1 is accepted; any other type throws.
-            if (type == DataType.Tree1)
+            if (type == DataType.Address)
             {
                 this.setTree1Node(data);
             }
@@ -104,7 +104,7 @@ namespace Views
 
         public override System.Windows.Forms.TreeNodeCollection getTreeNodeData(DataType type)
         {
-            if (type == DataType.Tree1)
+            if (type == DataType.Address)
             {
                 // Any other type returns null.
                 return tree1.Nodes;

@@ -86,18 +86,18 @@ namespace Views
         #region 派生元から派生先へのメソッドオーバーライド
         protected override void getTreeData(CommonTypes.DataType type)
         {
-            if (type == DataType.Tree2)
+            if (type == DataType.Address)
             {
-                DataRequest request = new DataRequestGoogleMaps(blockPanelGettingTree1, this, DataType.Tree2);
+                DataRequest request = new DataRequestGoogleMaps(blockPanelGettingTree1, this, DataType.Address);
                 request.unableControlOnProcess = btnGetTree1;
                 request.visibleControlOnProcess = blockPanelGettingTree1;
                 DataGetAgent.instance.enqueueDataRequest(request);
             }
-            else if (type == DataType.Tree1)
+            else if (type == DataType.Industry)
             {
                 // No blocking panel is passed, so nothing is locked while this runs.
                 DataGetAgent.instance.enqueueDataRequest(
-                    new DataRequestGoogleMaps(null, this, DataType.Tree1));
+                    new DataRequestGoogleMaps(null, this, DataType.Industry));
              }
         }
 
@@ -142,7 +142,7 @@ namespace Views
                 {
                     //収集リクエストに登録
                     bool success = DataGetAgent.instance.enqueueDataRequest(
-                    new DataRequestGoogleMaps(this, DataType.Data, word, add));
+                    new DataRequestGoogleMaps(this, DataType.CompanyInfo, word, add));
                     // One request is queued per address and keyword pair, so 3 addresses and 2
                     // keywords give 6. The first failure stops the rest, and earlier ones stay
                     // queued.
@@ -206,9 +206,9 @@ namespace Views
             // resources; any other type throws.
             switch (type)
             {
-                case DataType.Tree2:
+                case DataType.Address:
                     break;
-                case DataType.Tree1:
+                case DataType.Industry:
                     break;
                 default: throw new NotImplementedException();
             }

@@ -15,7 +15,7 @@ namespace Views
     {
         public override SourceWebSite targetSite
         {
-            get { return SourceWebSite.hellowork; }
+            get { return SourceWebSite.Hellowork; }
         }
 
 
@@ -43,9 +43,9 @@ namespace Views
             get
             {
                 if (rdbtnJobNormal.Checked)
-                    return WorkType.fullTime;
+                    return WorkType.Normal;
 
-                return WorkType.partTime;
+                return WorkType.Part;
             }
         }
 
@@ -62,23 +62,23 @@ namespace Views
                 // are ignored.
                 switch (selectedWorkType)
                 {
-                    case WorkType.fullTime:
+                    case WorkType.Normal:
                         if (chbxRegular.Checked)
-                            ret.Add(EmployType.regular);
+                            ret.Add(EmployType.Regular);
                         if (chbxNonRegular.Checked)
-                            ret.Add(EmployType.nonRegular);
+                            ret.Add(EmployType.NonRegular);
                         if (chbxRegistDispatch.Checked)
-                            ret.Add(EmployType.registDispatch);
+                            ret.Add(EmployType.RegistDispatch);
                         if (chbxDailyDispatch.Checked)
-                            ret.Add(EmployType.dailyDispatch);
+                            ret.Add(EmployType.DailyDispatch);
                         break;
-                    case WorkType.partTime:
+                    case WorkType.Part:
                         if (chbxPart.Checked)
-                            ret.Add(EmployType.part);
+                            ret.Add(EmployType.Part);
                         if (chbxRegistDispatchPart.Checked)
-                            ret.Add(EmployType.registDispatchPart);
+                            ret.Add(EmployType.RegistDispatchPart);
                         if (chbxDailyDispatchPart.Checked)
-                            ret.Add(EmployType.dailyDispatchPart);
+                            ret.Add(EmployType.DailyDispatchPart);
                         break;
                 }
 
@@ -128,9 +128,9 @@ namespace Views
         {
             switch (type)
             {
-                case DataType.industry:
+                case DataType.Industry:
                     {
-                        DataRequestHellowork request = new DataRequestHellowork(blockPanelGettingTree1, this, DataType.industry);
+                        DataRequestHellowork request = new DataRequestHellowork(blockPanelGettingTree1, this, DataType.Industry);
                         request.visibleControlOnProcess = blockPanelGettingTree1;
                         request.unableControlOnProcess = btnGetTree1;
                         DataGetAgent.instance.enqueueDataRequest(request);
@@ -188,7 +188,7 @@ namespace Views
                     // major X and detail Y.
                     industryPram = ((string)industryNode.Tag).Split('_');  //産業大分類_産業詳細分類
 
-                    var request = new DataRequestHellowork(null, this, DataType.dataGet);
+                    var request = new DataRequestHellowork(null, this, DataType.CompanyInfo);
                     request.str1 = industryNode.Text;
                     request.str2 = addressNode.Text;
                     request.areaVal = (string)addressNode.Tag;
@@ -203,14 +203,14 @@ namespace Views
                     request.employTypes = checkedEmployTypes; // 雇用形態
                     if (rdbtnJobNormal.Checked)
                     {
-                        request.workType = WorkType.fullTime;
+                        request.workType = WorkType.Normal;
                         // Full-time pay is in units of 10,000 yen per month (0 to 999, step 10),
                         // so 30 means 300,000 yen. Part-time pay is in yen per hour (0 to 99999).
                         request.salary = numSalaryNormal.Value.ToString();
                     }
                     else
                     {
-                        request.workType = WorkType.partTime;
+                        request.workType = WorkType.Part;
                         request.salary = numSalaryPart.Value.ToString();
                     }
 
@@ -227,12 +227,12 @@ namespace Views
 
         private void btnGetJob_Click(object sender, EventArgs e)
         {
-            getTreeData(DataType.jobKind);
+            getTreeData(DataType.Job);
         }
 
         private void btnGetIndustry_Click(object sender, EventArgs e)
         {
-            getTreeData(DataType.industry);
+            getTreeData(DataType.Industry);
         }
 
         private void rdbtnJobNormal_CheckedChanged(object sender, EventArgs e)

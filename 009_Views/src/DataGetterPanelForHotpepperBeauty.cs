@@ -10,7 +10,7 @@ namespace Views
     {
         public override SourceWebSite targetSite
         {
-            get { return SourceWebSite.hotpepper_beauty; }
+            get { return SourceWebSite.HotpepperBeauty; }
         }
 
         public List<TreeNode> selectedAddressNodes
@@ -35,9 +35,9 @@ namespace Views
         {
             switch (type)
             {
-                case DataType.地域条件:
+                case DataType.Address:
                     {
-                        var data = new DataRequestHotpepperBeauty(this.blockPanelGettingTree1, this, DataType.地域条件)
+                        var data = new DataRequestHotpepperBeauty(this.blockPanelGettingTree1, this, DataType.Address)
                                        {
                                            unableControlOnProcess = this.btnGetTree1,
                                            visibleControlOnProcess = this.blockPanelGettingTree1
@@ -60,7 +60,7 @@ namespace Views
                     // The first refused request ends the loop with false. Earlier requests stay
                     // queued.
                     if (!DataGetAgent.instance.enqueueDataRequest(
-                        new DataRequestHotpepperBeauty(this, DataType.本体情報, (string)node.Tag, node.Text)))
+                        new DataRequestHotpepperBeauty(this, DataType.CompanyInfo, (string)node.Tag, node.Text)))
                         return false;
                 }
             }

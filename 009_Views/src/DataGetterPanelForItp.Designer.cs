@@ -19,7 +19,7 @@
                 this.tree1.Size = new System.Drawing.Size(300, 335);
                 this.btnGetTree1.Location = new System.Drawing.Point(3, 381);
                 this.blockPanelByCource1.labelText = "この機能はプレミアムコース以上のご購入でご利用いただけます";
-                this.blockPanelByCource1.thresholdState = Activation.ActivationState.Premium;
+                this.blockPanelByCource1.thresholdState = Activation.ActivationState.premium;
                 this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
                 this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
                 this.Name = "DataGetterPanelForItp";

@@ -14,7 +14,7 @@
             /// This panel always reports itp as its source site.
             /// </summary>
             public override SourceWebSite targetSite {
-                get { return SourceWebSite.itp; }
+                get { return SourceWebSite.Itp; }
             }
             /// <summary>
             /// Address nodes come from tree2 and include every checked node at any depth, not only
@@ -60,18 +60,18 @@
 
             protected override void getTreeData(DataType type) {
                 switch (type) {
-                    case DataType.業種条件:
+                    case DataType.Industry:
                         // Only the industry request gets the block panel and the controls to
                         // disable or show while it runs.
-                        var data = new DataRequestItp(this.blockPanelGettingTree1, this, DataType.業種条件) {
+                        var data = new DataRequestItp(this.blockPanelGettingTree1, this, DataType.Industry) {
                             unableControlOnProcess = this.btnGetTree1,
                             visibleControlOnProcess = this.blockPanelGettingTree1
                         };
                         DataGetAgent.instance.enqueueDataRequest(data);
                         break;
-                    case DataType.地域条件:
+                    case DataType.Address:
                         // Region requests carry no block panel.
-                        DataGetAgent.instance.enqueueDataRequest(new DataRequestItp(null, this, DataType.地域条件));
+                        DataGetAgent.instance.enqueueDataRequest(new DataRequestItp(null, this, DataType.Address));
                         break;
                 }
             }
@@ -92,7 +92,7 @@
                         // Stops at the first refused request and returns false. Requests queued
                         // before it stay queued.
                         if (!DataGetAgent.instance.enqueueDataRequest(
-                            new DataRequestItp(this, DataType.本体情報, wordNode, addrNode)))
+                            new DataRequestItp(this, DataType.CompanyInfo, wordNode, addrNode)))
                             return false;
                     }
                 }
@@ -101,12 +101,12 @@
             }
             
             private void btnGetIndustry_Click(object sender, EventArgs e) {
-                this.getTreeData(DataType.業種条件);
+                this.getTreeData(DataType.Industry);
             }
 
 
             private void btnGetAddr_Click(object sender, EventArgs e) {
-                DataGetAgent.instance.enqueueDataRequest(new DataRequestItp(null, this, DataType.地域条件));
+                DataGetAgent.instance.enqueueDataRequest(new DataRequestItp(null, this, DataType.Address));
             }
 
             private void btnTEST_Click(object sender, EventArgs e) {
@@ -118,10 +118,10 @@
             /// </summary>
             public override void setTreeNodeData(TreeNodeCollection data, SourceWebSite site, DataType type) {
                 switch (type) {
-                    case DataType.業種条件:
+                    case DataType.Industry:
                         this.setTree1Node(data);
                         break;
-                    case DataType.地域条件:
+                    case DataType.Address:
                         break;
                     default:
                         throw new NotImplementedException();
@@ -133,7 +133,7 @@
             /// </summary>
             public override TreeNodeCollection getTreeNodeData(DataType type) {
                 switch (type) {
-                    case DataType.業種条件:
+                    case DataType.Industry:
                         return tree1.Nodes;
                     default:
                         return null;

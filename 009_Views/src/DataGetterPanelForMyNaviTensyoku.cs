@@ -40,11 +40,11 @@ namespace Views
         /// <param name="type"></param>
         protected override void getTreeData(DataType type)
         {
-            if (type == DataType.Tree1)
+            if (type == DataType.Address)
             {
                 // Only Tree1 is fetched here; any other type does nothing. btnGetTree1 is disabled
                 // and the blocking panel shown while the request runs.
-                DataRequest request = new DataRequestMyNaviTensyoku(blockPanelGettingTree1, this, DataType.Tree1);
+                DataRequest request = new DataRequestMyNaviTensyoku(blockPanelGettingTree1, this, DataType.Address);
                 request.unableControlOnProcess = btnGetTree1;
                 request.visibleControlOnProcess = blockPanelGettingTree1;
                 DataGetAgent.instance.enqueueDataRequest(request);
@@ -65,7 +65,7 @@ namespace Views
                 {
                     //収集リクエストに登録
                     bool success = DataGetAgent.instance.enqueueDataRequest(
-                        new DataRequestMyNaviTensyoku(this, DataType.Data, (string)node.Tag, node.Text));
+                        new DataRequestMyNaviTensyoku(this, DataType.CompanyInfo, (string)node.Tag, node.Text));
                     // Untagged nodes are skipped. The first failed enqueue aborts, and requests
                     // already queued stay queued.
                     if (!success) return false;

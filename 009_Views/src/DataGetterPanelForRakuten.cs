@@ -13,7 +13,7 @@ namespace Views
     {
         private System.ComponentModel.IContainer components;
 
-        public override SourceWebSite targetSite { get { return SourceWebSite.rakuten; } }
+        public override SourceWebSite targetSite { get { return SourceWebSite.Rakuten; } }
 
         public List<TreeNode> selectedGenreNodes
         {
@@ -35,10 +35,10 @@ namespace Views
 
         protected override void getTreeData(DataType type)
         {
-            if (type == DataType.genre1)
+            if (type == DataType.Genre)
             {
                 // ジャンル取得
-                DataRequest request = new DataRequestRakuten(this.blockPanelGettingTree1, this, DataType.genre1);
+                DataRequest request = new DataRequestRakuten(this.blockPanelGettingTree1, this, DataType.Genre);
                 request.unableControlOnProcess = this.btnGetTree1;
                 request.visibleControlOnProcess = this.blockPanelGettingTree1;
                 DataGetAgent.instance.enqueueDataRequest(request);
@@ -53,7 +53,7 @@ namespace Views
                 // node text.
                 if (node.Tag != null)
                 {
-                    bool isKick = DataGetAgent.instance.enqueueDataRequest(new DataRequestRakuten(this, DataType.normal, (string)node.Tag, node.Text));
+                    bool isKick = DataGetAgent.instance.enqueueDataRequest(new DataRequestRakuten(this, DataType.CompanyInfo, (string)node.Tag, node.Text));
                     // Stops at the first refused request. Requests already queued for earlier
                     // genres stay queued.
                     if (!isKick)
@@ -70,7 +70,7 @@ namespace Views
         {
             switch (type)
             {
-                case DataType.genre1: setTree1Node(data); break;
+                case DataType.Genre: setTree1Node(data); break;
 				// Only genre1 trees are built here, and any other type throws.
 				default: throw new System.NotImplementedException();
             }
@@ -80,7 +80,7 @@ namespace Views
         {
             switch (type)
             {
-                case DataType.genre1: return this.tree1.Nodes;
+                case DataType.Genre: return this.tree1.Nodes;
                 case DataType.genre2:
                 case DataType.category:
                 // This panel has a single tree, so every other type gets null.

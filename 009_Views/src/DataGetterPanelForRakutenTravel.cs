@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Collections;
 using CommonTypes;
-using DataGetResult;
 using Utility;
 using DataGetter;
 using Data;
@@ -68,7 +67,7 @@ namespace Views
             {
                 if (node.Tag != null)
                 {
-                    var success = DataGetAgent.instance.enqueueDataRequest(new DataRequestRakutenTravel(this, DataType.Company, (String)node.Tag, node.Text));
+                    var success = DataGetAgent.instance.enqueueDataRequest(new DataRequestRakutenTravel(this, DataType.CompanyInfo, (String)node.Tag, node.Text));
                     if (success == false)
                     {
                         return false;

@@ -13,7 +13,7 @@ namespace Views
     public partial class DataGetterPanelForYahooAuction : DataGetterPanelBaseGenreAddress, IDataGetterPanel
     {
 
-        public override SourceWebSite targetSite { get { return SourceWebSite.yahooAuction; } }
+        public override SourceWebSite targetSite { get { return SourceWebSite.YahooAuction; } }
 
         public List<TreeNode> selectedAddressNodes { get { return tree2.Nodes.getCheckedNode(); } }
 
@@ -79,7 +79,7 @@ namespace Views
                 foreach (var wordNode in selectedWordNodes)
                 {
                     bool result = global::DataGetter.DataGetAgent.instance.enqueueDataRequest(new global::DataGetter.DataRequestYahooAuction(
-                        this, DataType.Agent, (string)wordNode.Tag, wordNode.Text, (string)addressNode.Tag,
+                        this, DataType.CompanyInfo, (string)wordNode.Tag, wordNode.Text, (string)addressNode.Tag,
                         addressNode.Text));
                     // Stops at the first rejected enqueue. Requests already queued for earlier
                     // pairs stay in the queue.

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using CommonTypes;
-using DataGetResult;
 using Utility;
 using DataGetter;
 using Data;
@@ -58,7 +57,7 @@ namespace Views
                     // requested twice.
                     if (node.Parent.Checked == false || node.Parent.Tag == null)
                     {
-                        var success = DataGetAgent.instance.enqueueDataRequest(new DataRequestYahooBeauty(this, DataType.Company, (String)node.Tag, node.Text));
+                        var success = DataGetAgent.instance.enqueueDataRequest(new DataRequestYahooBeauty(this, DataType.CompanyInfo, (String)node.Tag, node.Text));
                         if (success == false)
                         {
                             return false;

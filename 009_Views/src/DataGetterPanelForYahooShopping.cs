@@ -22,9 +22,9 @@
         protected override void getTreeData(CommonTypes.DataType type)
         {
             // Only the tree root is fetched here; other data types do nothing.
-            if (type == CommonTypes.DataType.TreeRoot)
+            if (type == CommonTypes.DataType.Genre)
             {
-                DataRequest req = new DataRequestYahooShopping(this.blockPanelGettingTree1, this, CommonTypes.DataType.TreeRoot);
+                DataRequest req = new DataRequestYahooShopping(this.blockPanelGettingTree1, this, CommonTypes.DataType.Genre);
                 req.unableControlOnProcess = this.btnGetTree1;
                 req.visibleControlOnProcess = this.blockPanelGettingTree1;
 
@@ -40,7 +40,7 @@
                 // InvalidCastException.
                 if (node.Tag != null)
                 {
-                    var r = DataGetAgent.instance.enqueueDataRequest(new DataRequestYahooShopping(this, CommonTypes.DataType.ReviewPage, (string)node.Tag, node.Text));
+                    var r = DataGetAgent.instance.enqueueDataRequest(new DataRequestYahooShopping(this, CommonTypes.DataType.CompanyInfo, (string)node.Tag, node.Text));
                     // Stop at the first refused request and report failure; requests already
                     // queued for earlier nodes stay queued.
                     if (r == false)

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using BasicWidget;
 using Data;
 using Utility;
-using Views.GUI;
 
 namespace Views
 {
@@ -70,7 +69,7 @@ namespace Views
                     foreach( var fpath in DataAPI.instance.saveFilePaths ){
                         if( File.Exists(fpath) )File.Delete(fpath);
                     }
-                    DataAPI.instance.sendReport( ReportLevel.error, ReportType.saveData, "エクセル出力で例外: "+ex.Message+":"+ ex.StackTrace, false );
+                    DataAPI.instance.sendReport( ReportLevel.Error, ReportType.DataOutput, "エクセル出力で例外: "+ex.Message+":"+ ex.StackTrace, false );
                     // Only a trailing lowercase "xls" is replaced, so the CSV lands beside the
                     // chosen name.
                     var csvFpath = System.Text.RegularExpressions.Regex.Replace(dlg.FileName, "xls$", "csv");

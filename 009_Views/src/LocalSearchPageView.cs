@@ -71,7 +71,7 @@ namespace Views
 			chlistSourceSite.Items.Clear();
 			foreach (SourceWebSite siteName in DataAPI.visibleSites)
 			{
-				if (siteName != SourceWebSite.Other)
+				if (siteName != SourceWebSite.Nothing)
 				{
 					chlistSourceSite.Items.Add(siteName);
 				}
@@ -84,7 +84,7 @@ namespace Views
 		{
 			base.preparePageView();
 			btnPurchase.Visible = DataAPI.instance.activationValues.isTrial;
-			if (DataAPI.instance.activationValues.edition == Activation.TorvotiaEdition.Mail_contents)
+			if (DataAPI.instance.activationValues.edition == Activation.TorvotiaEdition.LIGHTPLUS)
 			{
 				// This edition hides the mail box and moves the URL box into its slot.
 				// kChbxUrlLeft restores the designer position otherwise.

@@ -54,14 +54,14 @@ namespace Views
 
             // The first bar has no previous condition, so its selector is hidden and fixed to and.
             searchBar1.setLogicEnable(false);
-            searchBar1.logicType = LogicType.and;
+            searchBar1.logicType = LogicType.AND;
 
             // These defaults replace the companyName that InitializeComponent sets on every bar.
-            searchBar1.targetProperty = SearchableProperty.companyName;
-            searchBar2.targetProperty = SearchableProperty.salesContent;
+            searchBar1.targetProperty = SearchableProperty.name;
+            searchBar2.targetProperty = SearchableProperty.comment;
             searchBar3.targetProperty = SearchableProperty.settingUpDate;
-            searchBar4.targetProperty = SearchableProperty.category;
-            searchBar5.targetProperty = SearchableProperty.companyAddress;
+            searchBar4.targetProperty = SearchableProperty.industry;
+            searchBar5.targetProperty = SearchableProperty.address;
         }
 
         protected override void Dispose(bool disposing)
@@ -350,58 +350,58 @@ namespace Views
             // 
             // searchBar1
             // 
-            this.searchBar1.compareType = CompareType.contains;
+            this.searchBar1.compareType = CompareType.Contain;
             this.searchBar1.keyword = "";
             this.searchBar1.Location = new System.Drawing.Point(3, 18);
-            this.searchBar1.logicType = LogicType.and;
+            this.searchBar1.logicType = LogicType.AND;
             this.searchBar1.Name = "searchBar1";
             this.searchBar1.Size = new System.Drawing.Size(581, 34);
             this.searchBar1.TabIndex = 0;
-            this.searchBar1.targetProperty = SearchableProperty.companyName;
+            this.searchBar1.targetProperty = SearchableProperty.name;
             // 
             // searchBar2
             // 
-            this.searchBar2.compareType = CompareType.contains;
+            this.searchBar2.compareType = CompareType.Contain;
             this.searchBar2.keyword = "";
             this.searchBar2.Location = new System.Drawing.Point(3, 58);
-            this.searchBar2.logicType = LogicType.and;
+            this.searchBar2.logicType = LogicType.AND;
             this.searchBar2.Name = "searchBar2";
             this.searchBar2.Size = new System.Drawing.Size(581, 34);
             this.searchBar2.TabIndex = 1;
-            this.searchBar2.targetProperty = SearchableProperty.companyName;
+            this.searchBar2.targetProperty = SearchableProperty.name;
             // 
             // searchBar3
             // 
-            this.searchBar3.compareType = CompareType.contains;
+            this.searchBar3.compareType = CompareType.Contain;
             this.searchBar3.keyword = "";
             this.searchBar3.Location = new System.Drawing.Point(3, 98);
-            this.searchBar3.logicType = LogicType.and;
+            this.searchBar3.logicType = LogicType.AND;
             this.searchBar3.Name = "searchBar3";
             this.searchBar3.Size = new System.Drawing.Size(581, 34);
             this.searchBar3.TabIndex = 2;
-            this.searchBar3.targetProperty = SearchableProperty.companyName;
+            this.searchBar3.targetProperty = SearchableProperty.name;
             // 
             // searchBar4
             // 
-            this.searchBar4.compareType = CompareType.contains;
+            this.searchBar4.compareType = CompareType.Contain;
             this.searchBar4.keyword = "";
             this.searchBar4.Location = new System.Drawing.Point(3, 138);
-            this.searchBar4.logicType = LogicType.and;
+            this.searchBar4.logicType = LogicType.AND;
             this.searchBar4.Name = "searchBar4";
             this.searchBar4.Size = new System.Drawing.Size(581, 34);
             this.searchBar4.TabIndex = 3;
-            this.searchBar4.targetProperty = SearchableProperty.companyName;
+            this.searchBar4.targetProperty = SearchableProperty.name;
             // 
             // searchBar5
             // 
-            this.searchBar5.compareType = CompareType.contains;
+            this.searchBar5.compareType = CompareType.Contain;
             this.searchBar5.keyword = "";
             this.searchBar5.Location = new System.Drawing.Point(3, 178);
-            this.searchBar5.logicType = LogicType.and;
+            this.searchBar5.logicType = LogicType.AND;
             this.searchBar5.Name = "searchBar5";
             this.searchBar5.Size = new System.Drawing.Size(581, 34);
             this.searchBar5.TabIndex = 4;
-            this.searchBar5.targetProperty = SearchableProperty.companyName;
+            this.searchBar5.targetProperty = SearchableProperty.name;
             // 
             // LocalSearchView
             // 
@@ -428,7 +428,7 @@ namespace Views
             foreach (SourceWebSite site in DataAPI.visibleSites)
             {
                 // none is not offered as a choice.
-                if (site == SourceWebSite.none) continue;
+                if (site == SourceWebSite.Nothing) continue;
                 chlistSourceSite.Items.Add(site);
             }
         }
@@ -453,7 +453,7 @@ namespace Views
             searchOneStep(searchBar4);
             searchOneStep(searchBar5);
             {
-                Command cmd = new Command(CommandName.showMainGridView);
+                Command cmd = new Command(CommandName.displayCompanyInfos);
                 cmd.dataObj1 = this.m_searchedInfos;
                 CommandPort.sendCommand(ref cmd);
             }
@@ -474,21 +474,21 @@ namespace Views
             {
                 // An or step tests every record, and an and step tests only those still flagged. A
                 // record dropped earlier can come back only through a later or step.
-                if (searchLogic.logicType == LogicType.or || (searchLogic.logicType == LogicType.and && info.flag) )
+                if (searchLogic.logicType == LogicType.OR || (searchLogic.logicType == LogicType.AND && info.flag) )
                 {
                     bool isMatch = false;
 
                     switch (searchLogic.targetProperty)
                     {
-                        case SearchableProperty.companyName:
-                        case SearchableProperty.salesContent:
+                        case SearchableProperty.name:
+                        case SearchableProperty.comment:
                         case SearchableProperty.settingUpDate:
-                        case SearchableProperty.companyAddress:
-                        case SearchableProperty.companyPhone:
+                        case SearchableProperty.address:
+                        case SearchableProperty.tel:
                         case SearchableProperty.representative:
                         case SearchableProperty.fax:
                         case SearchableProperty.capital:
-                        case SearchableProperty.category:
+                        case SearchableProperty.industry:
                             {
                                 string value = info.getPropertyValueStringByName(searchLogic.targetProperty.ToString());
 
@@ -496,9 +496,9 @@ namespace Views
                                 {
                                     // string.Contains is ordinal and case-sensitive, so full-width
                                     // and half-width letters do not match each other.
-                                    case CompareType.contains: isMatch = value.Contains(searchLogic.keyword); break;
-                                    case CompareType.notContains: isMatch = ! value.Contains(searchLogic.keyword); break;
-                                    case CompareType.Equeal: isMatch = (value == searchLogic.keyword); break;
+                                    case CompareType.Contain: isMatch = value.Contains(searchLogic.keyword); break;
+                                    case CompareType.NotContain: isMatch = ! value.Contains(searchLogic.keyword); break;
+                                    case CompareType.Fit: isMatch = (value == searchLogic.keyword); break;
                             		default: throw new System.NotImplementedException();
                                 }
                                 break;
@@ -506,11 +506,11 @@ namespace Views
 						default: throw new System.NotImplementedException();
                     }
 
-                    if (searchLogic.logicType == LogicType.and)
+                    if (searchLogic.logicType == LogicType.AND)
                     {
                         info.flag = isMatch;
                     }
-                    else if (searchLogic.logicType == LogicType.or )
+                    else if (searchLogic.logicType == LogicType.OR )
                     {
                         // An or step only adds hits and never clears a flag.
                         info.flag = isMatch || info.flag;
@@ -622,7 +622,7 @@ namespace Views
 
             {
                 // The whole list is sent, not only the flagged records.
-                Command cmd = new Command(CommandName.showMainGridView);
+                Command cmd = new Command(CommandName.displayCompanyInfos);
                 cmd.dataObj1 = this.m_searchedInfos;
                 CommandPort.sendCommand(ref cmd);
             }

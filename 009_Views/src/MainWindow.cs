@@ -11,7 +11,6 @@ using BasicWidget;
 using Data;
 using Communication;
 using DataGetter;
-using DataGetResult;
 using DataGetLog;
 using Activation;
 using CommonTypes;
@@ -26,7 +25,7 @@ namespace Views
         private ActivationDialog m_activationDialog;
         private AboutDialog m_aboutDialog;
         private StartUpDisplayDialog m_startUpDisplayDialog;
-        private DataGetLogAPI m_dataGetLog = null;
+        internal DataGetLogAPI m_dataGetLog = null;
 
         private Dictionary<ViewArea, IPageView> m_prevPageViews;
         private Dictionary<ViewArea, IPageView> m_currentPageViews;
@@ -179,38 +178,42 @@ namespace Views
             }
 
             //収集サイトの表示
-            DataAPI.addVisibleSite(SourceWebSite.タウンワーク);
-            DataAPI.addVisibleSite(SourceWebSite.Indeed);
-            DataAPI.addVisibleSite(SourceWebSite.WEB解体新書);
-            DataAPI.addVisibleSite(SourceWebSite.マイナビ2014);
-            DataAPI.addVisibleSite(SourceWebSite.日本最大級の求人サイト_エン転職_);
-            DataAPI.addVisibleSite(SourceWebSite.リクナビNEXT);
-            DataAPI.addVisibleSite(SourceWebSite.ミドルの転職);
-            DataAPI.addVisibleSite(SourceWebSite.女の転職type);
-            DataAPI.addVisibleSite(SourceWebSite.リクルート学情ナビ);
-            DataAPI.addVisibleSite(SourceWebSite.ジョブセンス);
-            DataAPI.addVisibleSite(SourceWebSite.ジョブセンスリンク);
-            DataAPI.addVisibleSite(SourceWebSite.正社員就職action);
-            DataAPI.addVisibleSite(SourceWebSite.ビズリーチ2);
-            DataAPI.addVisibleSite(SourceWebSite.type転職エージェント);
-            DataAPI.addVisibleSite(SourceWebSite.type転職エージェント_companyS);
-            DataAPI.addVisibleSite(SourceWebSite.アイキャリア);
-            DataAPI.addVisibleSite(SourceWebSite.リクルートエージェント);
-            DataAPI.addVisibleSite(SourceWebSite.ランクアップキャリア);
-            DataAPI.addVisibleSite(SourceWebSite.遁_job);
-            DataAPI.addVisibleSite(SourceWebSite.neo_キャリア);
-            DataAPI.addVisibleSite(SourceWebSite.Rikunabi転職_エージェントサーチ_転職支援);
-            DataAPI.addVisibleSite(SourceWebSite.転職ドラフト);
-            DataAPI.addVisibleSite(SourceWebSite.マイナビ教育業界);
-            DataAPI.addVisibleSite(SourceWebSite.時短正社員_リクルートエージェント);
-            DataAPI.addVisibleSite(SourceWebSite.マイナビIT_Web_IT転職AtoZ);
-            DataAPI.addVisibleSite(SourceWebSite.有料職業紹介事業者リスト);
-            DataAPI.addVisibleSite(SourceWebSite.キャリアインデックス);
-            DataAPI.addVisibleSite(SourceWebSite.リクナビNEXTエージェント);
-            DataAPI.addVisibleSite(SourceWebSite.リクルートスタッフィング);
-            DataAPI.addVisibleSite(SourceWebSite.BizReach_Scout);
-            DataAPI.addVisibleSite(SourceWebSite.LanceWorks);
-            DataAPI.addVisibleSite(SourceWebSite.PROSHIP);
+            DataAPI.addVisibleSite(SourceWebSite.Itp);
+            DataAPI.addVisibleSite(SourceWebSite.AtHome);
+            DataAPI.addVisibleSite(SourceWebSite.Hellowork);
+            DataAPI.addVisibleSite(SourceWebSite.Rakuten);
+            DataAPI.addVisibleSite(SourceWebSite.Townwork);
+            DataAPI.addVisibleSite(SourceWebSite.Gnavi);
+            DataAPI.addVisibleSite(SourceWebSite.RakutenTravel);
+            DataAPI.addVisibleSite(SourceWebSite.GooNet);
+            DataAPI.addVisibleSite(SourceWebSite.FooMoo);
+            DataAPI.addVisibleSite(SourceWebSite.GoogleMaps);
+            DataAPI.addVisibleSite(SourceWebSite.YahooAuction);
+            DataAPI.addVisibleSite(SourceWebSite.VeeSchool);
+            DataAPI.addVisibleSite(SourceWebSite.BusinessMall);
+            DataAPI.addVisibleSite(SourceWebSite.BizFile);
+            DataAPI.addVisibleSite(SourceWebSite.YahooBeauty);
+            DataAPI.addVisibleSite(SourceWebSite.HotpepperBeauty);
+            DataAPI.addVisibleSite(SourceWebSite.AnSelect);
+            DataAPI.addVisibleSite(SourceWebSite.AnArea);
+            DataAPI.addVisibleSite(SourceWebSite.AnRegular);
+            DataAPI.addVisibleSite(SourceWebSite.EAidem);
+            DataAPI.addVisibleSite(SourceWebSite.FromANavi);
+            DataAPI.addVisibleSite(SourceWebSite.EnJapanBaito);
+            DataAPI.addVisibleSite(SourceWebSite.MyNaviBaito);
+            DataAPI.addVisibleSite(SourceWebSite.JobSense);
+            DataAPI.addVisibleSite(SourceWebSite.RikuNaviNext);
+            DataAPI.addVisibleSite(SourceWebSite.EnJapanEmployment);
+            DataAPI.addVisibleSite(SourceWebSite.MyNaviTensyoku);
+            DataAPI.addVisibleSite(SourceWebSite.Doda);
+            DataAPI.addVisibleSite(SourceWebSite.FindJob);
+            DataAPI.addVisibleSite(SourceWebSite.DomoNet);
+            DataAPI.addVisibleSite(SourceWebSite.JournalNetwork);
+            DataAPI.addVisibleSite(SourceWebSite.Alzo);
+            DataAPI.addVisibleSite(SourceWebSite.Yumex);
+            DataAPI.addVisibleSite(SourceWebSite.Create);
+            DataAPI.addVisibleSite(SourceWebSite.Calamel);
+            DataAPI.addVisibleSite(SourceWebSite.YahooShopping);
 
             //起動
             try
@@ -232,11 +235,11 @@ namespace Views
             catch (Exception ex)
             {
                 DataAPI.instance.reportSender.sendReport(DataAPI.instance.userName, DataAPI.instance.userPass,
-                                                          ReportLevel.Error, ReportType.Error
+                                                          ReportLevel.Error, ReportType.Logic
                                                         , "DataLoad:" + ex.Message + ": " + ex.StackTrace, false );
             }
             DataAPI.instance.reportSender.sendReport(DataAPI.instance.userName, DataAPI.instance.userPass,
-                                                      ReportType.Log, "起動 V" + DataAPI.instance.appVersion, MainData.instance.companyInfos.Count, false);
+                                                      ReportType.AppStart, "起動 V" + DataAPI.instance.appVersion, MainData.instance.companyInfos.Count, false);
 
             ViewAPI.instance.loadUIFile();
 
@@ -260,7 +263,7 @@ namespace Views
                         foreach (SourceWebSite srcSite in DataAPI.visibleSites)
                         {
                             //リストアップ業者は対象外
-                            if (srcSite == SourceWebSite.リストアップ業者) { continue; }
+                            if (srcSite == SourceWebSite.Nothing) { continue; }
 
                             // Every visible site except リストアップ業者 has its got-count set back to 0.
                             DataAPI.instance.activationValues.setGotNum(srcSite, 0);
@@ -290,7 +293,7 @@ namespace Views
             foreach (SourceWebSite srcSite in DataAPI.enableOptionSites)
             {
                 //linkページを使用しているものは初期化できない
-                if (srcSite == SourceWebSite.リストアップ業者) { continue; }
+                if (srcSite == SourceWebSite.Nothing) { continue; }
 
                 DataGetterPanelFactory.createDataGetterPanel(srcSite);
             }

@@ -45,12 +45,12 @@ namespace Views
             {
                 // General
                 { 
-                    SourceWebSite.amazon, 
+                    SourceWebSite.BizFile, 
                     new SiteInfo(
                         SiteGenre.general, 
                         SiteInfoRank.excellent, 
                         SiteInfoRank.good, 
-                        SiteInfoRank.soso,
+                        SiteInfoRank.excellent,
                         SiteInfoRank.excellent
                     ) 
                     
@@ -58,7 +58,7 @@ namespace Views
 
                 //中古車
                 {
-                    SourceWebSite.goonet, 
+                    SourceWebSite.GooNet, 
                     new SiteInfo(
                         SiteGenre.usedCarSale, 
                         SiteInfoRank.excellent, 
@@ -69,19 +69,19 @@ namespace Views
 
                 //美容室・理髪店
                 { 
-                    SourceWebSite.cutsPlus, 
+                    SourceWebSite.HotpepperBeauty, 
                     new SiteInfo(
                         SiteGenre.beauty, 
                         SiteInfoRank.excellent, 
-                        SiteInfoRank.bad, 
+                        SiteInfoRank.soso, 
                         SiteInfoRank.bad,
-                        SiteInfoRank.bad) 
+                        SiteInfoRank.excellent) 
                     
                 },
 
                 //レストラン
                 {
-                    SourceWebSite.hotpepper, 
+                    SourceWebSite.FooMoo, 
                     new SiteInfo(
                         SiteGenre.restaurant, 
                         SiteInfoRank.excellent, 
@@ -92,7 +92,7 @@ namespace Views
 
                 //General
                 {
-                    SourceWebSite.iタウンページ, 
+                    SourceWebSite.Itp, 
                     new SiteInfo(
                         SiteGenre.general, 
                         SiteInfoRank.excellent, 
@@ -104,11 +104,11 @@ namespace Views
 
                 //美容室・理髪店
                 { 
-                    SourceWebSite.HOTWORD, 
+                    SourceWebSite.YahooBeauty, 
                     new SiteInfo(
                         SiteGenre.beauty, 
                         SiteInfoRank.excellent, 
-                        SiteInfoRank.bad, 
+                        SiteInfoRank.soso, 
                         SiteInfoRank.bad,
                         SiteInfoRank.bad) 
                     
@@ -116,7 +116,7 @@ namespace Views
 
                 //ECサイト
                 { 
-                    SourceWebSite.楽天, 
+                    SourceWebSite.Rakuten, 
                     new SiteInfo(
                         SiteGenre.ecSite, 
                         SiteInfoRank.excellent, 
@@ -128,7 +128,7 @@ namespace Views
 
                 //不動産
                 {
-                    SourceWebSite.homes, 
+                    SourceWebSite.AtHome, 
                     new SiteInfo(
                         SiteGenre.estate, 
                         SiteInfoRank.excellent, 
@@ -139,7 +139,7 @@ namespace Views
 
                 //各種学校
                 {
-                    SourceWebSite.口コミ指名ナビ, 
+                    SourceWebSite.VeeSchool, 
                     new SiteInfo(
                         SiteGenre.licenseSchool, 
                         SiteInfoRank.excellent, 
@@ -151,11 +151,23 @@ namespace Views
 
                 //レストラン
                 {
-                    SourceWebSite.食べログ, 
+                    SourceWebSite.Gnavi, 
                     new SiteInfo(
                         SiteGenre.restaurant, 
                         SiteInfoRank.excellent, 
-                        SiteInfoRank.bad, 
+                        SiteInfoRank.excellent, 
+                        SiteInfoRank.excellent,
+                        SiteInfoRank.excellent) 
+                    
+                },
+
+                //General
+                {
+                    SourceWebSite.BusinessMall, 
+                    new SiteInfo(
+                        SiteGenre.general, 
+                        SiteInfoRank.excellent, 
+                        SiteInfoRank.good, 
                         SiteInfoRank.bad,
                         SiteInfoRank.excellent) 
                     
@@ -163,19 +175,7 @@ namespace Views
 
                 //General
                 {
-                    SourceWebSite.Google検索, 
-                    new SiteInfo(
-                        SiteGenre.general, 
-                        SiteInfoRank.excellent, 
-                        SiteInfoRank.soso, 
-                        SiteInfoRank.bad,
-                        SiteInfoRank.bad) 
-                    
-                },
-
-                //General
-                {
-                    SourceWebSite.Google地図, 
+                    SourceWebSite.GoogleMaps, 
                     new SiteInfo(
                         SiteGenre.general, 
                         SiteInfoRank.excellent, 
@@ -186,7 +186,7 @@ namespace Views
 
                 //ECサイト
                 { 
-                    SourceWebSite.Yahooショッピング, 
+                    SourceWebSite.YahooShopping, 
                     new SiteInfo(
                         SiteGenre.ecSite, 
                         SiteInfoRank.excellent, 
@@ -196,9 +196,33 @@ namespace Views
                     
                 },                
 
+                //ECサイト
+                { 
+                    SourceWebSite.YahooAuction, 
+                    new SiteInfo(
+                        SiteGenre.ecSite, 
+                        SiteInfoRank.excellent, 
+                        SiteInfoRank.excellent,
+                        SiteInfoRank.excellent,
+                        SiteInfoRank.excellent) 
+                    
+                },
+
+                //ECサイト
+                { 
+                    SourceWebSite.Calamel, 
+                    new SiteInfo(
+                        SiteGenre.ecSite, 
+                        SiteInfoRank.excellent, 
+                        SiteInfoRank.soso,
+                        SiteInfoRank.excellent,
+                        SiteInfoRank.excellent) 
+                    
+                },
+
                 //ホテル・旅館
                 {
-                    SourceWebSite.じゃらん, 
+                    SourceWebSite.RakutenTravel, 
                     new SiteInfo(
                         SiteGenre.lodging, 
                         SiteInfoRank.excellent, 
@@ -210,7 +234,7 @@ namespace Views
 
                  //転職1
                  {
-                    SourceWebSite.doda, 
+                    SourceWebSite.Doda, 
                     new SiteInfo(
                         SiteGenre.jobInfo, 
                         SiteInfoRank.excellent, 
@@ -222,7 +246,7 @@ namespace Views
 
                  //転職2
                  {
-                    SourceWebSite.エン転職, 
+                    SourceWebSite.EnJapanEmployment, 
                     new SiteInfo(
                         SiteGenre.jobInfo, 
                         SiteInfoRank.excellent,
@@ -234,7 +258,7 @@ namespace Views
 
                  //転職3
                  {
-                    SourceWebSite.Gaccom, 
+                    SourceWebSite.Townwork, 
                     new SiteInfo(
                         SiteGenre.jobInfo, 
                         SiteInfoRank.excellent, 
@@ -246,7 +270,7 @@ namespace Views
 
                  //転職4
                  {
-                    SourceWebSite.マイナビ転職, 
+                    SourceWebSite.MyNaviTensyoku, 
                     new SiteInfo(
                         SiteGenre.jobInfo, 
                         SiteInfoRank.excellent, 
@@ -258,7 +282,7 @@ namespace Views
 
                  //転職5
                  {
-                    SourceWebSite.リクナビNEXT, 
+                    SourceWebSite.RikuNaviNext, 
                     new SiteInfo(
                         SiteGenre.jobInfo, 
                         SiteInfoRank.excellent, 
@@ -270,157 +294,181 @@ namespace Views
 
                  //転職6
                  {
-                    SourceWebSite.Re就活, 
+                    SourceWebSite.EAidem, 
                     new SiteInfo(
                         SiteGenre.jobInfo, 
                         SiteInfoRank.excellent, 
-                        SiteInfoRank.bad, 
+                        SiteInfoRank.soso, 
                         SiteInfoRank.soso,
                         SiteInfoRank.good) 
                     
                 },
 
-                 //Web連絡帳EX
+                 //求人ジャーナルネット
                  {
-                    SourceWebSite.Web連絡帳EX, 
+                    SourceWebSite.JournalNetwork, 
                     new SiteInfo(
                         SiteGenre.jobInfo, 
-                        SiteInfoRank.bad, 
-                        SiteInfoRank.bad,
-                        SiteInfoRank.bad,
+                        SiteInfoRank.excellent, 
+                        SiteInfoRank.good,
+                        SiteInfoRank.soso,
                         SiteInfoRank.excellent) 
                     
                 },
                 
-                 //キャリア就職お仕事ガイド２１
+                 //enチャレンジはたらく
                  {
-                    SourceWebSite.キャリア就職, 
+                    SourceWebSite.EnJapanBaito, 
                     new SiteInfo(
                         SiteGenre.jobInfo, 
-                        SiteInfoRank.bad, 
-                        SiteInfoRank.bad,
-                        SiteInfoRank.bad,
+                        SiteInfoRank.excellent, 
+                        SiteInfoRank.soso,
+                        SiteInfoRank.good,
                         SiteInfoRank.good) 
                     
                 },
 
-                 //自分の就職ストア
+                 //Find Job!
                  {
-                    SourceWebSite.自分の就職ストア, 
+                    SourceWebSite.FindJob, 
                     new SiteInfo(
                         SiteGenre.jobInfo, 
                         SiteInfoRank.excellent, 
-                        SiteInfoRank.bad,
+                        SiteInfoRank.soso,
                         SiteInfoRank.soso,
                         SiteInfoRank.excellent) 
                     
                 },
 
-                 //日経就職ナビ2012
+                 //DOMO! NET
                  {
-                    SourceWebSite.日経ナビ, 
+                    SourceWebSite.DomoNet, 
                     new SiteInfo(
                         SiteGenre.jobInfo, 
                         SiteInfoRank.excellent, 
-                        SiteInfoRank.bad,
+                        SiteInfoRank.soso,
                         SiteInfoRank.soso,
                         SiteInfoRank.excellent) 
                     
                 },
 
-                 //文系就職プラス
+                 //FromA navi
                  {
-                    SourceWebSite.文系ナビ, 
+                    SourceWebSite.FromANavi, 
                     new SiteInfo(
                         SiteGenre.jobInfo, 
                         SiteInfoRank.excellent,
-                        SiteInfoRank.bad,
-                        SiteInfoRank.bad,
-                        SiteInfoRank.excellent) 
-                    
-                },
-
-                 //リクマッチ
-                 {
-                    SourceWebSite.リクマッチ, 
-                    new SiteInfo(
-                        SiteGenre.jobInfo, 
-                        SiteInfoRank.soso,
                         SiteInfoRank.bad,
                         SiteInfoRank.bad,
                         SiteInfoRank.excellent) 
                     
                 },
 
-                 //アクセス就職
+                 //ユメックス(ロコドコ)
                  {
-                    SourceWebSite.アクセス, 
+                    SourceWebSite.Yumex, 
                     new SiteInfo(
                         SiteGenre.jobInfo, 
-                        SiteInfoRank.bad, 
-                        SiteInfoRank.bad,
+                        SiteInfoRank.excellent,
+                        SiteInfoRank.soso,
+                        SiteInfoRank.soso,
+                        SiteInfoRank.excellent) 
+                    
+                },
+
+                 //求人アルゾ
+                 {
+                    SourceWebSite.Alzo, 
+                    new SiteInfo(
+                        SiteGenre.jobInfo, 
+                        SiteInfoRank.excellent, 
+                        SiteInfoRank.excellent,
+                        SiteInfoRank.excellent,
+                        SiteInfoRank.excellent) 
+                    
+                },
+
+                 //ジョブセンス
+                 {
+                    SourceWebSite.JobSense, 
+                    new SiteInfo(
+                        SiteGenre.jobInfo, 
+                        SiteInfoRank.excellent,
+                        SiteInfoRank.soso,
                         SiteInfoRank.bad,
                         SiteInfoRank.excellent) 
                     
                 },
 
-                 //We卒
+                 //anセレクト
                  {
-                    SourceWebSite.Weウィー, 
-                    new SiteInfo(
-                        SiteGenre.jobInfo, 
-                        SiteInfoRank.excellent,
-                        SiteInfoRank.bad,
-                        SiteInfoRank.bad,
-                        SiteInfoRank.soso) 
-                    
-                },
-
-                 //toukeigaku_set
-                 {
-                    SourceWebSite.toukeigaku_set, 
+                    SourceWebSite.AnSelect, 
                     new SiteInfo(
                         SiteGenre.jobInfo, 
                         SiteInfoRank.excellent,
                         SiteInfoRank.soso,
                         SiteInfoRank.bad,
-                        SiteInfoRank.soso) 
+                        SiteInfoRank.excellent) 
                     
                 },
 
-                 //あさがくナビ
+                 //anエリア
                  {
-                    SourceWebSite.あさがくナビ, 
+                    SourceWebSite.AnArea, 
                     new SiteInfo(
                         SiteGenre.jobInfo, 
                         SiteInfoRank.excellent,
                         SiteInfoRank.soso,
                         SiteInfoRank.bad,
-                        SiteInfoRank.soso) 
+                        SiteInfoRank.excellent) 
                     
                 },
 
-                 //ベネッセ就活
+                 //anレギュラー
                  {
-                    SourceWebSite.ベネッセ, 
+                    SourceWebSite.AnRegular, 
                     new SiteInfo(
                         SiteGenre.jobInfo, 
                         SiteInfoRank.excellent,
                         SiteInfoRank.soso,
+                        SiteInfoRank.bad,
+                        SiteInfoRank.excellent) 
+                    
+                },
+
+                 //マイナビバイト
+                 {
+                    SourceWebSite.MyNaviBaito, 
+                    new SiteInfo(
+                        SiteGenre.jobInfo, 
+                        SiteInfoRank.excellent,
+                        SiteInfoRank.soso,
+                        SiteInfoRank.bad,
+                        SiteInfoRank.excellent) 
+                    
+                },
+
+                 //ハローワーク
+                 {
+                    SourceWebSite.Hellowork, 
+                    new SiteInfo(
+                        SiteGenre.jobInfo, 
+                        SiteInfoRank.excellent,
+                        SiteInfoRank.excellent,
                         SiteInfoRank.bad,
                         SiteInfoRank.bad) 
                     
                 },
 
-                 //理系ナビ
+                 //クリエイト
                  {
-                    SourceWebSite.理系ナビ, 
+                    SourceWebSite.Create, 
                     new SiteInfo(
                         SiteGenre.jobInfo, 
                         SiteInfoRank.excellent,
+                        SiteInfoRank.excellent,
                         SiteInfoRank.soso,
-                        SiteInfoRank.bad,
-                        SiteInfoRank.bad) 
+                        SiteInfoRank.excellent) 
                     
                 }
             };

@@ -51,7 +51,7 @@ namespace Views
 
         private void btnGetItp_Click(object sender, EventArgs e)
         {
-            ViewAPI.instance.showMainView(PageView.DataGetterView, CommonTypes.SourceWebSite.iタウンページ);
+            ViewAPI.instance.showMainView(PageView.DataGetterView, CommonTypes.SourceWebSite.Itp);
         }
 
         /// <summary>

@@ -332,7 +332,7 @@ namespace Views
             {
                 // Save failures are reported rather than shown to the user, and are not rethrown.
                 DataAPI.instance.sendReport(
-                        ReportLevel.Error, ReportType.UseProblem,
+                        ReportLevel.Error, ReportType.Logic,
                         "SaveUIFile:" + e.Message + " " + e.StackTrace, false);
             }
         }

@@ -191,8 +191,8 @@ namespace Views.Widget
                     m_site,
                     m_conditions1,
                     m_conditions2,
-                    ref m_count, ref m_fax, ref m_email, ref m_web,
-                    ref m_pureTel, ref m_pureAddress, ref m_pureFax, ref m_pureEmail, ref m_pureWeb
+                    out m_count, out m_fax, out m_email, out m_web,
+                    out m_pureTel, out m_pureAddress, out m_pureFax, out m_pureEmail, out m_pureWeb
                     );
             } while (m_paramUpdated);
 

@@ -2,10 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Windows;
 using System.Windows.Forms;
-using Authentication;
-using Views.Sales;
-using Views.Purchase;
-using Views.GUI;
 using BasicWidget;
 using OptionPurchase;   
 

@@ -1,0 +1,69 @@
+using System.Collections.Generic;
+using System.Windows.Forms;
+using CommonTypes;
+using DataGetter;
+using Utility;
+
+namespace Views
+{
+    /// <summary>
+    /// Goo-net取得画面
+    /// </summary>
+    public class DataGetterPanelForGooNet : DataGetterPanelBaseAddress, IDataGetterPanel
+    {
+        public override SourceWebSite targetSite { get { return SourceWebSite.GooNet; } }
+
+        public List<TreeNode> selectedAddressNodes
+        {
+            get { return TreeNodeUtl.getCheckedBottomNode(tree1.Nodes); }
+        }
+
+        public DataGetterPanelForGooNet()
+        {
+            InitializeComponent();
+            tree1.checkSubNodeAfterCheck = true;
+        }
+
+        protected override void getTreeData(DataType type)
+        {
+            if (type == DataType.Address)
+            {
+                DataRequest request = new DataRequestGooNet(blockPanelGettingTree1, this, DataType.Address);
+                request.unableControlOnProcess = btnGetTree1;
+                request.visibleControlOnProcess = blockPanelGettingTree1;
+                DataGetAgent.instance.enqueueDataRequest(request);
+            }
+        }
+
+        protected override bool onDataGetButtonClicked()
+        {
+            foreach (TreeNode node in selectedAddressNodes)
+            {
+                if (node.Tag != null)
+                {
+                    bool success = DataGetAgent.instance.enqueueDataRequest(
+                        new DataRequestGooNet(this, DataType.CompanyInfo, (string)node.Tag, node.Text));
+                    if (!success)
+                    {
+                        return false;
+                    }
+                }
+            }
+            return true;
+        }
+
+        private void InitializeComponent()
+        {
+            this.SuspendLayout();
+            // 
+            // DataGetterPanelForGooNet
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.Name = "DataGetterPanelForGooNet";
+            this.Size = new System.Drawing.Size(492, 513);
+            this.ResumeLayout(false);
+            this.PerformLayout();
+        }
+    }
+}
