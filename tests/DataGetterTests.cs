@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Resources;
 using System.Text;
 using System.Threading;
@@ -22,19 +23,7 @@ namespace Tests
     /// </summary>
     public class DataGetterTests
     {
-        class Panel : IDataGetterPanel
-        {
-            public readonly Dictionary<DataType, TreeNodeCollection> trees = new Dictionary<DataType, TreeNodeCollection>();
-            public SourceWebSite targetSite { get { return SourceWebSite.JournalNetwork; } }
-            public void startGettingTreeData() { }
-            public void setTreeNodeData(TreeNodeCollection data, SourceWebSite site, DataType type) { trees[type] = data; }
-            public TreeNodeCollection getTreeNodeData(DataType type) { return trees[type]; }
-            public BlockPanel blockPanel { get { return null; } }
-            public TreeView[] treeViews { get { return new TreeView[0]; } }
-            public void preparePageView() { }
-        }
-
-        static void run(DataRequest request)
+        static void run(Action enqueue)
         {
             using (var finished = new ManualResetEventSlim())
             {
@@ -42,7 +31,7 @@ namespace Tests
                 DataGetAgent.instance.finishingOneThread += handler;
                 try
                 {
-                    Assert.True(DataGetAgent.instance.enqueueDataRequest(request));
+                    enqueue();
                     Assert.True(finished.Wait(TimeSpan.FromSeconds(60)), "the collection did not finish");
                 }
                 finally
@@ -52,13 +41,23 @@ namespace Tests
             }
         }
 
+        /// <summary>
+        /// The licence server lists Journal Network among the bought option sites; its panel then
+        /// fetches the area list, and its start button collects the checked area.
+        /// </summary>
+        internal static DataGetterPanelBase journalNetworkPanel()
+        {
+            DataAPI.setEnableSitesOnCustom("JournalNetwork");
+            return (DataGetterPanelBase)DataGetterPanelFactory.createDataGetterPanel(SourceWebSite.JournalNetwork);
+        }
+
         [Fact]
-        public void JournalNetworkAreaListAndCompaniesReachPanelMainDataAndLog()
+        public void JournalNetworkPanelFetchesAreaListAndCollectsIntoMainDataAndLog()
         {
             var api = TestEnv.init();
-            var panel = new Panel();
+            var panel = journalNetworkPanel();
 
-            run(new DataRequestJournalNetwork(TestEnv.monitor, panel, DataType.Address));
+            run(() => panel.startGettingTreeData());
             TreeNode kanto = Assert.Single(panel.getTreeNodeData(DataType.Address).Cast<TreeNode>());
             Assert.Equal("関東", kanto.Text);
             Assert.Equal(new[] { "東京都", "神奈川県" }, kanto.Nodes.Cast<TreeNode>().Select(n => n.Text));
@@ -66,14 +65,16 @@ namespace Tests
             Assert.Equal("http://www.job-j.net/search/tokyo/", tokyo.Tag);
 
             int logCount = TestEnv.dataGetLog.dataGetResults.Count;
-            var request = new DataRequestJournalNetwork(panel, DataType.CompanyInfo, (string)tokyo.Tag, tokyo.Text);
-            run(request);
+            tokyo.Checked = true;
+            var start = (Control)typeof(DataGetterPanelBase).GetField("btnGetData", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(panel);
+            run(() => typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(start, new object[] { EventArgs.Empty }));
 
             // Three companies over two list pages, all new to MainData; the run's log then moves
             // them into its CSV.
-            Assert.Equal(3, request.result.getDataNum);
-            Assert.Equal(3, request.result.newDataNum);
-            Assert.Same(request.result, api.dataGetResultCollection.dataGetResults.Last());
+            var result = api.dataGetResultCollection.dataGetResults.Last();
+            Assert.Equal(SourceWebSite.JournalNetwork, result.site);
+            Assert.Equal(3, result.getDataNum);
+            Assert.Equal(3, result.newDataNum);
             Assert.Equal(logCount + 1, TestEnv.dataGetLog.dataGetResults.Count);
             var log = TestEnv.dataGetLog.dataGetResults[0];
             Assert.Equal(SourceWebSite.JournalNetwork, log.site);
@@ -96,7 +97,7 @@ namespace Tests
             api.activationValues.remainGettableNum = 0;
             try
             {
-                var request = new DataRequestJournalNetwork(new Panel(), DataType.CompanyInfo, "http://www.job-j.net/search/tokyo/", "東京都");
+                var request = new DataRequestJournalNetwork(journalNetworkPanel(), DataType.CompanyInfo, "http://www.job-j.net/search/tokyo/", "東京都");
                 request.getData();
                 Assert.Null(request.gotData);
                 Assert.Contains(TestEnv.logs, l => l.Contains("取得上限に達しました"));

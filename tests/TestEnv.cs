@@ -7,6 +7,7 @@ using Data;
 using DataGetLog;
 using DataGetter;
 using Utility;
+using Views;
 
 // Mono's WinForms crashes when controls are made on several test threads at once, and the
 // program's singletons are shared, so the tests run one at a time.
@@ -38,6 +39,7 @@ namespace Tests
         public static readonly List<string> logs = new List<string>();
         public static readonly IAgentMonitor monitor = new LogMonitor();
         public static DataGetLogAPI dataGetLog;
+        public static MainWindow mainWindow;
         static readonly object s_lock = new object();
 
         public static DataAPI init()
@@ -52,12 +54,12 @@ namespace Tests
                     // The activation dialog stores the user before anything else is written.
                     activation.userName = "user@example.com";
                     activation.activateState = ActivationState.standard;
+                    ActivationValuesBase.instance = activation;
+                    // The rest in the order Program.Main takes, with the monitor that records the log.
                     MainData.init(appDefines);
+                    mainWindow = new MainWindow();
+                    ViewAPI.init(mainWindow, monitor);
                     new DataAPI(activation, appDefines, MainData.instance, monitor);
-                    // The agent is started with its monitor as the main window's views start it,
-                    // then the collection log that listens to it.
-                    DataRequest.defaultAgentMonitor = monitor;
-                    DataGetAgent.init(monitor);
                     dataGetLog = new DataGetLogAPI(Path.Combine(folder, "datagetlog.dat"), Path.Combine(folder, "csv"));
                 }
                 return DataAPI.instance;
