@@ -67,7 +67,7 @@ namespace Tests
             int logCount = TestEnv.dataGetLog.dataGetResults.Count;
             tokyo.Checked = true;
             var start = (Control)typeof(DataGetterPanelBase).GetField("btnGetData", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(panel);
-            run(() => typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(start, new object[] { EventArgs.Empty }));
+            run(() => ViewsTests.click(start));
 
             // Three companies over two list pages, all new to MainData; the run's log then moves
             // them into its CSV.

@@ -63,6 +63,37 @@ namespace Tests
             Assert.Same(page, ViewAPI.instance.prevMainAreaPageView);
         }
 
+        [Fact]
+        public void AboutDialogShowsTheVersion()
+        {
+            start();
+            using (var about = new AboutDialog())
+            {
+                Assert.Contains(descendants(about), c => c.Text.Contains(ViewAPI.instance.appVersion));
+            }
+        }
+
+        [Fact]
+        public void SettingsDialogWritesTheEditedLimitOnOk()
+        {
+            start();
+            var settings = DataAPI.instance.applicationSettings;
+            using (var dialog = new ApplicationSettingsDialog(settings))
+            {
+                var grid = descendants(dialog).OfType<DataGridView>().Single();
+                var row = grid.Rows.Cast<DataGridViewRow>().Single(r => (SourceWebSite)r.Tag == SourceWebSite.Yumex);
+                row.Cells[grid.Columns.Count - 1].Value = 50;
+                click(typeof(ApplicationSettingsDialog).GetField("btnOK", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog));
+            }
+            Assert.Equal(50, settings.getSettingLimitNum(SourceWebSite.Yumex));
+            Assert.Equal(1000000, settings.getSettingLimitNum(SourceWebSite.Alzo));
+        }
+
+        internal static void click(object button)
+        {
+            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(button, new object[] { EventArgs.Empty });
+        }
+
         static System.Collections.Generic.IEnumerable<Control> descendants(Control c)
         {
             return c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(descendants(x)));
