@@ -1,8 +1,6 @@
-using System.Collections.Generic;
 using System.Windows.Forms;
 using CommonTypes;
 using DataGetter;
-using Utility;
 
 namespace Views
 {
@@ -13,57 +11,19 @@ namespace Views
     {
         public override SourceWebSite targetSite { get { return SourceWebSite.Townwork; } }
 
-        public List<TreeNode> selectedAddressNodes
-        {
-            get { return TreeNodeUtl.getCheckedBottomNode(tree1.Nodes); }
-        }
-
         public DataGetterPanelForTownwork()
         {
-            InitializeComponent();
-            tree1.checkSubNodeAfterCheck = true;
+            initializeSitePanel();
         }
 
-        protected override void getTreeData(DataType type)
+        protected override DataRequest createTreeRequest()
         {
-            if (type == DataType.Address)
-            {
-                DataRequest request = new DataRequestTownwork(blockPanelGettingTree1, this, DataType.Address);
-                request.unableControlOnProcess = btnGetTree1;
-                request.visibleControlOnProcess = blockPanelGettingTree1;
-                DataGetAgent.instance.enqueueDataRequest(request);
-            }
+            return new DataRequestTownwork(blockPanelGettingTree1, this, tree1DataType);
         }
 
-        protected override bool onDataGetButtonClicked()
+        protected override DataRequest createCompanyRequest(TreeNode node)
         {
-            foreach (TreeNode node in selectedAddressNodes)
-            {
-                if (node.Tag != null)
-                {
-                    bool success = DataGetAgent.instance.enqueueDataRequest(
-                        new DataRequestTownwork(this, DataType.CompanyInfo, (string)node.Tag, node.Text));
-                    if (!success)
-                    {
-                        return false;
-                    }
-                }
-            }
-            return true;
-        }
-
-        private void InitializeComponent()
-        {
-            this.SuspendLayout();
-            // 
-            // DataGetterPanelForTownwork
-            // 
-            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.Name = "DataGetterPanelForTownwork";
-            this.Size = new System.Drawing.Size(492, 513);
-            this.ResumeLayout(false);
-            this.PerformLayout();
+            return new DataRequestTownwork(this, DataType.CompanyInfo, (string)node.Tag, node.Text);
         }
     }
 }

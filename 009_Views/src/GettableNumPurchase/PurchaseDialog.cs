@@ -1,12 +1,9 @@
-// billing stand-in: payment is the vendor's outside billing service, which can't be reached from
-// here. This dialog only shows the vendor's payment page and answers unpaid: nothing in the program
-// sets completed to true (its setter is internal, so only a call from this assembly can).
+// billing stand-in: see PurchaseDialogBase.cs (the payment page only; completed stays false, unpaid).
 namespace GettableNumPurchase
 {
 	using System;
 	using System.Collections.Generic;
 	using System.Text;
-	using System.Windows.Forms;
 
 	using Data;
 	using Utility;
@@ -17,7 +14,7 @@ namespace GettableNumPurchase
 	/// <summary>
 	/// 取得件数追加の購入ダイアログ
 	/// </summary>
-	public partial class PurchaseDialog : Form
+	public partial class PurchaseDialog : Views.PurchaseDialogBase
 	{
 		TransactionValue	m_transactionValue;
 		/// <summary>
@@ -25,19 +22,14 @@ namespace GettableNumPurchase
 		/// </summary>
 		List<int>			m_nums;
 
-		//----------------------------------------------------------------
-		// 独自定義プロパティ
-		//----------------------------------------------------------------
-		/// <summary>
-		/// True only when the purchase is paid. The billing stand-in answers unpaid, so it stays false.
-		/// </summary>
-		public	bool	completed { get; internal set; }
-
 		public PurchaseDialog(TransactionValue transactionValue)
 		{
-			InitializeComponent();
-
 			m_transactionValue	= transactionValue;
+		}
+
+		protected override void initializeDialog()
+		{
+			InitializeComponent();
 		}
 
 		//----------------------------------------------------------------
@@ -62,14 +54,7 @@ namespace GettableNumPurchase
 						+ "?userName="	+ TextUtl.UrlEncode(m_transactionValue.userName, Encoding.UTF8)
 						+ "&num="		+ m_transactionValue.num
 						+ "&price="		+ m_transactionValue.price;
-			// WebBrowserForPurchase keeps only the page whose AbsoluteUri equals firstPageURL, so the
-			// URL is given in that form (escapes such as %e5 become %E5).
-			webBrowser.firstPageURL	= new Uri(url).AbsoluteUri;
-		}
-
-		private void btnClose_Click(object sender, EventArgs e)
-		{
-			Close();
+			showPurchasePage(url);
 		}
 	}
 }

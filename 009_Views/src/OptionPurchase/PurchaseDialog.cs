@@ -1,11 +1,8 @@
-// billing stand-in: payment is the vendor's outside billing service, which can't be reached from
-// here. This dialog only shows the vendor's payment page and answers unpaid: nothing in the program
-// sets completed to true (its setter is internal, so only a call from this assembly can).
+// billing stand-in: see PurchaseDialogBase.cs (the payment page only; completed stays false, unpaid).
 namespace OptionPurchase
 {
 	using System;
 	using System.Text;
-	using System.Windows.Forms;
 
 	using Data;
 	using Utility;
@@ -16,7 +13,7 @@ namespace OptionPurchase
 	/// <summary>
 	/// FAX・メールオプションの購入ダイアログ
 	/// </summary>
-	public partial class PurchaseDialog : Form
+	public class PurchaseDialog : Views.PurchaseDialogBase
 	{
 		//----------------------------------------------------------------
 		// 独自定義プロパティ
@@ -25,14 +22,15 @@ namespace OptionPurchase
 		/// The caller sets this before ShowDialog.
 		/// </summary>
 		public	TransactionValue	transactionValue { get; set; }
-		/// <summary>
-		/// True only when the purchase is paid. The billing stand-in answers unpaid, so it stays false.
-		/// </summary>
-		public	bool				completed { get; internal set; }
 
 		public PurchaseDialog()
 		{
-			InitializeComponent();
+		}
+
+		protected override void initializeDialog()
+		{
+			this.Text	= "オプション申込み";
+			this.Load	+= new System.EventHandler(this.PurchaseDialog_Load);
 		}
 
 		//----------------------------------------------------------------
@@ -44,14 +42,7 @@ namespace OptionPurchase
 						+ "?userName="		+ TextUtl.UrlEncode(transactionValue.userName, Encoding.UTF8)
 						+ "&optionFax="		+ (transactionValue.optionFax ? "true" : "false")
 						+ "&optionMail="	+ (transactionValue.optionMail ? "true" : "false");
-			// WebBrowserForPurchase keeps only the page whose AbsoluteUri equals firstPageURL, so the
-			// URL is given in that form (escapes such as %e5 become %E5).
-			webBrowser.firstPageURL	= new Uri(url).AbsoluteUri;
-		}
-
-		private void btnClose_Click(object sender, EventArgs e)
-		{
-			Close();
+			showPurchasePage(url);
 		}
 	}
 }

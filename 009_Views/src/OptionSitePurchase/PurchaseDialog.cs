@@ -1,12 +1,9 @@
-// billing stand-in: payment is the vendor's outside billing service, which can't be reached from
-// here. This dialog only shows the vendor's payment page and answers unpaid: nothing in the program
-// sets completed to true (its setter is internal, so only a call from this assembly can).
+// billing stand-in: see PurchaseDialogBase.cs (the payment page only; completed stays false, unpaid).
 namespace OptionSitePurchase
 {
 	using System;
 	using System.Collections.Generic;
 	using System.Text;
-	using System.Windows.Forms;
 
 	using CommonTypes;
 	using Data;
@@ -18,23 +15,19 @@ namespace OptionSitePurchase
 	/// <summary>
 	/// オプションサイトの購入ダイアログ
 	/// </summary>
-	public partial class PurchaseDialog : Form
+	public class PurchaseDialog : Views.PurchaseDialogBase
 	{
 		TransactionValue	m_transactionValue;
 
-		//----------------------------------------------------------------
-		// 独自定義プロパティ
-		//----------------------------------------------------------------
-		/// <summary>
-		/// True only when the purchase is paid. The billing stand-in answers unpaid, so it stays false.
-		/// </summary>
-		public	bool	completed { get; internal set; }
-
 		public PurchaseDialog(TransactionValue transactionValue)
 		{
-			InitializeComponent();
-
 			m_transactionValue	= transactionValue;
+		}
+
+		protected override void initializeDialog()
+		{
+			this.Text	= "サイト追加申込み";
+			this.Load	+= new System.EventHandler(this.PurchaseDialog_Load);
 		}
 
 		//----------------------------------------------------------------
@@ -51,14 +44,7 @@ namespace OptionSitePurchase
 			string	url	= DataAPI.instance.appDefines.purchaseOptionSiteUrl
 						+ "?userName="	+ TextUtl.UrlEncode(m_transactionValue.userName, Encoding.UTF8)
 						+ "&sites="		+ TextUtl.UrlEncode(string.Join(",", siteNames), Encoding.UTF8);
-			// WebBrowserForPurchase keeps only the page whose AbsoluteUri equals firstPageURL, so the
-			// URL is given in that form (escapes such as %e5 become %E5).
-			webBrowser.firstPageURL	= new Uri(url).AbsoluteUri;
-		}
-
-		private void btnClose_Click(object sender, EventArgs e)
-		{
-			Close();
+			showPurchasePage(url);
 		}
 	}
 }

@@ -1,6 +1,6 @@
-namespace OptionPurchase
+namespace Views
 {
-	partial class PurchaseDialog
+	partial class PurchaseDialogBase
 	{
 		private System.ComponentModel.IContainer components = null;
 
@@ -33,7 +33,8 @@ namespace OptionPurchase
 			this.webBrowser.MinimumSize = new System.Drawing.Size(20, 20);
 			this.webBrowser.Name = "webBrowser";
 			this.webBrowser.Size = new System.Drawing.Size(784, 512);
-			this.webBrowser.TabIndex = 0;
+			// TabIndex 0 is left to the panel GettableNumPurchase adds above the page (pnlTop).
+			this.webBrowser.TabIndex = 1;
 			// 
 			// pnlBottom
 			// 
@@ -42,7 +43,7 @@ namespace OptionPurchase
 			this.pnlBottom.Location = new System.Drawing.Point(0, 512);
 			this.pnlBottom.Name = "pnlBottom";
 			this.pnlBottom.Size = new System.Drawing.Size(784, 50);
-			this.pnlBottom.TabIndex = 1;
+			this.pnlBottom.TabIndex = 2;
 			// 
 			// btnClose
 			// 
@@ -59,7 +60,7 @@ namespace OptionPurchase
 			this.btnClose.UseVisualStyleBackColor = true;
 			this.btnClose.Click += new System.EventHandler(this.btnClose_Click);
 			// 
-			// PurchaseDialog
+			// PurchaseDialogBase
 			// 
 			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
@@ -70,8 +71,6 @@ namespace OptionPurchase
 			this.Name = "PurchaseDialog";
 			this.ShowInTaskbar = false;
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-			this.Text = "オプション申込み";
-			this.Load += new System.EventHandler(this.PurchaseDialog_Load);
 			this.pnlBottom.ResumeLayout(false);
 			this.ResumeLayout(false);
 
