@@ -12,15 +12,12 @@ namespace Views
     /// </summary>
     public partial class DataGetterPanelBaseAddress : DataGetterPanelBaseSingleTree, IDataGetterPanel
     {
-        /// <summary>
-        /// The data type the site's request class fetches tree1 with. Most sites use Address;
-        /// a panel whose site answers the area list under another type sets it in its constructor.
-        /// </summary>
-        protected DataType tree1DataType = DataType.Address;
-
         public DataGetterPanelBaseAddress()
         {
             InitializeComponent();
+            // Most sites fetch the area list as Address; a panel whose site answers it under
+            // another type sets tree1DataType in its constructor.
+            tree1DataType = DataType.Address;
         }
 
         private void InitializeComponent()
@@ -35,10 +32,10 @@ namespace Views
         }
 
         /// <summary>
-        /// The site's request that fetches tree1 (as tree1DataType). null: the panel fetches no tree
+        /// The site's request that fetches tree1 as type (tree1DataType). null: the panel fetches no tree
         /// here, as a panel that overrides getTreeData itself.
         /// </summary>
-        protected virtual DataRequest createTreeRequest()
+        protected virtual DataRequest createTreeRequest(DataType type)
         {
             return null;
         }
@@ -56,7 +53,7 @@ namespace Views
         {
             if (type == tree1DataType)
             {
-                DataRequest request = createTreeRequest();
+                DataRequest request = createTreeRequest(type);
                 if (request == null)
                 {
                     return;
@@ -100,21 +97,6 @@ namespace Views
             this.ResumeLayout(false);
             this.PerformLayout();
             tree1.checkSubNodeAfterCheck = true;
-        }
-
-        protected override void btnGetTree1_Click(object sender, EventArgs e)
-        {
-            getTreeData(tree1DataType);
-        }
-
-        public override void setTreeNodeData(TreeNodeCollection data, SourceWebSite site, DataType type)
-        {
-            if (type == tree1DataType) setTree1Node(data);
-        }
-
-        public override TreeNodeCollection getTreeNodeData(DataType type)
-        {
-            return type == tree1DataType ? tree1.Nodes : null;
         }
     }
 }

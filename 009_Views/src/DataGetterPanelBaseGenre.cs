@@ -1,6 +1,3 @@
-using System;
-using System.Windows.Forms;
-
 namespace Views
 {
     using CommonTypes;
@@ -13,6 +10,7 @@ namespace Views
         public DataGetterPanelBaseGenre()
         {
             InitializeComponent();
+            tree1DataType = DataType.Genre;
         }
 
         private void InitializeComponent()
@@ -24,21 +22,6 @@ namespace Views
             this.tree1description = "ジャンル";
             this.ResumeLayout(false);
             this.PerformLayout();
-        }
-
-        protected override void btnGetTree1_Click(object sender, EventArgs e)
-        {
-            getTreeData(DataType.Genre);
-        }
-
-        public override void setTreeNodeData(TreeNodeCollection data, SourceWebSite site, DataType type)
-        {
-            if (type == DataType.Genre) setTree1Node(data);
-        }
-
-        public override TreeNodeCollection getTreeNodeData(DataType type)
-        {
-            return type == DataType.Genre ? tree1.Nodes : null;
         }
     }
 }

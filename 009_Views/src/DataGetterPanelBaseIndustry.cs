@@ -12,6 +12,7 @@ namespace Views
         public DataGetterPanelBaseIndustry()
         {
             InitializeComponent();
+            tree1DataType = DataType.Industry;
         }
         /// <summary>
         /// This always loads the industry tree, whatever the subclass.
@@ -19,16 +20,6 @@ namespace Views
         protected override void btnGetTree1_Click(object sender, EventArgs e)
         {
             getTreeData(DataType.Industry);
-        }
-
-        public override void setTreeNodeData(TreeNodeCollection data, SourceWebSite site, DataType type)
-        {
-            if (type == DataType.Industry) setTree1Node(data);
-        }
-
-        public override TreeNodeCollection getTreeNodeData(DataType type)
-        {
-            return type == DataType.Industry ? tree1.Nodes : null;
         }
     }
 }

@@ -161,8 +161,26 @@ namespace Views
             tree1.Nodes.checkAllNodes(false);
         }
 
+        /// <summary>
+        /// The data type tree1 is requested and stored under, which is the one the site's request
+        /// class fetches it with. Each single-tree base sets it; a panel that keeps its trees
+        /// itself leaves it null.
+        /// </summary>
+        protected DataType? tree1DataType;
+
         protected virtual void btnGetTree1_Click(System.Object sender, System.EventArgs e)
         {
+            if (tree1DataType.HasValue) getTreeData(tree1DataType.Value);
+        }
+
+        public override void setTreeNodeData(TreeNodeCollection data, SourceWebSite site, DataType type)
+        {
+            if (type == tree1DataType) setTree1Node(data);
+        }
+
+        public override TreeNodeCollection getTreeNodeData(DataType type)
+        {
+            return type == tree1DataType ? tree1.Nodes : null;
         }
 
         protected void setTree1Node(TreeNodeCollection nodes)

@@ -16,9 +16,9 @@ namespace Views
             initializeSitePanel();
         }
 
-        protected override DataRequest createTreeRequest()
+        protected override DataRequest createTreeRequest(DataType type)
         {
-            return new DataRequestAtHome(blockPanelGettingTree1, this, tree1DataType);
+            return new DataRequestAtHome(blockPanelGettingTree1, this, type);
         }
 
         protected override DataRequest createCompanyRequest(TreeNode node)

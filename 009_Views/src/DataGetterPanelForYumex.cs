@@ -18,9 +18,9 @@ namespace Views
             tree1DataType = DataType.Industry;
         }
 
-        protected override DataRequest createTreeRequest()
+        protected override DataRequest createTreeRequest(DataType type)
         {
-            return new DataRequestYumex(blockPanelGettingTree1, this, tree1DataType);
+            return new DataRequestYumex(blockPanelGettingTree1, this, type);
         }
 
         protected override DataRequest createCompanyRequest(TreeNode node)
