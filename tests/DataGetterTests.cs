@@ -19,11 +19,11 @@ namespace Tests
 {
     /// <summary>
     /// Collections run from DataGetAgent over the site stand-in (stubs/sites), which the tests
-    /// reach through http_proxy.
+    /// reach through http_proxy. Each group of sites keeps its tests in a file of its own.
     /// </summary>
-    public class DataGetterTests
+    public partial class DataGetterTests
     {
-        static void run(Action enqueue)
+        internal static void run(Action enqueue)
         {
             using (var finished = new ManualResetEventSlim())
             {
@@ -47,8 +47,27 @@ namespace Tests
         /// </summary>
         internal static DataGetterPanelBase journalNetworkPanel()
         {
-            DataAPI.setEnableSitesOnCustom("JournalNetwork");
-            return (DataGetterPanelBase)DataGetterPanelFactory.createDataGetterPanel(SourceWebSite.JournalNetwork);
+            return sitePanel(SourceWebSite.JournalNetwork);
+        }
+
+        /// <summary>
+        /// The panel the site-selection page opens for a site; an option site is first enabled
+        /// the way the activation answer enables it.
+        /// </summary>
+        internal static DataGetterPanelBase sitePanel(SourceWebSite site)
+        {
+            if (DataAPI.isOptionSite(site))
+                DataAPI.setEnableSitesOnCustom(site.ToString());
+            return (DataGetterPanelBase)DataGetterPanelFactory.createDataGetterPanel(site);
+        }
+
+        /// <summary>
+        /// Presses the panel's start button and waits until its requests have run.
+        /// </summary>
+        internal static void clickStart(DataGetterPanelBase panel)
+        {
+            var start = (Control)typeof(DataGetterPanelBase).GetField("btnGetData", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(panel);
+            run(() => ViewsTests.click(start));
         }
 
         [Fact]
@@ -66,8 +85,7 @@ namespace Tests
 
             int logCount = TestEnv.dataGetLog.dataGetResults.Count;
             tokyo.Checked = true;
-            var start = (Control)typeof(DataGetterPanelBase).GetField("btnGetData", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(panel);
-            run(() => ViewsTests.click(start));
+            clickStart(panel);
 
             // Three companies over two list pages, all new to MainData; the run's log then moves
             // them into its CSV.
