@@ -44,6 +44,10 @@ namespace Tests
 
         public static DataAPI init()
         {
+            // A control made on a test's thread would install WinForms' context there, and the
+            // collection threads would then post their completion to a thread that never pumps
+            // messages; without it they complete on the pool, as the message loop does for them.
+            System.Windows.Forms.WindowsFormsSynchronizationContext.AutoInstall = false;
             lock (s_lock)
             {
                 if (DataAPI.instance == null)
