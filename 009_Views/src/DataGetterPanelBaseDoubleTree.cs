@@ -64,7 +64,7 @@ namespace Views
             // 
             // blockPanelGettingTree2
             // 
-            this.blockPanelGettingTree2.ajustSizeTarget = this.tree1;
+            this.blockPanelGettingTree2.ajustSizeTarget = this.tree2;
             this.blockPanelGettingTree2.color = System.Drawing.Color.Empty;
             this.blockPanelGettingTree2.labelText = "テキスト";
             this.blockPanelGettingTree2.linkText = "";

@@ -22,6 +22,17 @@ namespace Views
 		{
 		}
 
+		/// <summary>
+		/// Pages fill the main window's area, which is laid out in pixels and never scaled. Each
+		/// InitializeComponent down a page's base classes sets AutoScaleDimensions again, and where
+		/// the font measures other than 6x12 (Mono) every level scaled all controls once more, so
+		/// they slid out of the page. The controls keep the places their designers gave them.
+		/// </summary>
+		protected override bool ScaleChildren
+		{
+			get { return false; }
+		}
+
 		#region Component Designer generated code
 
 		protected override void Dispose(bool disposing)

@@ -29,6 +29,13 @@ namespace Views {
       targetSite = site;
       groupBox.Text = EnumUtl.getDisplayName(site);
     }
+    /// <summary>
+    /// The box sits in the side panel at its designer's size, so its controls keep their designer
+    /// places too (see MainViewBase.ScaleChildren).
+    /// </summary>
+    protected override bool ScaleChildren {
+      get { return false; }
+    }
     //delegate
     public void setProgress(ProgressInfo info) {
       // This may be called off the UI thread. Invoke runs it again on the UI thread and waits for

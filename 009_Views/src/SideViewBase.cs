@@ -27,6 +27,14 @@ namespace Views
 		{
 		}
 
+		/// <summary>
+		/// Side views keep the places their designers gave their controls, as MainViewBase's pages do.
+		/// </summary>
+		protected override bool ScaleChildren
+		{
+			get { return false; }
+		}
+
 		#region Component Designer generated code
 
 		protected override void Dispose(bool disposing)

@@ -67,6 +67,15 @@ namespace Views.Widget
             m_labels = new List<Label>() { lblCount, lblPureTel, lblPureAddress, lblPureFax, lblPureEmail, lblPureWeb, lblAddFax, lblAddEmail, lblAddWeb };
         }
 
+        /// <summary>
+        /// The display sits in a page at its designer's size, so its labels keep their designer
+        /// places too (see MainViewBase.ScaleChildren).
+        /// </summary>
+        protected override bool ScaleChildren
+        {
+            get { return false; }
+        }
+
         void CompanyInfoCountDisplay_Load(object sender, EventArgs e)
         {
             updateDisplay();
