@@ -79,9 +79,10 @@ namespace Views
                 return;
             }
 
-            // Rewrites the whole log text on each call, then moves the caret to the end so the
-            // newest line scrolls into view.
-            txtLog.Text = txtLog.Text + text + System.Environment.NewLine;
+            // Appends the line, then moves the caret to the end so the newest line scrolls into
+            // view. Rewriting the whole text each time lays out every line again, which on Mono
+            // kept the UI thread too busy to paint while a collection ran.
+            txtLog.AppendText(text + System.Environment.NewLine);
             txtLog.SelectionStart = this.txtLog.Text.Length;
             txtLog.ScrollToCaret();
             reflectAgentToUI();
