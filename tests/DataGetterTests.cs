@@ -31,6 +31,9 @@ namespace Tests
                 DataGetAgent.instance.finishingOneThread += handler;
                 try
                 {
+                    // No message loop runs here: a worker started under the WinForms context
+                    // that the first window left on this thread would never report its end.
+                    SynchronizationContext.SetSynchronizationContext(null);
                     enqueue();
                     Assert.True(finished.Wait(TimeSpan.FromSeconds(60)), "the collection did not finish");
                 }

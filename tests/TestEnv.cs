@@ -58,6 +58,8 @@ namespace Tests
                     // The rest in the order Program.Main takes, with the monitor that records the log.
                     MainData.init(appDefines);
                     mainWindow = new MainWindow();
+                    // The window's Load starts reading the bundled postal codes; it is not shown here.
+                    ZipCodeGetter.init();
                     ViewAPI.init(mainWindow, monitor);
                     new DataAPI(activation, appDefines, MainData.instance, monitor);
                     dataGetLog = new DataGetLogAPI(Path.Combine(folder, "datagetlog.dat"), Path.Combine(folder, "csv"));
