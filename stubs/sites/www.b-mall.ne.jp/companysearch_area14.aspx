@@ -1,0 +1,1 @@
+<tr id="ctl04_TodouhukenRow"><td><strong>_“ÞìŒ§</strong><ul></ul></td></tr>

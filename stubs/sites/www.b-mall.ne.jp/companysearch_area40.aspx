@@ -1,0 +1,1 @@
+<tr id="ctl04_TodouhukenRow"><td><strong>•Ÿ‰ªŒ§</strong><ul></ul></td></tr>
