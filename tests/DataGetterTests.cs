@@ -31,9 +31,6 @@ namespace Tests
                 DataGetAgent.instance.finishingOneThread += handler;
                 try
                 {
-                    // No message loop runs here: a worker started under the WinForms context
-                    // that the first window left on this thread would never report its end.
-                    SynchronizationContext.SetSynchronizationContext(null);
                     enqueue();
                     Assert.True(finished.Wait(TimeSpan.FromSeconds(60)), "the collection did not finish");
                 }
@@ -92,7 +89,7 @@ namespace Tests
 
             // Three companies over two list pages, all new to MainData; the run's log then moves
             // them into its CSV.
-            var result = api.dataGetResultCollection.dataGetResults.Last();
+            var result = api.dataGetResultCollection.dataGetResults[0];
             Assert.Equal(SourceWebSite.JournalNetwork, result.site);
             Assert.Equal(3, result.getDataNum);
             Assert.Equal(3, result.newDataNum);

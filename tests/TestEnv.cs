@@ -62,7 +62,9 @@ namespace Tests
                     // The rest in the order Program.Main takes, with the monitor that records the log.
                     MainData.init(appDefines);
                     mainWindow = new MainWindow();
-                    // The window's Load starts reading the bundled postal codes; it is not shown here.
+                    // The window's Load makes the data folder and starts reading the bundled postal
+                    // codes; it is not shown here.
+                    Directory.CreateDirectory(Path.GetDirectoryName(appDefines.saveUIFilePath));
                     ZipCodeGetter.init();
                     ViewAPI.init(mainWindow, monitor);
                     new DataAPI(activation, appDefines, MainData.instance, monitor);
