@@ -32,7 +32,13 @@ namespace Tests
                 try
                 {
                     enqueue();
-                    Assert.True(finished.Wait(TimeSpan.FromSeconds(60)), "the collection did not finish");
+                    // The agent's worker reports its end through the context of the thread that
+                    // started it, which is a WinForms one once a panel was made on it: pump it, as
+                    // the program's UI thread does.
+                    var until = DateTime.Now.AddSeconds(60);
+                    while (!finished.Wait(20) && DateTime.Now < until)
+                        Application.DoEvents();
+                    Assert.True(finished.IsSet, "the collection did not finish");
                 }
                 finally
                 {
@@ -89,7 +95,7 @@ namespace Tests
 
             // Three companies over two list pages, all new to MainData; the run's log then moves
             // them into its CSV.
-            var result = api.dataGetResultCollection.dataGetResults.Last();
+            var result = api.dataGetResultCollection.dataGetResults[0];
             Assert.Equal(SourceWebSite.JournalNetwork, result.site);
             Assert.Equal(3, result.getDataNum);
             Assert.Equal(3, result.newDataNum);

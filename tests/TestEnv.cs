@@ -58,6 +58,10 @@ namespace Tests
                     // The rest in the order Program.Main takes, with the monitor that records the log.
                     MainData.init(appDefines);
                     mainWindow = new MainWindow();
+                    // The main window's load, which is not shown here, makes the data folder and
+                    // starts loading the postal-code list long before any collection.
+                    Directory.CreateDirectory(Path.GetDirectoryName(appDefines.saveUIFilePath));
+                    ZipCodeGetter.init();
                     ViewAPI.init(mainWindow, monitor);
                     new DataAPI(activation, appDefines, MainData.instance, monitor);
                     dataGetLog = new DataGetLogAPI(Path.Combine(folder, "datagetlog.dat"), Path.Combine(folder, "csv"));
