@@ -1,7 +1,6 @@
 using System.IO;
 using System.Linq;
 using System.Text;
-using System.Threading;
 using System.Windows.Forms;
 using CommonTypes;
 using Data;
@@ -17,19 +16,6 @@ namespace Tests
     /// </summary>
     public partial class DataGetterTests
     {
-        /// <summary>
-        /// The site's panel, as sitePanel gives it. Making a control installs WinForms'
-        /// synchronization context on the test thread, which pumps no messages, so the agent's
-        /// finishing event, posted there, would never come; the context is taken off again, as
-        /// on a thread that made no control.
-        /// </summary>
-        static DataGetterPanelBase optionPanel(SourceWebSite site)
-        {
-            var panel = sitePanel(site);
-            SynchronizationContext.SetSynchronizationContext(null);
-            return panel;
-        }
-
         /// <summary>
         /// Checks the run's result, the newest in the history (all companies new), and its log
         /// entry, and returns the log's CSV, which holds the run's companies once they have left
@@ -68,7 +54,7 @@ namespace Tests
         public void FindJobPanelFetchesAreaListAndCollectsOverTwoListPages()
         {
             var api = TestEnv.init();
-            var panel = optionPanel(SourceWebSite.FindJob);
+            var panel = sitePanel(SourceWebSite.FindJob);
 
             run(() => panel.startGettingTreeData());
             TreeNode kanto = Assert.Single(nodes(panel.getTreeNodeData(DataType.Address)));
@@ -90,7 +76,7 @@ namespace Tests
         public void DomoNetPanelFetchesAreaListAsIndustryAndCollectsWithCookieGetter()
         {
             var api = TestEnv.init();
-            var panel = optionPanel(SourceWebSite.DomoNet);
+            var panel = sitePanel(SourceWebSite.DomoNet);
 
             run(() => panel.startGettingTreeData());
             TreeNode kanto = Assert.Single(nodes(panel.getTreeNodeData(DataType.Industry)));
@@ -111,7 +97,7 @@ namespace Tests
         public void AlzoPanelFetchesAreaOptionsAndPostsTheTickedArea()
         {
             var api = TestEnv.init();
-            var panel = optionPanel(SourceWebSite.Alzo);
+            var panel = sitePanel(SourceWebSite.Alzo);
 
             run(() => panel.startGettingTreeData());
             TreeNode[] areas = nodes(panel.getTreeNodeData(DataType.Address));
@@ -132,7 +118,7 @@ namespace Tests
         public void YumexPanelFetchesBothRegionsAndCollectsOverTwoListPages()
         {
             var api = TestEnv.init();
-            var panel = optionPanel(SourceWebSite.Yumex);
+            var panel = sitePanel(SourceWebSite.Yumex);
 
             run(() => panel.startGettingTreeData());
             TreeNode[] regions = nodes(panel.getTreeNodeData(DataType.Industry));
@@ -156,7 +142,7 @@ namespace Tests
         public void CreatePanelFetchesBothSitesAreasAndFollowsCompanyInfoLink()
         {
             var api = TestEnv.init();
-            var panel = optionPanel(SourceWebSite.Create);
+            var panel = sitePanel(SourceWebSite.Create);
 
             run(() => panel.startGettingTreeData());
             TreeNode[] sites = nodes(panel.getTreeNodeData(DataType.Address));
