@@ -32,7 +32,11 @@ namespace Tests
                 try
                 {
                     enqueue();
-                    Assert.True(finished.Wait(TimeSpan.FromSeconds(60)), "the collection did not finish");
+                    // Mono gives a thread that makes controls a WinForms synchronization context, and
+                    // the run's end is posted there: the wait pumps messages as the UI thread would.
+                    var timeout = DateTime.Now.AddSeconds(60);
+                    while (!finished.Wait(20) && DateTime.Now < timeout) Application.DoEvents();
+                    Assert.True(finished.IsSet, "the collection did not finish");
                 }
                 finally
                 {
@@ -89,7 +93,7 @@ namespace Tests
 
             // Three companies over two list pages, all new to MainData; the run's log then moves
             // them into its CSV.
-            var result = api.dataGetResultCollection.dataGetResults.Last();
+            var result = api.dataGetResultCollection.dataGetResults.First();
             Assert.Equal(SourceWebSite.JournalNetwork, result.site);
             Assert.Equal(3, result.getDataNum);
             Assert.Equal(3, result.newDataNum);
