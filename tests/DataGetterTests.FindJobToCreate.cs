@@ -17,24 +17,6 @@ namespace Tests
     public partial class DataGetterTests
     {
         /// <summary>
-        /// Checks the run's result, the newest in the history (all companies new), and its log
-        /// entry, and returns the log's CSV, which holds the run's companies once they have left
-        /// MainData.
-        /// </summary>
-        static string collectedCsv(DataAPI api, SourceWebSite site, int count)
-        {
-            var result = api.dataGetResultCollection.dataGetResults[0];
-            Assert.Equal(site, result.site);
-            Assert.Equal(count, result.getDataNum);
-            Assert.Equal(count, result.newDataNum);
-            var log = TestEnv.dataGetLog.dataGetResults[0];
-            Assert.Equal(site, log.site);
-            Assert.Equal(count, log.dataNum);
-            Assert.DoesNotContain(MainData.instance.companyInfos, c => c.sourceSites.Contains(site));
-            return File.ReadAllText(log.csvPaths.Single(), Encoding.GetEncoding("Shift_JIS"));
-        }
-
-        /// <summary>
         /// The CSV line of a company, whose columns follow the name: postal code, address, phone,
         /// fax, mail. The postal code is not checked: it comes from the bundled list, which is
         /// still loading when the first lookup of the process is made (then from the postal-code

@@ -14,24 +14,6 @@ namespace Tests
     /// </summary>
     public partial class DataGetterTests
     {
-        /// <summary>
-        /// Checks the history entry of the run that just finished and returns the CSV its log wrote,
-        /// once the run's companies have left MainData.
-        /// </summary>
-        static string collectedCsv(DataAPI api, SourceWebSite site, int count)
-        {
-            // The history keeps the newest run first.
-            var result = api.dataGetResultCollection.dataGetResults.First();
-            Assert.Equal(site, result.site);
-            Assert.Equal(count, result.getDataNum);
-            Assert.Equal(count, result.newDataNum);
-            var log = TestEnv.dataGetLog.dataGetResults[0];
-            Assert.Equal(site, log.site);
-            Assert.Equal(count, log.dataNum);
-            Assert.DoesNotContain(MainData.instance.companyInfos, c => c.sourceSites.Contains(site));
-            return File.ReadAllText(log.csvPaths.Single(), Encoding.GetEncoding("Shift_JIS"));
-        }
-
         [Fact]
         public void RakutenTravelPanelFetchesAreaTreeAndCollectsHotelsOverTwoListPages()
         {
