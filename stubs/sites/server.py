@@ -9,15 +9,24 @@ for "/", "index" added after a trailing "/"), then "?QUERY" and, for a POST, "#B
 character but letters, digits and ._-=&/% written as %XX. `server.py --name URL [BODY]` prints
 the file a page is looked up under.
 
+https: a tunnel (CONNECT) to a HOST that has stub pages is answered over TLS with the
+certificate run.sh makes for the run (SITES_CERT, SITES_KEY), and its requests by the same rule;
+a tunnel to any other host (such as the licence server) is refused.
+
 Usage: server.py [--port N]   (default 8931, or SITES_PORT)
 """
 import os
+import ssl
 import sys
 import urllib.parse
 from http.server import BaseHTTPRequestHandler, ThreadingHTTPServer
 
 ROOT = os.path.dirname(os.path.abspath(__file__))
 SAFE = "._-=&/%"
+TLS = None
+if os.environ.get("SITES_CERT"):
+    TLS = ssl.SSLContext(ssl.PROTOCOL_TLS_SERVER)
+    TLS.load_cert_chain(os.environ["SITES_CERT"], os.environ["SITES_KEY"])
 
 
 def page_name(url, body=None):
@@ -58,6 +67,20 @@ class Handler(BaseHTTPRequestHandler):
     def do_POST(self):
         length = int(self.headers.get("Content-Length", 0))
         self.answer(self.rfile.read(length).decode("latin-1"))
+
+    def do_CONNECT(self):
+        host = self.path.rsplit(":", 1)[0]
+        if TLS is None or host.strip(".") == "" or "/" in host or not os.path.isdir(os.path.join(ROOT, host)):
+            self.send_error(403, "tunnel refused")
+            return
+        self.send_response(200)
+        self.end_headers()
+        with TLS.wrap_socket(self.connection, server_side=True) as tls:
+            self.request = tls
+            self.setup()
+            self.handle_one_request()
+            self.wfile.flush()
+        self.close_connection = True
 
     def log_message(self, format, *args):
         if os.environ.get("SITES_LOG"):
