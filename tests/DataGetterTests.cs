@@ -29,11 +29,6 @@ namespace Tests
             {
                 EventHandler<DataGetThreadEventArgs> handler = (s, e) => finished.Set();
                 DataGetAgent.instance.finishingOneThread += handler;
-                // The agent's worker reports its end through the context of the thread that starts
-                // it; a WinForms one would wait for a message loop that no test thread runs, so the
-                // worker is started without one.
-                var context = SynchronizationContext.Current;
-                SynchronizationContext.SetSynchronizationContext(null);
                 try
                 {
                     enqueue();
@@ -41,7 +36,6 @@ namespace Tests
                 }
                 finally
                 {
-                    SynchronizationContext.SetSynchronizationContext(context);
                     DataGetAgent.instance.finishingOneThread -= handler;
                 }
             }
