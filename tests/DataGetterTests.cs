@@ -32,7 +32,11 @@ namespace Tests
                 try
                 {
                     enqueue();
-                    Assert.True(finished.Wait(TimeSpan.FromSeconds(60)), "the collection did not finish");
+                    // The site thread reports its end through this thread's WinForms context once
+                    // a control was made here, so its messages are pumped while waiting.
+                    var end = DateTime.Now.AddSeconds(60);
+                    while (!finished.Wait(20) && DateTime.Now < end) Application.DoEvents();
+                    Assert.True(finished.IsSet, "the collection did not finish");
                 }
                 finally
                 {

@@ -48,7 +48,8 @@ namespace Tests
             {
                 if (DataAPI.instance == null)
                 {
-                    Directory.CreateDirectory(folder);
+                    // MainWindow's load makes the data folder, where the history is saved.
+                    Directory.CreateDirectory(Path.Combine(folder, "data"));
                     var appDefines = new TestAppDefines();
                     var activation = new ActivationValuesTest(new RegistryUtl(appDefines.appGUID));
                     // The activation dialog stores the user before anything else is written.

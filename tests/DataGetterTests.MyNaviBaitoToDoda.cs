@@ -1,0 +1,57 @@
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Windows.Forms;
+using CommonTypes;
+using Data;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// MyNaviBaito, JobSense, RikuNaviNext, EnJapanEmployment, MyNaviTensyoku and Doda, each from
+    /// its panel over the site stand-in.
+    /// </summary>
+    public partial class DataGetterTests
+    {
+        /// <summary>
+        /// Checks the DataGetResult and the log entry that the run just finished added for site,
+        /// and hands back the text of the log's CSV, where the collected companies went.
+        /// </summary>
+        static string collectedCsv(DataAPI api, SourceWebSite site, int count)
+        {
+            var result = api.dataGetResultCollection.dataGetResults.First();
+            Assert.Equal(site, result.site);
+            Assert.Equal(count, result.getDataNum);
+            Assert.Equal(count, result.newDataNum);
+            var log = TestEnv.dataGetLog.dataGetResults[0];
+            Assert.Equal(site, log.site);
+            Assert.Equal(count, log.dataNum);
+            Assert.DoesNotContain(MainData.instance.companyInfos, c => c.sourceSites.Contains(site));
+            return File.ReadAllText(log.csvPaths.Single(), Encoding.GetEncoding("Shift_JIS"));
+        }
+
+        [Fact]
+        public void MyNaviBaitoPanelFetchesAreaSitemapAndCollectsDetailPagesOverTwoListPages()
+        {
+            var api = TestEnv.init();
+            var panel = sitePanel(SourceWebSite.MyNaviBaito);
+
+            run(() => panel.startGettingTreeData());
+            // The resort button is skipped; the cities come from the area's site map.
+            TreeNode tokyo = Assert.Single(panel.getTreeNodeData(DataType.Address).Cast<TreeNode>());
+            Assert.Equal("東京", tokyo.Text);
+            Assert.Equal(new[] { "中央区", "千代田区" }, tokyo.Nodes.Cast<TreeNode>().Select(n => n.Text));
+            Assert.Equal("http://baito.mynavi.jp/tokyo/chuo/", tokyo.Nodes[0].Tag);
+
+            tokyo.Nodes[0].Checked = true;
+            clickStart(panel);
+
+            string csv = collectedCsv(api, SourceWebSite.MyNaviBaito, 2);
+            // A number given as TEL／FAX is the fax number too.
+            Assert.Contains("\"〒104-0061\",\"東京都中央区銀座1-2-3\",\"03-3561-1111\",\"03-3561-1111\"", csv);
+            Assert.Contains("\"東京都中央区銀座4-5-6\",\"03-3562-2222\",\"\"", csv);
+            Assert.Contains("http://ginza-cafe.example.jp/", csv);
+        }
+    }
+}
