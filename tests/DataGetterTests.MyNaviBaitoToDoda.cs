@@ -53,5 +53,27 @@ namespace Tests
             Assert.Contains("\"東京都中央区銀座4-5-6\",\"03-3562-2222\",\"\"", csv);
             Assert.Contains("http://ginza-cafe.example.jp/", csv);
         }
+
+        [Fact]
+        public void JobSensePanelFetchesCitiesAsSearchUrlsAndCollectsShiftJisDetailPagesOverTwoListPages()
+        {
+            var api = TestEnv.init();
+            var panel = sitePanel(SourceWebSite.JobSense);
+
+            run(() => panel.startGettingTreeData());
+            TreeNode kanto = Assert.Single(panel.getTreeNodeData(DataType.Address).Cast<TreeNode>());
+            Assert.Equal("関東", kanto.Text);
+            TreeNode tokyo = Assert.Single(kanto.Nodes.Cast<TreeNode>());
+            Assert.Equal(new[] { "千代田区", "中央区" }, tokyo.Nodes.Cast<TreeNode>().Select(n => n.Text));
+            // A city page's link becomes the search for that city.
+            Assert.Equal("http://j-sen.jp/search/?area=tokyo&city%5B%5D=13101&except_medical=0", tokyo.Nodes[0].Tag);
+
+            tokyo.Nodes[0].Checked = true;
+            clickStart(panel);
+
+            string csv = collectedCsv(api, SourceWebSite.JobSense, 2);
+            Assert.Contains("\"〒100-0014\",\"東京都千代田区永田町2-1-1\",\"03-3581-3333\",\"\"", csv);
+            Assert.Contains("\"〒100-0005\",\"東京都千代田区丸の内2-7-2\",\"03-3212-4444\",\"03-3212-4444\"", csv);
+        }
     }
 }

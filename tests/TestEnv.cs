@@ -62,6 +62,8 @@ namespace Tests
                     ViewAPI.init(mainWindow, monitor);
                     new DataAPI(activation, appDefines, MainData.instance, monitor);
                     dataGetLog = new DataGetLogAPI(Path.Combine(folder, "datagetlog.dat"), Path.Combine(folder, "csv"));
+                    // MainWindow's load starts loading the bundled postal codes.
+                    ZipCodeGetter.init();
                 }
                 return DataAPI.instance;
             }
