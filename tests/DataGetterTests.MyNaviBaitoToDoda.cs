@@ -75,5 +75,28 @@ namespace Tests
             Assert.Contains("\"〒100-0014\",\"東京都千代田区永田町2-1-1\",\"03-3581-3333\",\"\"", csv);
             Assert.Contains("\"〒100-0005\",\"東京都千代田区丸の内2-7-2\",\"03-3212-4444\",\"03-3212-4444\"", csv);
         }
+
+        [Fact]
+        public void RikuNaviNextPanelFetchesAreaMapsAndCollectsBothListsAndTheContactCell()
+        {
+            var api = TestEnv.init();
+            var panel = sitePanel(SourceWebSite.RikuNaviNext);
+
+            run(() => panel.startGettingTreeData());
+            // The overseas region and each region's "all" entry get no node.
+            TreeNode kanto = Assert.Single(panel.getTreeNodeData(DataType.Address).Cast<TreeNode>());
+            Assert.Equal("関東", kanto.Text);
+            Assert.Equal(new[] { "東京23区", "神奈川県" }, kanto.Nodes.Cast<TreeNode>().Select(n => n.Text));
+            Assert.Equal("http://rikunabi-next.yahoo.co.jp/rnc/search/?area=tokyo23", kanto.Nodes[0].Tag);
+
+            kanto.Nodes[0].Checked = true;
+            clickStart(panel);
+
+            // Two list pages, then the list of jobs found only on this site.
+            string csv = collectedCsv(api, SourceWebSite.RikuNaviNext, 3);
+            Assert.Contains("\"〒160-0023\",\"東京都新宿区西新宿2-8-1\",\"03-5321-1111\",\"\",\"jinji@nishishinjuku.example.jp\"", csv);
+            Assert.Contains("\"〒220-0012\",\"神奈川県横浜市西区みなとみらい2-3-4\",\"045-222-3333\",\"\",\"saiyo@minatomirai.example.jp\"", csv);
+            Assert.Contains("\"〒530-0001\",\"大阪府大阪市北区梅田1-3-1\",\"06-6345-5555\",\"06-6345-5555\"", csv);
+        }
     }
 }
