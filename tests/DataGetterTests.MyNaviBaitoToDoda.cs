@@ -98,5 +98,27 @@ namespace Tests
             Assert.Contains("\"〒220-0012\",\"神奈川県横浜市西区みなとみらい2-3-4\",\"045-222-3333\",\"\",\"saiyo@minatomirai.example.jp\"", csv);
             Assert.Contains("\"〒530-0001\",\"大阪府大阪市北区梅田1-3-1\",\"06-6345-5555\",\"06-6345-5555\"", csv);
         }
+
+        [Fact]
+        public void EnJapanEmploymentPanelFetchesAreaListAndCollectsContactCellsOverTwoListPages()
+        {
+            var api = TestEnv.init();
+            var panel = sitePanel(SourceWebSite.EnJapanEmployment);
+
+            run(() => panel.startGettingTreeData());
+            // A "boss" item opens a region; the overseas one is left out.
+            TreeNode kanto = Assert.Single(panel.getTreeNodeData(DataType.Address).Cast<TreeNode>());
+            Assert.Equal("関東", kanto.Text);
+            Assert.Equal(new[] { "東京都", "神奈川県" }, kanto.Nodes.Cast<TreeNode>().Select(n => n.Text));
+            Assert.Equal("http://employment.en-japan.com/a_tokyo/", kanto.Nodes[0].Tag);
+
+            kanto.Nodes[0].Checked = true;
+            clickStart(panel);
+
+            string csv = collectedCsv(api, SourceWebSite.EnJapanEmployment, 2);
+            // The address runs from the 〒 line to the contact person's line.
+            Assert.Contains("\"株式会社銀座テキスタイル\",\"〒104-0061\",\"東京都中央区銀座7-1-1\",\"03-3571-7777\",\"03-3571-7778\"", csv);
+            Assert.Contains("\"梅田ロジスティクス株式会社\",\"〒530-0001\",\"大阪府大阪市北区梅田3-1-1\",\"06-6341-8888\"", csv);
+        }
     }
 }
