@@ -120,5 +120,28 @@ namespace Tests
             Assert.Contains("\"株式会社銀座テキスタイル\",\"〒104-0061\",\"東京都中央区銀座7-1-1\",\"03-3571-7777\",\"03-3571-7778\"", csv);
             Assert.Contains("\"梅田ロジスティクス株式会社\",\"〒530-0001\",\"大阪府大阪市北区梅田3-1-1\",\"06-6341-8888\"", csv);
         }
+
+        [Fact]
+        public void MyNaviTensyokuPanelFetchesMapPagesAndCollectsOverThePagingFormPost()
+        {
+            var api = TestEnv.init();
+            var panel = sitePanel(SourceWebSite.MyNaviTensyoku);
+
+            run(() => panel.startGettingTreeData());
+            // The prefecture comes from the title; a page that names only the prefecture is no area.
+            TreeNode tokyo = Assert.Single(panel.getTreeNodeData(DataType.Address).Cast<TreeNode>());
+            Assert.Equal("東京", tokyo.Text);
+            TreeNode ward = Assert.Single(tokyo.Nodes.Cast<TreeNode>());
+            Assert.Equal("東京23区", ward.Text);
+            Assert.Equal("http://tenshoku.mynavi.jp/kanto/tokyo23/", ward.Tag);
+
+            ward.Checked = true;
+            clickStart(panel);
+
+            // The first company through its job page, the second, on the posted page, from its own page.
+            string csv = collectedCsv(api, SourceWebSite.MyNaviTensyoku, 2);
+            Assert.Contains("\"株式会社新宿メディカル\",\"〒160-0023\",\"東京都新宿区西新宿6-5-1\",\"03-5909-6666\",\"\",\"recruit@shinjuku-medical.example.jp\"", csv);
+            Assert.Contains("\"株式会社名駅トラベル\",\"〒450-0002\",\"愛知県名古屋市中村区名駅4-7-1\",\"052-581-7777\",\"052-581-7777\"", csv);
+        }
     }
 }
