@@ -143,5 +143,28 @@ namespace Tests
             Assert.Contains("\"株式会社新宿メディカル\",\"〒160-0023\",\"東京都新宿区西新宿6-5-1\",\"03-5909-6666\",\"\",\"recruit@shinjuku-medical.example.jp\"", csv);
             Assert.Contains("\"株式会社名駅トラベル\",\"〒450-0002\",\"愛知県名古屋市中村区名駅4-7-1\",\"052-581-7777\",\"052-581-7777\"", csv);
         }
+
+        [Fact]
+        public void DodaPanelFetchesAreaTreeAsIndustryAndCollectsRequirementPagesOverTwoListPages()
+        {
+            var api = TestEnv.init();
+            var panel = sitePanel(SourceWebSite.Doda);
+
+            // The request class answers the area tree under DataType.Industry.
+            run(() => panel.startGettingTreeData());
+            TreeNode kanto = Assert.Single(panel.getTreeNodeData(DataType.Industry).Cast<TreeNode>());
+            Assert.Equal("関東", kanto.Text);
+            Assert.Equal(new[] { "東京23区", "横浜市" }, kanto.Nodes.Cast<TreeNode>().Select(n => n.Text));
+            Assert.Equal("http://doda.jp/list/tokyo23/", kanto.Nodes[0].Tag);
+
+            kanto.Nodes[0].Checked = true;
+            clickStart(panel);
+
+            // The first through its requirements page; the second from its own page, with the
+            // phone number from the contact cell.
+            string csv = collectedCsv(api, SourceWebSite.Doda, 2);
+            Assert.Contains("\"株式会社永田町コンサルティング\",\"〒100-0014\",\"東京都千代田区永田町1-7-1\",\"03-3508-1212\",\"\",\"career@nagatacho.example.jp\"", csv);
+            Assert.Contains("\"株式会社博多システムズ\",\"〒812-0011\",\"福岡県福岡市博多区博多駅前2-1-1\",\"092-441-3434\"", csv);
+        }
     }
 }
