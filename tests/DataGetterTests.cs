@@ -31,12 +31,20 @@ namespace Tests
                 DataGetAgent.instance.finishingOneThread += handler;
                 try
                 {
-                    enqueue();
-                    // The site thread reports its end through this thread's WinForms context once
-                    // a control was made here, so its messages are pumped while waiting.
-                    var end = DateTime.Now.AddSeconds(60);
-                    while (!finished.Wait(20) && DateTime.Now < end) Application.DoEvents();
-                    Assert.True(finished.IsSet, "the collection did not finish");
+                    // A site thread reports its end through the context it was started on. Mono's
+                    // WinForms context posts to the first thread that made a control, which a test
+                    // thread may not be and none pumps, so the requests start on a plain context.
+                    var context = SynchronizationContext.Current;
+                    SynchronizationContext.SetSynchronizationContext(new SynchronizationContext());
+                    try
+                    {
+                        enqueue();
+                    }
+                    finally
+                    {
+                        SynchronizationContext.SetSynchronizationContext(context);
+                    }
+                    Assert.True(finished.Wait(TimeSpan.FromSeconds(60)), "the collection did not finish");
                 }
                 finally
                 {
@@ -93,7 +101,7 @@ namespace Tests
 
             // Three companies over two list pages, all new to MainData; the run's log then moves
             // them into its CSV.
-            var result = api.dataGetResultCollection.dataGetResults.Last();
+            var result = api.dataGetResultCollection.dataGetResults.First();
             Assert.Equal(SourceWebSite.JournalNetwork, result.site);
             Assert.Equal(3, result.getDataNum);
             Assert.Equal(3, result.newDataNum);

@@ -62,8 +62,9 @@ namespace Tests
                     ViewAPI.init(mainWindow, monitor);
                     new DataAPI(activation, appDefines, MainData.instance, monitor);
                     dataGetLog = new DataGetLogAPI(Path.Combine(folder, "datagetlog.dat"), Path.Combine(folder, "csv"));
-                    // MainWindow's load starts loading the bundled postal codes.
-                    ZipCodeGetter.init();
+                    // MainWindow's load starts loading the bundled postal codes; here from a pool
+                    // thread, so the loader reports its end without a WinForms context to pump.
+                    System.Threading.Tasks.Task.Run(() => ZipCodeGetter.init()).Wait();
                 }
                 return DataAPI.instance;
             }
