@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
+using System.Windows.Forms;
 using CommonTypes;
 using Data;
 using DataGetter;
@@ -52,6 +53,50 @@ namespace Tests
             finally
             {
                 agent.finishingOneThread -= count;
+            }
+        }
+    
+        /// <summary>
+        /// Runs the test thread's message loop until the condition holds, as the program's own
+        /// loop runs while a shown panel waits for its workers.
+        /// </summary>
+        static void pump(Func<bool> until)
+        {
+            var deadline = DateTime.Now.AddSeconds(30);
+            while (!until() && DateTime.Now < deadline)
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+            Assert.True(until(), "the panel did not get there");
+        }
+
+        [Fact]
+        public void ItpCountPreviewShowsWhatTheVendorCountsForTheTickedConditions()
+        {
+            TestEnv.init();
+            using (var host = new Form())
+            {
+                // An iタウンページ panel shown in a window, as the main window shows the site's.
+                var panel = new DataGetterPanelForItp();
+                host.Controls.Add(panel);
+                host.Show();
+                panel.preparePageView();
+                TreeNodeCollection industries = panel.getTreeNodeData(DataType.Industry);
+                pump(() => industries.Count > 0);
+
+                industries[0].Nodes[0].Checked = true;                  // 飲食店/ラーメン
+                panel.treeViews[1].Nodes[0].Nodes[0].Checked = true;    // 東京都/千代田区
+
+                // Two companies in stubs/sites/203.0.113.10/companies.csv lie there; one has a
+                // web address that its site doesn't show.
+                var display = typeof(DataGetterPanelBase).GetField("companyInfoCountDisplay1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(panel);
+                Func<string, string> label = name => ((Control)display.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(display)).Text;
+                pump(() => label("lblCount") == "2");
+                Assert.Equal("1", label("lblPureWeb"));
+                Assert.Equal("うち1件増強", label("lblAddWeb"));
+                Assert.Equal("うち0件増強", label("lblAddFax"));
+                host.Controls.Remove(panel);
             }
         }
     }

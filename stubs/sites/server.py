@@ -7,7 +7,8 @@ A request for http://HOST/PATH?QUERY (GET, or POST with a form body) is answered
 of the stub page stubs/sites/HOST/NAME, else 404. NAME is PATH without its leading "/" ("index"
 for "/", "index" added after a trailing "/"), then "?QUERY" and, for a POST, "#BODY", with every
 character but letters, digits and ._-=&/% written as %XX. `server.py --name URL [BODY]` prints
-the file a page is looked up under.
+the file a page is looked up under. A form post to a host whose folder holds companies.csv is
+answered by vendor.py, the stand-in for the vendor's data server.
 
 Usage: server.py [--port N]   (default 8931, or SITES_PORT)
 """
@@ -15,6 +16,8 @@ import os
 import sys
 import urllib.parse
 from http.server import BaseHTTPRequestHandler, ThreadingHTTPServer
+
+import vendor
 
 ROOT = os.path.dirname(os.path.abspath(__file__))
 SAFE = "._-=&/%"
@@ -40,12 +43,19 @@ class Handler(BaseHTTPRequestHandler):
         url = self.path
         if not url.startswith("http://"):
             url = "http://" + self.headers.get("Host", "") + self.path
+        parts = urllib.parse.urlsplit(url)
+        computed = vendor.answer(os.path.join(ROOT, parts.hostname or ""), parts.path, body) if body is not None else None
+        if computed is not None:
+            self.send(computed.encode("utf-8"))
+            return
         path = os.path.normpath(os.path.join(ROOT, page_name(url, body)))
         if not path.startswith(ROOT + os.sep) or not os.path.isfile(path):
             self.send_error(404)
             return
         with open(path, "rb") as f:
-            data = f.read()
+            self.send(f.read())
+
+    def send(self, data):
         self.send_response(200)
         self.send_header("Content-Type", "image/png" if data.startswith(b"\x89PNG") else "text/html")
         self.send_header("Content-Length", str(len(data)))
