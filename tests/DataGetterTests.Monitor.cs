@@ -99,5 +99,30 @@ namespace Tests
                 host.Controls.Remove(panel);
             }
         }
+    
+        [Fact]
+        public void EnhancementOptionFillsACollectedCompanysMissingFaxFromTheVendor()
+        {
+            var api = TestEnv.init();
+            var values = api.activationValues;
+            bool enhance = values.withEnhance;
+            // The licence's enhancement option, as the activation answer sets it.
+            values.withEnhance = true;
+            try
+            {
+                // The request Find Job's start button makes for 東京都.
+                var panel = sitePanel(SourceWebSite.FindJob);
+                run(() => DataGetAgent.instance.enqueueDataRequest(new DataRequestFindJob(panel, DataType.CompanyInfo, "http://www.find-job.net/list/tokyo/1-1-1/", "東京都")));
+
+                // The site shows no fax for this company; the vendor's file has one.
+                string csv = collectedCsv(api, SourceWebSite.FindJob, 2);
+                Assert.Contains("\"03-2901-2222\",\"03-2901-2223\"", line(csv, "有限会社銀座ジョブ企画"));
+                Assert.Contains(TestEnv.logs, l => l.Contains("FAX増強機能により1件のFAX番号を増強"));
+            }
+            finally
+            {
+                values.withEnhance = enhance;
+            }
+        }
     }
 }
