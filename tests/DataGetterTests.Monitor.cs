@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
+using System.Windows.Forms;
 using CommonTypes;
 using Data;
 using DataGetter;
@@ -52,6 +53,75 @@ namespace Tests
             finally
             {
                 agent.finishingOneThread -= count;
+            }
+        }
+    
+        /// <summary>
+        /// Runs the test thread's message loop until the condition holds, as the program's own
+        /// loop runs while a shown panel waits for its workers.
+        /// </summary>
+        static void pump(Func<bool> until)
+        {
+            var deadline = DateTime.Now.AddSeconds(30);
+            while (!until() && DateTime.Now < deadline)
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+            Assert.True(until(), "the panel did not get there");
+        }
+
+        [Fact]
+        public void ItpCountPreviewShowsWhatTheVendorCountsForTheTickedConditions()
+        {
+            TestEnv.init();
+            using (var host = new Form())
+            {
+                // An iタウンページ panel shown in a window, as the main window shows the site's.
+                var panel = new DataGetterPanelForItp();
+                host.Controls.Add(panel);
+                host.Show();
+                panel.preparePageView();
+                TreeNodeCollection industries = panel.getTreeNodeData(DataType.Industry);
+                pump(() => industries.Count > 0);
+
+                industries[0].Nodes[0].Checked = true;                  // 飲食店/ラーメン
+                panel.treeViews[1].Nodes[0].Nodes[0].Checked = true;    // 東京都/千代田区
+
+                // Two companies in stubs/sites/203.0.113.10/companies.csv lie there; one has a
+                // web address that its site doesn't show.
+                var display = typeof(DataGetterPanelBase).GetField("companyInfoCountDisplay1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(panel);
+                Func<string, string> label = name => ((Control)display.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(display)).Text;
+                pump(() => label("lblCount") == "2");
+                Assert.Equal("1", label("lblPureWeb"));
+                Assert.Equal("うち1件増強", label("lblAddWeb"));
+                Assert.Equal("うち0件増強", label("lblAddFax"));
+                host.Controls.Remove(panel);
+            }
+        }
+    
+        [Fact]
+        public void EnhancementOptionFillsACollectedCompanysMissingFaxFromTheVendor()
+        {
+            var api = TestEnv.init();
+            var values = api.activationValues;
+            bool enhance = values.withEnhance;
+            // The licence's enhancement option, as the activation answer sets it.
+            values.withEnhance = true;
+            try
+            {
+                // The request Find Job's start button makes for 東京都.
+                var panel = sitePanel(SourceWebSite.FindJob);
+                run(() => DataGetAgent.instance.enqueueDataRequest(new DataRequestFindJob(panel, DataType.CompanyInfo, "http://www.find-job.net/list/tokyo/1-1-1/", "東京都")));
+
+                // The site shows no fax for this company; the vendor's file has one.
+                string csv = collectedCsv(api, SourceWebSite.FindJob, 2);
+                Assert.Contains("\"03-2901-2222\",\"03-2901-2223\"", line(csv, "有限会社銀座ジョブ企画"));
+                Assert.Contains(TestEnv.logs, l => l.Contains("FAX増強機能により1件のFAX番号を増強"));
+            }
+            finally
+            {
+                values.withEnhance = enhance;
             }
         }
     }
