@@ -57,8 +57,8 @@ namespace Views
 			// on the subclass's fields.
 			lblSiteName.Text					= EnumUtl.getDisplayName(targetSite);
 			blockPanelByCource1.ajustParentSize	= true;
-			// オプションページだった場合、オプションページを非表示にするための閾値に設定する
-			if (DataAPI.isOptionSite(targetSite)) {
+			// 有効でないオプションページだった場合、オプションページを非表示にするための閾値に設定する
+			if (!DataAPI.isEnableAsOptionSite(targetSite)) {
 				blockPanelByCource1.thresholdState = ActivationState.Option;
 			}
 		}
