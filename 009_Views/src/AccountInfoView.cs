@@ -18,6 +18,10 @@ namespace Views
 		public AccountInfoView()
 		{
 			InitializeComponent();
+			// The course and the remaining count change after the side view is shown (activation from
+			// the menu, a collection's report, a purchase), so the view follows both events too.
+			ActivationValuesBase.instance.activationStateChanged		+= (sender, e) => activationValuesChanged();
+			ActivationValuesBase.instance.remainGettableNumChanged	+= (sender, e) => activationValuesChanged();
 		}
 
 		//----------------------------------------------------------------
@@ -49,6 +53,19 @@ namespace Views
 
 			this.BackgroundImage	= values.isTrial ? Properties.Resources.account_info_trial : Properties.Resources.account_info;
 			picPlan.Image			= getPlanImage(values);
+		}
+
+		/// <summary>
+		/// The events come from worker threads too (the activation, a collection's report), so the
+		/// update runs on the view's own thread once it has a window.
+		/// </summary>
+		private void	activationValuesChanged()
+		{
+			if (InvokeRequired) {
+				BeginInvoke(new MethodInvoker(updateDisplay));
+				return;
+			}
+			updateDisplay();
 		}
 
 		private static Image	getPlanImage(IActivationValues values)

@@ -402,10 +402,12 @@ namespace Views
         private void activationValues_activationStateChanged(object sender, EventArgs e)
         {
             updateTopSideViewSize();
+            updateTitleBar();
 
         }
         private void activationValues_remainGettableNumChanged(object sender, RemainGettableNumChangedEventArgs e)
         {
+            updateTitleBar();
             Action act = null;
             {
                 // Trial users get no top-up prompt.
