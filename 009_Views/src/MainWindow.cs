@@ -160,6 +160,9 @@ namespace Views
                     case ApplicationMode.Product:
                         m_activationDialog.appMode = selectedMode;
                         m_activationDialog.onStartUp = true;
+                        // Mono's ShowDialog keeps the result of the previous pass (Retry), which
+                        // .NET resets; without this, closing the dialog later would loop again.
+                        m_activationDialog.DialogResult = DialogResult.None;
                         m_activationDialog.ShowDialog();
                         break;
                 }
