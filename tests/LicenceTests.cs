@@ -125,6 +125,7 @@ namespace Tests
         static Started startRefused()
         {
             var values = TestEnv.init().activationValues;
+            string pass = values.userPass;
             bool refused = false;
             values.userPass = "secret";
             try
@@ -137,7 +138,7 @@ namespace Tests
             }
             finally
             {
-                values.userPass = "";
+                values.userPass = pass;
             }
         }
 
@@ -146,6 +147,7 @@ namespace Tests
         {
             var values = TestEnv.init().activationValues;
             var state = values.activateState;
+            string pass = values.userPass;
             int refusals = 0, answered = 0;
             try
             {
@@ -169,7 +171,7 @@ namespace Tests
             }
             finally
             {
-                values.userPass = "";
+                values.userPass = pass;
                 values.activateState = state;
             }
         }
@@ -183,6 +185,7 @@ namespace Tests
             {
                 using (var start = startRefused())
                 {
+                    // Behind the licence by the test's own call, as TestEnv goes.
                     values.activateState = ActivationState.premium;
                     bool clicked = false;
                     int refusals = 0;
@@ -258,6 +261,22 @@ namespace Tests
             string page = api.appDefines.purchaseGettableNum + "?userName=" + Uri.EscapeDataString(api.userName);
             Assert.Equal(new[] { page + "&num=10000&price=10500", page + "&num=30000&price=27000" }, pages);
             Assert.Equal(remain, api.activationValues.remainGettableNum);
+        }
+
+        /// <summary>
+        /// The inquiry button opens InquireDialog, whose OK closes it. Its link, like FAQ, the manual
+        /// and the purchase buttons, goes to Process.Start, which Mono can't hand to a browser.
+        /// </summary>
+        [Fact]
+        public void InquiryButtonOpensTheInquiryDialog()
+        {
+            TestEnv.init();
+            int shown = 0;
+            withUser(() => ViewsTests.click(field(field(TestEnv.mainWindow, "globalNaviPanel1"), "btnInquire")), f =>
+            {
+                if (f is InquireDialog) { shown++; ViewsTests.click(field(f, "btnOK")); }
+            });
+            Assert.Equal(1, shown);
         }
 
         [Fact]
