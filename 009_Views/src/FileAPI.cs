@@ -24,8 +24,11 @@ namespace Views
         public bool canSaveAsXls {
             get{
                 // Excel counts as available only when its COM ProgID is registered; an
-                // unregistered ProgID gives null here.
-                Type type = Type.GetTypeFromProgID("Excel.Application");
+                // unregistered ProgID gives null here. Mono has no COM and throws instead, which
+                // counts as Excel being absent, so the export takes the CSV branch.
+                Type type;
+                try { type = Type.GetTypeFromProgID("Excel.Application"); }
+                catch (NotImplementedException) { type = null; }
                 return type != null;
             }
         }
