@@ -59,7 +59,7 @@ namespace Views
             // These defaults replace the companyName that InitializeComponent sets on every bar.
             searchBar1.targetProperty = SearchableProperty.name;
             searchBar2.targetProperty = SearchableProperty.comment;
-            searchBar3.targetProperty = SearchableProperty.settingUpDate;
+            searchBar3.targetProperty = SearchableProperty.foundationDate;
             searchBar4.targetProperty = SearchableProperty.industry;
             searchBar5.targetProperty = SearchableProperty.address;
         }
@@ -482,12 +482,12 @@ namespace Views
                     {
                         case SearchableProperty.name:
                         case SearchableProperty.comment:
-                        case SearchableProperty.settingUpDate:
+                        case SearchableProperty.foundationDate:
                         case SearchableProperty.address:
                         case SearchableProperty.tel:
-                        case SearchableProperty.representative:
+                        case SearchableProperty.presidentName:
                         case SearchableProperty.fax:
-                        case SearchableProperty.capital:
+                        case SearchableProperty.stock:
                         case SearchableProperty.industry:
                             {
                                 string value = info.getPropertyValueStringByName(searchLogic.targetProperty.ToString());

@@ -30,12 +30,13 @@ namespace CommonTypes
         fax,
         [EnumDisplayName("メモ")]
         memo,
+        // The searches read each member as the CompanyInfo property of the same name.
         [EnumDisplayName("設立年月日")]
-        settingUpDate,
+        foundationDate,
         [EnumDisplayName("代表者名")]
-        representative,
+        presidentName,
         [EnumDisplayName("資本金")]
-        capital
+        stock
     }
 
     /// <summary>
