@@ -383,8 +383,9 @@ namespace Data
 			//分割の閾値設定(下限-なしで全要素が当てはまる)
 			if(divThreshold <=0)
 			{
-				// A threshold of zero or less puts every row into one file.
-				divThreshold = infos.Count;
+				// A threshold of zero or less puts every row into one file; with no rows that file
+				// holds the header alone.
+				divThreshold = Math.Max(infos.Count, 1);
 			}
 
 			//無料版ならば電話番号で昇順ソートを行う
