@@ -77,7 +77,8 @@ namespace Views
             this.menuActivation,
             this.toolStripSeparator1,
             this.バージョン情報AToolStripMenuItem,
-            this.menuDebug});
+            this.menuDebug,
+            this.ファイルFToolStripMenuItem1});
             this.menuStrip1.Name = "menuStrip1";
             this.menuStrip1.Size = new System.Drawing.Size(271, 170);
             this.menuStrip1.Text = "menuStrip1";
@@ -196,6 +197,7 @@ namespace Views
             this.終了XToolStripMenuItem1.Name = "終了XToolStripMenuItem1";
             this.終了XToolStripMenuItem1.Size = new System.Drawing.Size(172, 22);
             this.終了XToolStripMenuItem1.Text = "終了(&X)";
+            this.終了XToolStripMenuItem1.Click += new System.EventHandler(this.btnFormClose_Click);
             // 
             // ヘルプHToolStripMenuItem1
             // 
