@@ -44,20 +44,19 @@ namespace Tests
         }
 
         /// <summary>
-        /// Runs the action with the data file and import messages taken down instead of shown.
+        /// Runs the action while a user reads each message box it shows and presses OK; returns
+        /// the boxes as "caption:text".
         /// </summary>
         static List<string> withMessages(Action action)
         {
             var messages = new List<string>();
-            DataAPI.showMessage = (text, caption, buttons, icon) => { messages.Add(caption + ":" + text); return DialogResult.OK; };
-            try
+            LicenceTests.withUser(action, f =>
             {
-                action();
-            }
-            finally
-            {
-                DataAPI.showMessage = MessageBox.Show;
-            }
+                var text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                if (text == null) return;
+                messages.Add(f.Text + ":" + text.GetValue(f));
+                f.Close();
+            });
             return messages;
         }
 

@@ -51,7 +51,7 @@ namespace Tests
         /// A run still open after 60 s ends the test process. The forms the run opened, but keep,
         /// are disposed at the end. Returns the number of exits.
         /// </summary>
-        static int withUser(Action act, Action<Form> user, Form keep = null)
+        internal static int withUser(Action act, Action<Form> user, Form keep = null)
         {
             var before = new HashSet<Form>(Application.OpenForms.Cast<Form>());
             int exits = 0;

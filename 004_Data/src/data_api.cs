@@ -80,12 +80,6 @@ namespace Data
 
 		public ReportSender reportSender { get; private set; }
 
-		/// <summary>
-		/// Shows the messages of the data-file load and the CSV import. It is MessageBox.Show; a
-		/// test, where a modal box can't be answered, puts its own in its place.
-		/// </summary>
-		public static Func<string, string, System.Windows.Forms.MessageBoxButtons, System.Windows.Forms.MessageBoxIcon, System.Windows.Forms.DialogResult> showMessage = System.Windows.Forms.MessageBox.Show;
-
 		private static List<SourceWebSite> m_visibleSites = new List<SourceWebSite>();
 		private static List<SourceWebSite> m_enableOptionSites = new List<SourceWebSite>();
 
@@ -365,7 +359,7 @@ namespace Data
 			{
 				if (!loadAll)
 				{
-					showMessage("前回保存した企業データの読み込みに失敗しましたので、バックアップデータを読み込みました。一部の企業データが失われている可能性があります。\r\n読み込んだデータは " + loadedFile.LastWriteTime.ToString() + " に保存されたデータです" , "読み込み結果", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
+					System.Windows.Forms.MessageBox.Show("前回保存した企業データの読み込みに失敗しましたので、バックアップデータを読み込みました。一部の企業データが失われている可能性があります。\r\n読み込んだデータは " + loadedFile.LastWriteTime.ToString() + " に保存されたデータです" , "読み込み結果", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
 				}
 				else
 				{
@@ -375,7 +369,7 @@ namespace Data
 			}
 			else
 			{
-				showMessage("前回保存した企業データの読み込みに失敗しました。", "読み込み失敗", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
+				System.Windows.Forms.MessageBox.Show("前回保存した企業データの読み込みに失敗しました。", "読み込み失敗", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
 			}
 			return false;
 		}
@@ -562,7 +556,7 @@ namespace Data
 					// addData reports through newCount how many of the rows were new.
 					MainData.instance.addData(compInfos, out newCount, false, null);
 
-					showMessage("CSVファイルから" + compInfos.Count + "件のデータを読み込みました\nその内、新規データは" + newCount + "件でした", "読み込み完了", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
+					System.Windows.Forms.MessageBox.Show("CSVファイルから" + compInfos.Count + "件のデータを読み込みました\nその内、新規データは" + newCount + "件でした", "読み込み完了", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
 				}
 				// The merged data is written to a new save file; an exception before this point
 				// skips the save.
@@ -570,7 +564,7 @@ namespace Data
 			}
 			catch (Exception)
 			{
-				showMessage("Urizoで収集したCSVファイルを選択してください。\r\n収集後、変更を加えたファイルは読み込めませんのでご注意ください。" , "読み込みエラー", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
+				System.Windows.Forms.MessageBox.Show("Urizoで収集したCSVファイルを選択してください。\r\n収集後、変更を加えたファイルは読み込めませんのでご注意ください。" , "読み込みエラー", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
 			}
 			finally
 			{
