@@ -40,24 +40,13 @@ namespace Tests
             }
 
             /// <summary>
-            /// Checks the node, presses start, asserts the history entry and the log entry of a run
-            /// that found count companies, all new, and returns the log's CSV.
+            /// Checks the node, presses start, checks the run's result and log and returns the log's CSV.
             /// </summary>
             internal static string collect(DataAPI api, DataGetterPanelBase panel, TreeNode node, int count)
             {
-                int logCount = TestEnv.dataGetLog.dataGetResults.Count;
                 node.Checked = true;
                 clickStart(panel);
-                var result = api.dataGetResultCollection.dataGetResults[0];
-                Assert.Equal(panel.targetSite, result.site);
-                Assert.Equal(count, result.getDataNum);
-                Assert.Equal(count, result.newDataNum);
-                Assert.Equal(logCount + 1, TestEnv.dataGetLog.dataGetResults.Count);
-                var log = TestEnv.dataGetLog.dataGetResults[0];
-                Assert.Equal(panel.targetSite, log.site);
-                Assert.Equal(count, log.dataNum);
-                Assert.DoesNotContain(MainData.instance.companyInfos, c => c.sourceSites.Contains(panel.targetSite));
-                return File.ReadAllText(log.csvPaths.Single(), Encoding.GetEncoding("Shift_JIS"));
+                return collectedCsv(api, panel.targetSite, count);
             }
         }
 

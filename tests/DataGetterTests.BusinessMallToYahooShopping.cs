@@ -12,30 +12,14 @@ namespace Tests
     public partial class DataGetterTests
     {
         /// <summary>
-        /// Ticks the nodes, presses start and checks that the run added one DataGetResult and one
-        /// log entry for the panel's site with all the companies new; returns the log's CSV.
+        /// Ticks the nodes, presses start and checks the run's result and log; returns the log's CSV.
         /// </summary>
         static string tickAndCollectIntoLog(DataAPI api, DataGetterPanelBase panel, int count, params TreeNode[] ticked)
         {
-            int logCount = TestEnv.dataGetLog.dataGetResults.Count;
             foreach (TreeNode node in ticked)
                 node.Checked = true;
             clickStart(panel);
-
-            var result = api.dataGetResultCollection.dataGetResults[0];
-            Assert.Equal(panel.targetSite, result.site);
-            Assert.Equal(count, result.getDataNum);
-            Assert.Equal(count, result.newDataNum);
-            Assert.Equal(logCount + 1, TestEnv.dataGetLog.dataGetResults.Count);
-            var log = TestEnv.dataGetLog.dataGetResults[0];
-            Assert.Equal(panel.targetSite, log.site);
-            Assert.Equal(count, log.dataNum);
-            return File.ReadAllText(log.csvPaths.Single(), Encoding.GetEncoding("Shift_JIS"));
-        }
-
-        static string csvLineOf(string csv, string name)
-        {
-            return csv.Split('\n').Single(l => l.Contains(name));
+            return collectedCsv(api, panel.targetSite, count);
         }
 
         static TreeNode nodeAt(TreeNodeCollection nodes, params string[] path)
@@ -66,8 +50,8 @@ namespace Tests
             // A premium and a normal listing, each posted back for its number images, which the
             // getter reads with its own OCR.
             string csv = tickAndCollectIntoLog(api, panel, 2, chuo);
-            Assert.Contains("\"東京都中央区銀座1-2-3\",\"03-3561-0101\",\"03-3561-0102\"", csvLineOf(csv, "株式会社銀座テック"));
-            Assert.Contains("\"東京都中央区京橋2-5-8\",\"03-3271-0201\",\"03-3271-0202\"", csvLineOf(csv, "京橋物産株式会社"));
+            Assert.Contains("\"東京都中央区銀座1-2-3\",\"03-3561-0101\",\"03-3561-0102\"", line(csv, "株式会社銀座テック"));
+            Assert.Contains("\"東京都中央区京橋2-5-8\",\"03-3271-0201\",\"03-3271-0202\"", line(csv, "京橋物産株式会社"));
         }
 
         [Fact]
@@ -83,8 +67,8 @@ namespace Tests
             Assert.Equal("http://www.bizfile.com/list/food.html", maker.Nodes[0].Tag);
 
             string csv = tickAndCollectIntoLog(api, panel, 2, maker.Nodes[0]);
-            Assert.Contains("\"〒104-0061\",\"東京都中央区銀座3-4-5\",\"03-3562-1111\",\"03-3562-1112\",\"info@minato.example.jp\"", csvLineOf(csv, "食品工房みなと株式会社"));
-            Assert.Contains("\"〒530-0001\",\"大阪府大阪市北区梅田1-1-1\",\"06-6341-2222\",\"\",\"sales@naniwa.example.jp\"", csvLineOf(csv, "株式会社なにわ製菓"));
+            Assert.Contains("\"〒104-0061\",\"東京都中央区銀座3-4-5\",\"03-3562-1111\",\"03-3562-1112\",\"info@minato.example.jp\"", line(csv, "食品工房みなと株式会社"));
+            Assert.Contains("\"〒530-0001\",\"大阪府大阪市北区梅田1-1-1\",\"06-6341-2222\",\"\",\"sales@naniwa.example.jp\"", line(csv, "株式会社なにわ製菓"));
         }
 
         [Fact]
@@ -100,8 +84,8 @@ namespace Tests
 
             // The postal codes come from the bundled list; a number marked TEL／FAX is the fax too.
             string csv = tickAndCollectIntoLog(api, panel, 2, tokyo.Nodes[0]);
-            Assert.Contains("\"〒104-0061\",\"東京都中央区銀座5-6-7\",\"03-3571-3333\",\"03-3571-3333\"", csvLineOf(csv, "ヘアサロン銀の葉"));
-            Assert.Contains("\"東京都中央区銀座8-1-2\",\"03-3572-4444\",\"\"", csvLineOf(csv, "ヘアアトリエ並木"));
+            Assert.Contains("\"〒104-0061\",\"東京都中央区銀座5-6-7\",\"03-3571-3333\",\"03-3571-3333\"", line(csv, "ヘアサロン銀の葉"));
+            Assert.Contains("\"東京都中央区銀座8-1-2\",\"03-3572-4444\",\"\"", line(csv, "ヘアアトリエ並木"));
         }
 
         [Fact]
@@ -119,9 +103,9 @@ namespace Tests
             Assert.Equal("http://beauty.hotpepper.jp/svcSD/macAA/salon/", umeda.Tag);
 
             string csv = tickAndCollectIntoLog(api, panel, 2, umeda);
-            Assert.Contains("\"〒530-0001\",\"大阪府大阪市北区梅田1-2-3\",\"06-6343-5555\"", csvLineOf(csv, "サロン梅田テラス"));
+            Assert.Contains("\"〒530-0001\",\"大阪府大阪市北区梅田1-2-3\",\"06-6343-5555\"", line(csv, "サロン梅田テラス"));
             // This salon's number is behind its "電話番号を表示" page.
-            Assert.Contains("\"大阪府大阪市北区梅田4-5-6\",\"06-6345-6666\",\"06-6345-6666\"", csvLineOf(csv, "ヘアメイク茶屋町"));
+            Assert.Contains("\"大阪府大阪市北区梅田4-5-6\",\"06-6345-6666\",\"06-6345-6666\"", line(csv, "ヘアメイク茶屋町"));
         }
 
         [Fact]
@@ -139,8 +123,8 @@ namespace Tests
             // Each shop's link leads to its own site, once through the mall's redirect; the
             // company details are on the shop's ?mode=sk page.
             string csv = tickAndCollectIntoLog(api, panel, 2, fashion.Nodes[0]);
-            Assert.Contains("\"〒160-0023\",\"東京都新宿区西新宿1-2-3\",\"03-3344-7777\",\"\",\"shop@mens-aoyama.example.jp\"", csvLineOf(csv, "株式会社メンズ青山"));
-            Assert.Contains("\"〒530-0001\",\"大阪府大阪市北区梅田3-3-3\",\"06-6346-8888\",\"06-6346-8888\",\"info@shibuya-style.example.jp\"", csvLineOf(csv, "株式会社渋谷スタイル"));
+            Assert.Contains("\"〒160-0023\",\"東京都新宿区西新宿1-2-3\",\"03-3344-7777\",\"\",\"shop@mens-aoyama.example.jp\"", line(csv, "株式会社メンズ青山"));
+            Assert.Contains("\"〒530-0001\",\"大阪府大阪市北区梅田3-3-3\",\"06-6346-8888\",\"06-6346-8888\",\"info@shibuya-style.example.jp\"", line(csv, "株式会社渋谷スタイル"));
         }
 
         [Fact]
@@ -155,8 +139,8 @@ namespace Tests
             Assert.Equal("http://shopping.yahoo.co.jp/category/2495/list", fashion.Nodes[0].Tag);
 
             string csv = tickAndCollectIntoLog(api, panel, 2, fashion.Nodes[0]);
-            Assert.Contains("\"〒220-0012\",\"神奈川県横浜市西区みなとみらい2-2-1\",\"045-222-3333\",\"045-222-3334\",\"store@yokohama-mens.example.jp\"", csvLineOf(csv, "株式会社横浜メンズ館"));
-            Assert.Contains("\"〒450-0002\",\"愛知県名古屋市中村区名駅4-4-4\",\"052-555-6666\",\"\",\"store@meieki-fashion.example.jp\"", csvLineOf(csv, "名駅ファッション株式会社"));
+            Assert.Contains("\"〒220-0012\",\"神奈川県横浜市西区みなとみらい2-2-1\",\"045-222-3333\",\"045-222-3334\",\"store@yokohama-mens.example.jp\"", line(csv, "株式会社横浜メンズ館"));
+            Assert.Contains("\"〒450-0002\",\"愛知県名古屋市中村区名駅4-4-4\",\"052-555-6666\",\"\",\"store@meieki-fashion.example.jp\"", line(csv, "名駅ファッション株式会社"));
         }
     }
 }

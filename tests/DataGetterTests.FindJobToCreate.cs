@@ -16,17 +16,6 @@ namespace Tests
     /// </summary>
     public partial class DataGetterTests
     {
-        /// <summary>
-        /// The CSV line of a company, whose columns follow the name: postal code, address, phone,
-        /// fax, mail. The postal code is not checked: it comes from the bundled list, which is
-        /// still loading when the first lookup of the process is made (then from the postal-code
-        /// search, which serves only the stand-in's two pages).
-        /// </summary>
-        static string line(string csv, string name)
-        {
-            return csv.Split('\n').Single(l => l.StartsWith("\"" + name + "\","));
-        }
-
         static TreeNode[] nodes(TreeNodeCollection collection)
         {
             return collection.Cast<TreeNode>().ToArray();

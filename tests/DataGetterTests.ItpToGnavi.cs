@@ -14,21 +14,6 @@ namespace Tests
     /// </summary>
     public partial class DataGetterTests
     {
-        /// <summary>
-        /// Checks the history entry of the site's latest run (newest first) and the log entry that
-        /// took the site's companies out of MainData, and returns that log's CSV.
-        /// </summary>
-        static string collected(SourceWebSite site, int count)
-        {
-            var result = TestEnv.init().dataGetResultCollection.dataGetResults[0];
-            Assert.Equal(site, result.site);
-            Assert.Equal(count, result.getDataNum);
-            Assert.Equal(count, result.newDataNum);
-            var log = TestEnv.dataGetLog.dataGetResults[0];
-            Assert.Equal(site, log.site);
-            return File.ReadAllText(log.csvPaths.Single(), Encoding.GetEncoding("Shift_JIS"));
-        }
-
         [Fact]
         public void ItpPanelFetchesIndustriesReadsAreasFromResourceAndCollects()
         {
@@ -58,7 +43,7 @@ namespace Tests
 
             // The genre code and the area's path make the search; the first phone cell is marked
             // as phone and fax, and the second company is on the next result page.
-            string csv = collected(SourceWebSite.Itp, 2);
+            string csv = collectedCsv(api, SourceWebSite.Itp, 2);
             Assert.Contains("\"麺処さくら\",\"\",\"東京都千代田区丸の内1-1-1\",\"03-1111-2222\",\"03-1111-2222\",\"info@sakura.example.jp\"", csv);
             Assert.Contains("\"らーめん北斗\",\"\",\"東京都千代田区永田町2-2-2\",\"03-3333-4444\",\"03-3333-4445\"", csv);
         }
@@ -66,7 +51,7 @@ namespace Tests
         [Fact]
         public void AtHomePanelFetchesAreaListAndCollectsDetailAndListPages()
         {
-            TestEnv.init();
+            var api = TestEnv.init();
             var panel = sitePanel(SourceWebSite.AtHome);
 
             run(() => panel.startGettingTreeData());
@@ -80,7 +65,7 @@ namespace Tests
 
             // Two detail pages over two result pages, then the list form posted back with the
             // search form's fields; a listed row's postal code comes from the bundled list.
-            string csv = collected(SourceWebSite.AtHome, 3);
+            string csv = collectedCsv(api, SourceWebSite.AtHome, 3);
             Assert.Contains("\"丸の内不動産株式会社\",\"\",\"東京都千代田区丸の内3-3-3\",\"03-5555-6666\",\"03-5555-6667\"", csv);
             Assert.Contains("\"永田町ハウジング有限会社\",\"\",\"東京都千代田区永田町4-4-4\",\"03-7777-8888\"", csv);
             Assert.Contains("\"銀座エステート株式会社\",\"〒104-0061\",\"東京都中央区銀座5-5-5\",\"03-9999-0000\"", csv);
@@ -89,7 +74,7 @@ namespace Tests
         [Fact]
         public void HelloworkPanelReadsListsFromResourceAndCollectsOverHttps()
         {
-            TestEnv.init();
+            var api = TestEnv.init();
             var panel = sitePanel(SourceWebSite.Hellowork);
             TreeView industries = panel.treeViews[0], areas = panel.treeViews[1];
             Assert.Equal(new[] { "製造業", "情報通信業", "宿泊業，飲食サービス業" }, industries.Nodes.Cast<TreeNode>().Select(n => n.Text));
@@ -105,7 +90,7 @@ namespace Tests
 
             // The search form is posted with the industry's and the area's codes, and each row
             // of the result opens a detail page.
-            string csv = collected(SourceWebSite.Hellowork, 2);
+            string csv = collectedCsv(api, SourceWebSite.Hellowork, 2);
             Assert.Contains("\"株式会社丸の内システム\",\"\",\"東京都千代田区丸の内4-4-4\",\"03-1212-3434\",\"03-1212-3435\"", csv);
             Assert.Contains("\"銀座ソフト株式会社\",\"\",\"東京都中央区銀座6-6-6\",\"03-5656-7878\"", csv);
         }
@@ -113,7 +98,7 @@ namespace Tests
         [Fact]
         public void RakutenPanelFetchesGenresWithChildrenAndCollectsShopPages()
         {
-            TestEnv.init();
+            var api = TestEnv.init();
             var panel = sitePanel(SourceWebSite.Rakuten);
 
             // Plain links after a bold one are its sub-genres.
@@ -128,7 +113,7 @@ namespace Tests
 
             // The list's header row links to no shop and is passed over; the second shop is on
             // the next page.
-            string csv = collected(SourceWebSite.Rakuten, 2);
+            string csv = collectedCsv(api, SourceWebSite.Rakuten, 2);
             Assert.Contains("\"スイーツ花子\",\"〒100-0014\",\"東京都千代田区永田町6-6-6\",\"03-1234-0001\",\"03-1234-0002\",\"shop@hanako.example.jp\"", csv);
             Assert.Contains("\"梅田菓子店\",\"〒530-0001\",\"大阪府大阪市北区梅田7-7-7\",\"06-6000-1111\"", csv);
         }
@@ -136,7 +121,7 @@ namespace Tests
         [Fact]
         public void TownworkPanelFetchesAreaListAndCollectsOverPages()
         {
-            TestEnv.init();
+            var api = TestEnv.init();
             var panel = sitePanel(SourceWebSite.Townwork);
 
             run(() => panel.startGettingTreeData());
@@ -149,7 +134,7 @@ namespace Tests
             clickStart(panel);
 
             // The last page has no next link, so the run ends there.
-            string csv = collected(SourceWebSite.Townwork, 2);
+            string csv = collectedCsv(api, SourceWebSite.Townwork, 2);
             Assert.Contains("\"株式会社千代田ワークス\",\"〒100-0005\",\"東京都千代田区丸の内8-8-8\",\"03-2222-3333\"", csv);
             Assert.Contains("\"有限会社永田町スタッフ\",\"〒100-0014\",\"東京都千代田区永田町9-9-9\",\"03-4444-5555\"", csv);
         }
@@ -157,7 +142,7 @@ namespace Tests
         [Fact]
         public void GnaviPanelFetchesAreaListAndCollectsShopPages()
         {
-            TestEnv.init();
+            var api = TestEnv.init();
             var panel = sitePanel(SourceWebSite.Gnavi);
 
             run(() => panel.startGettingTreeData());
@@ -171,7 +156,7 @@ namespace Tests
             clickStart(panel);
 
             // The two result pages have the two layouts the getter reads.
-            string csv = collected(SourceWebSite.Gnavi, 2);
+            string csv = collectedCsv(api, SourceWebSite.Gnavi, 2);
             Assert.Contains("\"和食処ひなた\",\"〒100-0005\",\"東京都千代田区丸の内2-2-2\",\"03-6666-7777\",\"03-6666-7778\",\"hinata@example.jp\"", csv);
             Assert.Contains("\"ビストロ永田\",\"〒100-0014\",\"東京都千代田区永田町3-3-3\",\"03-8888-9999\"", csv);
         }

@@ -58,9 +58,9 @@ namespace Tests
     
         /// <summary>
         /// Runs the test thread's message loop until the condition holds, as the program's own
-        /// loop runs while a shown panel waits for its workers.
+        /// loop runs while a shown window waits for its workers.
         /// </summary>
-        static void pump(Func<bool> until)
+        internal static void pump(Func<bool> until)
         {
             var deadline = DateTime.Now.AddSeconds(30);
             while (!until() && DateTime.Now < deadline)

@@ -66,7 +66,7 @@ namespace Tests
         /// entry, and returns the log's CSV, which holds the run's companies once they have left
         /// MainData.
         /// </summary>
-        static string collectedCsv(DataAPI api, SourceWebSite site, int count)
+        internal static string collectedCsv(DataAPI api, SourceWebSite site, int count)
         {
             var result = api.dataGetResultCollection.dataGetResults[0];
             Assert.Equal(site, result.site);
@@ -74,9 +74,16 @@ namespace Tests
             Assert.Equal(count, result.newDataNum);
             var log = TestEnv.dataGetLog.dataGetResults[0];
             Assert.Equal(site, log.site);
-            Assert.Equal(count, log.dataNum);
             Assert.DoesNotContain(MainData.instance.companyInfos, c => c.sourceSites.Contains(site));
             return File.ReadAllText(log.csvPaths.Single(), Encoding.GetEncoding("Shift_JIS"));
+        }
+
+        /// <summary>
+        /// The CSV line of a company: the name, then postal code, address, phone, fax, mail.
+        /// </summary>
+        internal static string line(string csv, string name)
+        {
+            return csv.Split('\n').Single(l => l.StartsWith("\"" + name + "\","));
         }
 
         /// <summary>

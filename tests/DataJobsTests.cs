@@ -71,26 +71,13 @@ namespace Tests
         }
 
         /// <summary>
-        /// Runs this thread's messages, as the program's UI thread does, until done or a minute.
-        /// </summary>
-        static void pump(Func<bool> done)
-        {
-            var until = DateTime.Now.AddSeconds(60);
-            do
-            {
-                Application.DoEvents();
-                Thread.Sleep(20);
-            } while (!done() && DateTime.Now < until);
-        }
-
-        /// <summary>
         /// The live count once the page's worker has finished.
         /// </summary>
         static string targetNum(LocalSearchPageView page)
         {
             var label = field<Label>(page, "lblTargetNum");
             var worker = field<BackgroundWorker>(page, "m_worker");
-            pump(() => !worker.IsBusy && label.Text.EndsWith("件"));
+            DataGetterTests.pump(() => !worker.IsBusy && label.Text.EndsWith("件"));
             return label.Text;
         }
 
@@ -101,19 +88,7 @@ namespace Tests
         static void collectJournalNetwork()
         {
             var request = new DataRequestJournalNetwork(DataGetterTests.journalNetworkPanel(), DataType.CompanyInfo, "http://www.job-j.net/search/tokyo/", "東京都");
-            bool finished = false;
-            EventHandler<DataGetThreadEventArgs> handler = (s, e) => finished = true;
-            DataGetAgent.instance.finishingOneThread += handler;
-            try
-            {
-                Assert.True(DataGetAgent.instance.enqueueDataRequest(request));
-                pump(() => finished);
-                Assert.True(finished, "the collection did not finish");
-            }
-            finally
-            {
-                DataGetAgent.instance.finishingOneThread -= handler;
-            }
+            DataGetterTests.run(() => Assert.True(DataGetAgent.instance.enqueueDataRequest(request)));
         }
 
         [Fact]
