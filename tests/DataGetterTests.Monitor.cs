@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using CommonTypes;
@@ -41,7 +40,7 @@ namespace Tests
 
                 // The side panel the first request brought up, and its cancel button.
                 var monitor = (AgentMonitorPanel)ViewAPI.instance.showSideBottomView(PageView.AgentMonitor);
-                ViewsTests.click(typeof(AgentMonitorPanel).GetField("btnCancel", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(monitor));
+                ViewsTests.click(LicenceTests.field(monitor, "btnCancel"));
 
                 var deadline = DateTime.Now.AddSeconds(5);
                 while ((finished < 2 || agent.existBusyThread) && DateTime.Now < deadline) Thread.Sleep(50);
@@ -90,8 +89,8 @@ namespace Tests
 
                 // Two companies in stubs/sites/203.0.113.10/companies.csv lie there; one has a
                 // web address that its site doesn't show.
-                var display = typeof(DataGetterPanelBase).GetField("companyInfoCountDisplay1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(panel);
-                Func<string, string> label = name => ((Control)display.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(display)).Text;
+                var display = LicenceTests.field(panel, "companyInfoCountDisplay1");
+                Func<string, string> label = name => ((Control)LicenceTests.field(display, name)).Text;
                 pump(() => label("lblCount") == "2");
                 Assert.Equal("1", label("lblPureWeb"));
                 Assert.Equal("うち1件増強", label("lblAddWeb"));

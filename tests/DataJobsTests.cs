@@ -40,7 +40,7 @@ namespace Tests
 
         static T field<T>(object owner, string name)
         {
-            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+            return (T)LicenceTests.field(owner, name);
         }
 
         /// <summary>

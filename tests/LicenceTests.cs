@@ -20,7 +20,7 @@ namespace Tests
     /// </summary>
     public class LicenceTests
     {
-        static object field(object o, string name)
+        internal static object field(object o, string name)
         {
             for (var t = o.GetType(); t != null; t = t.BaseType)
             {
@@ -28,11 +28,6 @@ namespace Tests
                 if (f != null) return f.GetValue(o);
             }
             throw new MissingFieldException(name);
-        }
-
-        static IEnumerable<Control> descendants(Control c)
-        {
-            return c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(descendants(x)));
         }
 
         /// <summary>
@@ -285,7 +280,7 @@ namespace Tests
             var values = TestEnv.init().activationValues;
             var state = values.activateState;
             int remain = values.remainGettableNum;
-            var account = descendants((Control)ViewAPI.instance.showSideTopView(PageView.TopSide)).OfType<AccountInfoView>().Single();
+            var account = ViewsTests.descendants((Control)ViewAPI.instance.showSideTopView(PageView.TopSide)).OfType<AccountInfoView>().Single();
             try
             {
                 using (var start = startRefused())

@@ -94,7 +94,7 @@ namespace Tests
             typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(button, new object[] { EventArgs.Empty });
         }
 
-        static System.Collections.Generic.IEnumerable<Control> descendants(Control c)
+        internal static System.Collections.Generic.IEnumerable<Control> descendants(Control c)
         {
             return c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(descendants(x)));
         }
