@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Resources;
 using System.Text;
 using System.Threading;
@@ -39,15 +38,6 @@ namespace Tests
                     DataGetAgent.instance.finishingOneThread -= handler;
                 }
             }
-        }
-
-        /// <summary>
-        /// The licence server lists Journal Network among the bought option sites; its panel then
-        /// fetches the area list, and its start button collects the checked area.
-        /// </summary>
-        internal static DataGetterPanelBase journalNetworkPanel()
-        {
-            return sitePanel(SourceWebSite.JournalNetwork);
         }
 
         /// <summary>
@@ -91,7 +81,7 @@ namespace Tests
         /// </summary>
         internal static void clickStart(DataGetterPanelBase panel)
         {
-            var start = (Control)typeof(DataGetterPanelBase).GetField("btnGetData", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(panel);
+            var start = LicenceTests.field(panel, "btnGetData");
             run(() => ViewsTests.click(start));
         }
 
@@ -99,7 +89,7 @@ namespace Tests
         public void JournalNetworkPanelFetchesAreaListAndCollectsIntoMainDataAndLog()
         {
             var api = TestEnv.init();
-            var panel = journalNetworkPanel();
+            var panel = sitePanel(SourceWebSite.JournalNetwork);
 
             run(() => panel.startGettingTreeData());
             TreeNode kanto = Assert.Single(panel.getTreeNodeData(DataType.Address).Cast<TreeNode>());
@@ -114,22 +104,14 @@ namespace Tests
 
             // Three companies over two list pages, all new to MainData; the run's log then moves
             // them into its CSV.
-            var result = api.dataGetResultCollection.dataGetResults[0];
-            Assert.Equal(SourceWebSite.JournalNetwork, result.site);
-            Assert.Equal(3, result.getDataNum);
-            Assert.Equal(3, result.newDataNum);
+            string csv = collectedCsv(api, SourceWebSite.JournalNetwork, 3);
             Assert.Equal(logCount + 1, TestEnv.dataGetLog.dataGetResults.Count);
-            var log = TestEnv.dataGetLog.dataGetResults[0];
-            Assert.Equal(SourceWebSite.JournalNetwork, log.site);
-            Assert.Equal(3, log.dataNum);
-            string csv = File.ReadAllText(log.csvPaths.Single(), Encoding.GetEncoding("Shift_JIS"));
-            string line = csv.Split('\n').Single(l => l.Contains("有限会社神田印刷"));
+            Assert.Equal(3, TestEnv.dataGetLog.dataGetResults[0].dataNum);
             // The postal code of an address missing from the bundled list comes from the
             // postcode search, which the stand-in serves too.
-            Assert.Contains("\"〒101-0041\",\"東京都千代田区神田2-2-2\",\"03-3333-4444\",\"03-3333-4445\",\"jinji@kanda.example.jp\"", line);
+            Assert.Contains("\"〒101-0041\",\"東京都千代田区神田2-2-2\",\"03-3333-4444\",\"03-3333-4445\",\"jinji@kanda.example.jp\"", line(csv, "有限会社神田印刷"));
             Assert.Contains("\"〒100-0005\",\"東京都千代田区丸の内1-1-1\"", csv);
             Assert.Contains("株式会社日本橋フーズ", csv);
-            Assert.DoesNotContain(MainData.instance.companyInfos, c => c.sourceSites.Contains(SourceWebSite.JournalNetwork));
         }
 
         [Fact]
@@ -140,7 +122,7 @@ namespace Tests
             api.activationValues.remainGettableNum = 0;
             try
             {
-                var request = new DataRequestJournalNetwork(journalNetworkPanel(), DataType.CompanyInfo, "http://www.job-j.net/search/tokyo/", "東京都");
+                var request = new DataRequestJournalNetwork(sitePanel(SourceWebSite.JournalNetwork), DataType.CompanyInfo, "http://www.job-j.net/search/tokyo/", "東京都");
                 request.getData();
                 Assert.Null(request.gotData);
                 Assert.Contains(TestEnv.logs, l => l.Contains("取得上限に達しました"));

@@ -87,7 +87,7 @@ namespace Tests
         /// </summary>
         static void collectJournalNetwork()
         {
-            var request = new DataRequestJournalNetwork(DataGetterTests.journalNetworkPanel(), DataType.CompanyInfo, "http://www.job-j.net/search/tokyo/", "東京都");
+            var request = new DataRequestJournalNetwork(DataGetterTests.sitePanel(SourceWebSite.JournalNetwork), DataType.CompanyInfo, "http://www.job-j.net/search/tokyo/", "東京都");
             DataGetterTests.run(() => Assert.True(DataGetAgent.instance.enqueueDataRequest(request)));
         }
 

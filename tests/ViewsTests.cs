@@ -83,7 +83,7 @@ namespace Tests
                 var grid = descendants(dialog).OfType<DataGridView>().Single();
                 var row = grid.Rows.Cast<DataGridViewRow>().Single(r => (SourceWebSite)r.Tag == SourceWebSite.Yumex);
                 row.Cells[grid.Columns.Count - 1].Value = 50;
-                click(typeof(ApplicationSettingsDialog).GetField("btnOK", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog));
+                click(LicenceTests.field(dialog, "btnOK"));
             }
             Assert.Equal(50, settings.getSettingLimitNum(SourceWebSite.Yumex));
             Assert.Equal(1000000, settings.getSettingLimitNum(SourceWebSite.Alzo));
