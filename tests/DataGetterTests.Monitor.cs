@@ -42,8 +42,7 @@ namespace Tests
                 var monitor = (AgentMonitorPanel)ViewAPI.instance.showSideBottomView(PageView.AgentMonitor);
                 ViewsTests.click(LicenceTests.field(monitor, "btnCancel"));
 
-                var deadline = DateTime.Now.AddSeconds(5);
-                while ((finished < 2 || agent.existBusyThread) && DateTime.Now < deadline) Thread.Sleep(50);
+                pump(() => finished >= 2 && !agent.existBusyThread);
                 Assert.Equal(2, finished);
                 Assert.False(agent.existBusyThread);
                 // The queues were dropped: at most the request each thread was running finished.

@@ -1,9 +1,7 @@
 using System;
-using System.Diagnostics;
 using System.Reflection;
 using System.Resources;
 using System.Text.RegularExpressions;
-using System.Threading;
 using Microsoft.Win32;
 using Utility;
 using Xunit;
@@ -148,11 +146,7 @@ namespace Tests
             ZipCodeGetter.init();
             var worker = (System.ComponentModel.BackgroundWorker)typeof(ZipCodeGetter)
                 .GetField("m_worker", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-            var watch = Stopwatch.StartNew();
-            while (worker.IsBusy && watch.ElapsedMilliseconds < 10000)
-            {
-                Thread.Sleep(20);
-            }
+            DataGetterTests.pump(() => !worker.IsBusy);
             Assert.False(worker.IsBusy);
 
             Assert.Equal("100-0005", ZipCodeGetter.getZipCode("東京都千代田区丸の内1-9-1"));
