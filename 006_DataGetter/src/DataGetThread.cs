@@ -51,7 +51,7 @@ namespace DataGetter
         public void enqueueRequest(DataRequest request)
         {
             request.updateCotrolState(true);
-            requestQueue.Enqueue(request);
+            lock (requestQueue) requestQueue.Enqueue(request);
             if (!this.IsBusy)
             {
                 if (startingThread != null)
@@ -74,10 +74,13 @@ namespace DataGetter
         /// </summary>
         public void cancelRequest()
         {
-            while(requestQueue.Count > 0)
+            lock (requestQueue)
             {
-                DataRequest request = requestQueue.Dequeue();
-                request.updateCotrolState(false);
+                while(requestQueue.Count > 0)
+                {
+                    DataRequest request = requestQueue.Dequeue();
+                    request.updateCotrolState(false);
+                }
             }
 
             if (workingRequest != null)
@@ -89,9 +92,13 @@ namespace DataGetter
         private void DataGetThread_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
         {
             m_finishedRequests.Clear();
-            while (requestQueue.Count > 0)
+            while (true)
             {
-                workingRequest = requestQueue.Dequeue();
+                lock (requestQueue)
+                {
+                    if (requestQueue.Count == 0) break;
+                    workingRequest = requestQueue.Dequeue();
+                }
                 workingRequest.getData();
                 // Post-processing runs only if the request produced data. Its errors are logged so
                 // that the rest of the queue still runs.
