@@ -205,7 +205,10 @@ namespace BasicWidget
 			{
 				captureParentImage();
 			}
-			e.Graphics.DrawImage(parentImg, System.Drawing.Point.Empty);
+			if (parentImg != null)
+			{
+				e.Graphics.DrawImage(parentImg, -Left, -Top);
+			}
 
 			// If any edge or middle image is missing, only the background is drawn and the text is
 			// skipped.
