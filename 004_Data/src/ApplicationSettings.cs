@@ -39,7 +39,7 @@ namespace Data
         public ApplicationSettings()
         {
             // The constructor does not run during deserialisation, so siteLimits may be null
-            // afterwards; setLimitNum guards for that, but getSettingLimitNum does not.
+            // afterwards; setLimitNum and getSettingLimitNum guard for that.
             siteLimits = new Dictionary<SourceWebSite, int>();
             
         }
@@ -67,7 +67,7 @@ namespace Data
         /// <returns></returns>
         public int getSettingLimitNum(SourceWebSite site)
         {
-            if (siteLimits.ContainsKey(site))
+            if (siteLimits != null && siteLimits.ContainsKey(site))
             {
                 return siteLimits[site];
             }
