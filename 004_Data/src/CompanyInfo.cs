@@ -1053,9 +1053,9 @@ namespace Data
             string str = "";
             foreach (var val in rowStrings())
             {
-                // Values are wrapped in quotes but embedded quotes are not escaped here; the
-                // setters rely on removeCsvInvalidCharactor to strip those characters.
-                str += "\"" + val + "\"";
+                // Values are wrapped in quotes, and removeCsvInvalidCharactor strips characters
+                // such as embedded quotes that would break the row.
+                str += "\"" + HTMLParser.removeCsvInvalidCharactor(val) + "\"";
                 str += ",";
             }
             //最後にひっかかる,をなくす
