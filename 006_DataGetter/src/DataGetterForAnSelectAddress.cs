@@ -107,18 +107,19 @@ namespace DataGetter
 
             string html = htmlGetter.getHTML( pageUrl, "SJIS" );
 
+            string baseUrl = htmlGetter.pageUri.ToString();
             HtmlDom dom = new HtmlDom( html );
             foreach ( Tag s in dom.searchTags( "a" ) )
             {
-                // Follows every link that wraps the "エリアから探す" image; the href is passed on
-                // unchanged, not made absolute.
+                // Follows every link that wraps the "エリアから探す" image; the href is made
+                // absolute against this page before it is passed on.
                 if ( !s.searchTag( "img", "alt", "エリアから探す" ).isEmpty )
                 {
                     string url = s.tryGetAttribute( "href" );
 
                     if ( !String.IsNullOrEmpty( url ) )
                     {
-                        parseThirdPage( areaNode, url );
+                        parseThirdPage( areaNode, HTMLParser.getAbsoluteURL( baseUrl, url ) );
                     }
                 }
             }
