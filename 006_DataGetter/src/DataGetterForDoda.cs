@@ -142,9 +142,12 @@ namespace DataGetter
                 {
                     if (tag.innerPlainText == "次へ")
                     {
-                        // This href is returned as given, not made absolute, unlike the detail
-                        // links above.
+                        // This href is made absolute, like the detail links above.
                         nextUrl = tag.tryGetAttribute("href");
+                        if (!string.IsNullOrEmpty(nextUrl))
+                        {
+                            nextUrl = Utility.HTMLParser.getAbsoluteURL(url, nextUrl);
+                        }
                         break;
                     }
                 }
