@@ -223,7 +223,7 @@ namespace DataGetter
       else if (header == "連絡先住所" && string.IsNullOrEmpty(info.address))
       {
         // Keeps the address up to the first blank line and drops any ◆...◆ note.
-        value = Regex.Replace(value, @"\n\s*\n.+", "");
+        value = Regex.Replace(value, @"\n\s*\n.+", "", RegexOptions.Singleline);
         value = Regex.Replace(value, @"◆.+◆", "");
         info.address = value;
       }
