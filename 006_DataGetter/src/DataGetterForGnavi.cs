@@ -162,6 +162,7 @@ namespace DataGetter
                 if (m2.Groups.Count == 3)
                 {
                     var href = m2.Groups[1].Value;
+                    href = Utility.HTMLParser.getAbsoluteURL(url, href);
                     this.parseShopPage(href);
 
                     // Counted only when a shop link was found; this drives the progress ratio.
