@@ -106,6 +106,7 @@ namespace DataGetter
                     // dropped by the same text check or by having no prefecture node.
                     if (Regex.IsMatch(ret, @"(海外|上海|北京)"))
                     {
+                        prefNode = null;
                         continue;
                     }
                     prefNode = m_node.Nodes.Add(ret);
@@ -157,18 +158,18 @@ namespace DataGetter
         {
             var doc = new HtmlDom(html);
             var tag = doc.searchTag("div", "id", "maincontent").searchTag("div", "id", "subcontent");
+            Uri pageUri = htmlGetter.pageUri;
 
             if(!tag.isEmpty) {
                 foreach(Tag tag2 in tag.searchTags("li")) {
                     if(Regex.IsMatch(tag2.tryGetAttribute("class"), @"cle-area-list-area", RegexOptions.None)) {
                         var cityTag = tag2.searchTag("a");
-                        string ccUrl = cityTag.tryGetAttribute("href");
+                        string ccUrl = new Uri(pageUri, cityTag.tryGetAttribute("href")).ToString();
                         string cityname = cityTag.innerPlainText;
                         var cityNode = areaNode.Nodes.Add(cityname);
                         cityNode.Tag = ccUrl;
 
-                        // The URL is passed on as found in the page, without being made absolute
-                        // here.
+                        // The URL is resolved against the area page's URI before being passed on.
                         parseThirdPage(cityNode, ccUrl);
                     }
                 }
@@ -181,7 +182,7 @@ namespace DataGetter
                         foreach (Tag tag3 in doc.getNextTag(tag2).searchTags("a"))
                         {
                             //area/20/bgH020101
-                            string ccUrl = tag3.tryGetAttribute("href");
+                            string ccUrl = new Uri(pageUri, tag3.tryGetAttribute("href")).ToString();
                             string cityname = tag3.innerPlainText;
                             TreeNode cityNode = areaNode.Nodes.Add(cityname);
                             cityNode.Tag = ccUrl;
