@@ -98,25 +98,22 @@ namespace DataGetter
                     // Strips the leading relative "../../" from the link.
                     url = Regex.Replace(url, "^../../", "");
                     string prefName = mItem.Groups[2].Value;
-                    if (Regex.IsMatch(m.Groups[0].Value, "<b>.+?</b>", RegexOptions.IgnoreCase))
+                    if (prefName == "北海道")
+                    {
+                        // "北海道" becomes a top-level node carrying its own URL, and later
+                        // prefectures are filed under it until the next bold region.
+                        prefNode = this.m_node.Nodes.Add(prefName);
+                        prefNode.Tag = url;
+                    }
+                    else if (Regex.IsMatch(m.Groups[0].Value, "<b>.+?</b>", RegexOptions.IgnoreCase))
                     {
                         // Bold links start a region node.
                         prefNode = this.m_node.Nodes.Add(prefName);//chubuが一つしかない
                     }
                     else if (prefNode != null)
                     {
-                        // "北海道" becomes a top-level node carrying its own URL, and later
-                        // prefectures are filed under it until the next bold region.
-                        if (prefName == "北海道")
-                        {
-                            prefNode = this.m_node.Nodes.Add(prefName);
-                            prefNode.Tag = url;
-                        }
-                        else
-                        {
-                            TreeNode node = prefNode.Nodes.Add(prefName);
-                            node.Tag = url;
-                        }
+                        TreeNode node = prefNode.Nodes.Add(prefName);
+                        node.Tag = url;
                     }
                     this.emitProgressed(finished * 100 / this.targetNum, prefName);
                     finished++;
