@@ -64,7 +64,7 @@ namespace DataGetter
 			m_allTaskNum = 2;
 			clearGotCompanyInfo();
 
-			m_addr = addr;
+			m_addr = Regex.Escape(Regex.Replace(addr, "[\\s\\t\u3000]", ""));
 			string html = "";
 			{
 				string query = "category:" + industry + " " + addr;
