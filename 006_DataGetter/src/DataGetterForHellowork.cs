@@ -227,7 +227,7 @@ namespace DataGetter
 
             try
             {
-                int ret = Convert.ToInt32(numText);
+                int ret = Convert.ToInt32(numText == null ? null : numText.Replace(",", ""));
                 return ret;
             }
             catch (Exception)
