@@ -254,6 +254,10 @@ namespace DataGetter
                 if(tag.innerPlainText.Contains("番号を表示"))
                 {
                     string link = tag.tryGetAttribute("href");
+                    if (!String.IsNullOrEmpty(link))
+                    {
+                        link = HTMLParser.getAbsoluteURL(htmlGetter.pageUri.ToString(), link);
+                    }
                     parseTelPage(link, info);
                     return;
                 }
