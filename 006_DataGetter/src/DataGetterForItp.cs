@@ -162,9 +162,8 @@ namespace DataGetter
                     parseDetailPage(url, info);
                     m_finishedNum++;
 
-                    // Divides by the total from parseFirst, so this needs that total to be
-                    // non-zero.
-                    emitProgressed(m_finishedNum * 100 / m_allTaskNum, string.Format("{0} / {1} {2} 取得中", m_finishedNum, m_allTaskNum, info.name));
+                    // Divides by the total from parseFirst; a zero total reports progress as 0.
+                    emitProgressed(m_allTaskNum > 0 ? m_finishedNum * 100 / m_allTaskNum : 0, string.Format("{0} / {1} {2} 取得中", m_finishedNum, m_allTaskNum, info.name));
                 }
             }
 
