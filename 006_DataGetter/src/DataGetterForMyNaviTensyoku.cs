@@ -187,7 +187,7 @@ namespace DataGetter
                 }
                 string zzz = tag.tryGetAttribute("href");
                 //javascript:pagingMethod('3','main_keyword','chk_listPageNum',nlist),かもしれないし、href="#">次の50件</a>な、かもしれない
-                sCParam = HTMLParser.capture1(zzz, @"\(([0-9]+)\)");
+                sCParam = HTMLParser.capture1(zzz, @"\('?([0-9]+)'?[,)]");
                 break;
             }
 
