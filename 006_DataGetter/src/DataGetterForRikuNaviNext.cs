@@ -106,6 +106,7 @@ namespace DataGetter
 
             //最初の一覧をパースする
             string html1 = htmlGetter.getHTML(url, "SJIS");
+            string listPageUrl = htmlGetter.pageUri.ToString();
 
             // Adds the hit count from the first page to m_allTaskNum, which the progress
             // percentage uses as its total.
@@ -119,6 +120,7 @@ namespace DataGetter
                 if (string.IsNullOrEmpty(url)) { break; }
 
                 html1 = htmlGetter.getHTML(url, "SJIS");
+                listPageUrl = htmlGetter.pageUri.ToString();
             }
 
 
@@ -131,7 +133,7 @@ namespace DataGetter
                 if (Regex.IsMatch(imgTag.tryGetAttribute("alt"), "のみで募集中"))
                 {
                     url = a.tryGetAttribute("href");
-                    url = HTMLParser.getAbsoluteURL(htmlGetter.pageUri.ToString(), url);
+                    url = HTMLParser.getAbsoluteURL(listPageUrl, url);
                     break;
                 }
             }
@@ -294,7 +296,7 @@ namespace DataGetter
                     }
                 }
 
-                if (!string.IsNullOrEmpty(header))
+                if (!string.IsNullOrEmpty(header) && value != null)
                 {
                     parseDetailInfoHelper(info, header, value);
                 }
