@@ -201,7 +201,7 @@ namespace DataGetter {
             info.address = HTMLParser.capture1(html, @"<dt>所在住所</dt>[^<]*<dd>(.+?)</dd>", RegexOptions.IgnoreCase | RegexOptions.Singleline);
             string item = HTMLParser.capture1(html, @"<dt>事業内容</dt>[^<]*<dd>(.+?)</dd>", RegexOptions.IgnoreCase | RegexOptions.Singleline);
             info.industry = item;
-            string a = HTMLParser.capture1(html, @"<dt>ホームページ</dt>[^<]*<dd>([^<]+?)</dd>", RegexOptions.IgnoreCase | RegexOptions.Singleline);
+            string a = HTMLParser.capture1(html, @"<dt>ホームページ</dt>[^<]*<dd>(.+?)</dd>", RegexOptions.IgnoreCase | RegexOptions.Singleline);
             // Keeps only the href of the homepage link; if there is no anchor, the result is what
             // capture1 gives for no match.
             a = HTMLParser.capture1(a, @"<a href=""(.+?)""", RegexOptions.IgnoreCase);
@@ -244,11 +244,11 @@ namespace DataGetter {
                 info.address = m.Groups[3].Value;
                 if (string.IsNullOrEmpty(m.Groups[2].Value) == false) {
                     string a = HTMLParser.capture1(m.Groups[2].Value, @"<a href=""(.+?)""", RegexOptions.IgnoreCase);
-                    a = HTMLParser.getAbsoluteURL(htmlGetter.pageUri.ToString(), a);
+                    a = HTMLParser.getAbsoluteURL(m_getterForHatalike.pageUri.ToString(), a);
                     // The linked page is fetched only so that the final URL after redirects can be
                     // recorded as the company URL.
-                    string html2 = htmlGetter.getHTML(a, TextContentsEncodingJapanese.SJIS);
-                    a = htmlGetter.pageUri.ToString();
+                    string html2 = m_getterForHatalike.getHTML(a, TextContentsEncodingJapanese.SJIS);
+                    a = m_getterForHatalike.pageUri.ToString();
                     info.url = a;
                 }
             }
