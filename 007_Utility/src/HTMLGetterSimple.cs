@@ -58,7 +58,12 @@ namespace Utility
             lock (this){
                 m_webClient.Headers.Clear();
                 m_webClient.Headers.Add("Referer", prevUrl );
-                return getHTML(url, encoding);
+                try{
+                    return getHTML(url, encoding);
+                }
+                finally{
+                    m_webClient.Headers.Remove("Referer");
+                }
             }
         }
         /// <summary>
@@ -73,9 +78,9 @@ namespace Utility
             // one is still fetching.
             m_pageUri = new Uri(url);
             lock(this){
-                // Headers are only cleared by the overloads that take prevUrl, so calling this
-                // overload alone adds another User-Agent each time.
-                m_webClient.Headers.Add("User-Agent", "Mozilla/4.0 (compatible; MSIE 6.0; Windows NT 5.1; SV1; .NET CLR 1.1.4322) Sleipnir/2.8.2\r\n");
+                // User-Agent is replaced rather than added, and any content-type left by a POST is removed.
+                m_webClient.Headers.Remove("content-type");
+                m_webClient.Headers.Set("User-Agent", "Mozilla/4.0 (compatible; MSIE 6.0; Windows NT 5.1; SV1; .NET CLR 1.1.4322) Sleipnir/2.8.2\r\n");
 
                 string html = "";
                 m_retryCount = 0;
@@ -116,7 +121,12 @@ namespace Utility
             lock (this){
                 m_webClient.Headers.Clear();
                 m_webClient.Headers.Add("Referer", prevUrl );
-                return getHTMLWithPost(url, encoding, postData );
+                try{
+                    return getHTMLWithPost(url, encoding, postData );
+                }
+                finally{
+                    m_webClient.Headers.Remove("Referer");
+                }
             }
         }
         /// <summary>
@@ -144,10 +154,9 @@ namespace Utility
                     m_retryCount++;
                     wait();
                     try{
-                        // These headers are added again on every retry, so a repeated attempt
-                        // carries repeated values.
-                        m_webClient.Headers.Add("content-type", "application/x-www-form-urlencoded");
-                        m_webClient.Headers.Add("User-Agent", "Mozilla/4.0 (compatible; MSIE 6.0; Windows NT 5.1; SV1; .NET CLR 1.1.4322) Sleipnir/2.8.2\r\n");
+                        // These headers are set on every attempt, replacing any earlier values.
+                        m_webClient.Headers.Set("content-type", "application/x-www-form-urlencoded");
+                        m_webClient.Headers.Set("User-Agent", "Mozilla/4.0 (compatible; MSIE 6.0; Windows NT 5.1; SV1; .NET CLR 1.1.4322) Sleipnir/2.8.2\r\n");
                         byte[]		data;
                         Encoding	enc;
                         data = m_webClient.UploadValues(url, postData );
