@@ -143,11 +143,14 @@ namespace Utility
         {
             // A plain page fetch is also sent as a POST, with an empty body when postData is
             // empty.
-            this.m_webRequest = (HttpWebRequest)WebRequest.Create(url);
-            this.m_webRequest.Method = "POST";
-            this.m_webRequest.ContentType = "application/x-www-form-urlencoded";
-            this.m_webRequest.KeepAlive = true;
-            return this.getHTMLHelper(url, encoding, postData, prevUrl);
+            lock (this)
+            {
+                this.m_webRequest = (HttpWebRequest)WebRequest.Create(url);
+                this.m_webRequest.Method = "POST";
+                this.m_webRequest.ContentType = "application/x-www-form-urlencoded";
+                this.m_webRequest.KeepAlive = true;
+                return this.getHTMLHelper(url, encoding, postData, prevUrl);
+            }
         }
         public override string getHTMLWithPost(string url, string encoding, NameValueCollection postData)
         {
@@ -159,10 +162,26 @@ namespace Utility
         }
         public override string getHTMLWithGet(string url, string encoding, NameValueCollection getArg)
         {
-            this.m_webRequest = (HttpWebRequest)WebRequest.Create(url);
-            // pageUri is taken after the new request is created, so the Referer is the target URL
-            // itself; getArg is never sent because Method stays GET.
-            return this.getHTMLHelper(url, encoding, getArg, this.pageUri.ToString());
+            lock (this)
+            {
+                String prevUrl = (this.pageUri == null) ? "" : this.pageUri.ToString();
+                String query = "";
+                foreach (String name in getArg.AllKeys)
+                {
+                    foreach (String value in getArg.GetValues(name))
+                    {
+                        query += String.Format("{0}={1}&", TextUtl.UrlEncode(name, Encoding.GetEncoding(encoding)), TextUtl.UrlEncode(value, Encoding.GetEncoding(encoding)));
+                    }
+                }
+                if (query.Length > 0)
+                {
+                    url += (url.Contains("?") ? "&" : "?") + query.TrimEnd('&');
+                }
+                this.m_webRequest = (HttpWebRequest)WebRequest.Create(url);
+                // pageUri is taken before the new request is created, so the Referer is the
+                // previous address; getArg is sent in the query string because Method stays GET.
+                return this.getHTMLHelper(url, encoding, getArg, prevUrl);
+            }
         }
         private String getHTMLHelper(String url, String encoding, NameValueCollection postData, String prevUrl)
         {
@@ -190,6 +209,11 @@ namespace Utility
                         if (this.m_retryCount > 0)
                         {
                             this.emitHtmlGetRetry(url);
+                            HttpWebRequest prevRequest = this.m_webRequest;
+                            this.m_webRequest = (HttpWebRequest)WebRequest.Create(url);
+                            this.m_webRequest.Method = prevRequest.Method;
+                            this.m_webRequest.ContentType = prevRequest.ContentType;
+                            this.m_webRequest.KeepAlive = prevRequest.KeepAlive;
                         }
                         ++this.m_retryCount;
                         this.wait();
@@ -208,6 +232,8 @@ namespace Utility
                         }
                         byte[] postBytes = Encoding.ASCII.GetBytes(postDataString);
 
+                        try
+                        {
                         // 必要ヘッダの設定
                         this.m_webRequest.Accept = "text/html,application/xhtml+xml,application/xml;q=0.9,*/*;q=0.8";
                         this.m_webRequest.UserAgent = "Mozilla/4.0 (compatible; MSIE 6.0; Windows NT 5.1; SV1; .NET CLR 1.1.4322) Sleipnir/2.8.2\r\n";
@@ -222,8 +248,7 @@ namespace Utility
                         }
 
                         // The body is written only for POST requests; HttpWebRequest cannot be
-                        // reused, so a second pass through this loop on the same request object
-                        // would throw.
+                        // reused, so each retry above creates a new request object.
                         if (this.m_webRequest.Method == "POST")
                         {
                             this.m_webRequest.ContentLength = postBytes.Length;
@@ -243,6 +268,11 @@ namespace Utility
                         foreach (Cookie cookie in col)
                         {
                             this.m_cookieContainer.Add(cookie);
+                        }
+                        }
+                        catch (WebException)
+                        {
+                            // A failed or aborted attempt leaves ret empty; the loop retries or stops on cancel.
                         }
 
                     }
@@ -298,13 +328,30 @@ namespace Utility
                         this.m_webRequest.CookieContainer = this.m_cookieContainer;
                         this.m_webRequest.Referer = prevUrl;
                         this.m_webRequest.KeepAlive = true;
-                        Stream reqStream = this.m_webRequest.GetRequestStream();
-                        reqStream.Write(postBytes, 0, postBytes.Length);
-                        reqStream.Close();
-                        WebResponse response = this.m_webRequest.GetResponse();
-                        Stream imgStream = response.GetResponseStream();
-                        bmap = new Bitmap(imgStream);
-                        imgStream.Close();
+                        WebResponse response = null;
+                        try
+                        {
+                            Stream reqStream = this.m_webRequest.GetRequestStream();
+                            reqStream.Write(postBytes, 0, postBytes.Length);
+                            reqStream.Close();
+                            response = this.m_webRequest.GetResponse();
+                            Stream imgStream = response.GetResponseStream();
+                            bmap = new Bitmap(imgStream);
+                            imgStream.Close();
+                        }
+                        catch (WebException)
+                        {
+                        }
+                        catch (ArgumentException)
+                        {
+                        }
+                        finally
+                        {
+                            if (response != null)
+                            {
+                                response.Close();
+                            }
+                        }
                     }
                     return bmap;
                 }
