@@ -40,11 +40,10 @@ namespace HtmlDocument
                 s = Utility.HTMLParser.removeNewline(s);
                 s = Utility.HTMLParser.removeScriptTag(s);
                 Utility.HTMLParser.replaceNewlineTag(ref s);
-                s = Utility.HTMLParser.htmlDecode(s);
                 // Closing p and li tags become line breaks before every tag is stripped; after
                 // removeTag they could not be found.
                 s = Regex.Replace(s, @"</(p|li)>", "\n", RegexOptions.IgnoreCase);
-                return Utility.HTMLParser.removeTag(s);
+                return Utility.HTMLParser.htmlDecode(Utility.HTMLParser.removeTag(s));
             }
         }
 
