@@ -42,7 +42,7 @@ namespace HtmlDocument
             //ソースコード
             this.sourceText = Utility.HTMLParser.capture1(source, @"(<.+?>)", RegexOptions.Singleline);
             //タグ名
-            this.name = Utility.HTMLParser.capture1(source, @"^</?(.+?)[\s>]").ToLower();
+            this.name = Utility.HTMLParser.capture1(source, @"^</?(.+?)(?:\s|/?>)").ToLower();
 
             //タグ部分を除去
             source = Utility.HTMLParser.capture1(source, @"<(.+?)>", RegexOptions.Singleline);
