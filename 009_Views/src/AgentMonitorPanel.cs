@@ -38,6 +38,7 @@ namespace Views
         }
 
         Dictionary<SourceWebSite, ProgressPanel> m_progresses;
+        private bool m_endReported;
         public AgentMonitorPanel()
         {
             InitializeComponent();
@@ -147,10 +148,15 @@ namespace Views
                 
                 
             }
-            // Runs on every call made while no thread is busy, including calls from outputLog.
-            // Each one saves the data and sends the end report again.
-            if(agent.existBusyThread == false)
+            // Runs once each time the agent becomes idle, whether reached from outputLog or a thread finish.
+            // It saves the data and sends the end report, then waits until a thread is busy again.
+            if(agent.existBusyThread)
             {
+                m_endReported = false;
+            }
+            else if(m_endReported == false)
+            {
+                m_endReported = true;
                 DataAPI.instance.saveData_CompanyInfos();
                 DataAPI.instance.reportSender.sendReport(DataAPI.instance.userName,DataAPI.instance.userPass,ReportType.DataGetAllEnd, "全取得終了", MainData.instance.companyInfos.Count, false);
             }
