@@ -69,6 +69,7 @@ namespace Views
 			if (m_enableCompanyInfoCount) {
 				m_updateCountWorker					= new BackgroundWorker();
 				m_updateCountWorker.DoWork			+= m_updateCountWorker_DoWork;
+				m_updateCountWorker.RunWorkerCompleted	+= m_updateCountWorker_RunWorkerCompleted;
 			}
 		}
 
@@ -207,6 +208,14 @@ namespace Views
 				}
 				// 軍手の件数と詳細情報の件数をカウントする
 				companyInfoCountDisplay1.updateCount(targetSite, conditions1, conditions2);
+			}
+		}
+
+		private void m_updateCountWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+		{
+			// A request made after the loop ended but before completion starts another run
+			if (m_updateCompanyInfoCountExecuteReserve && !m_updateCountWorker.IsBusy) {
+				m_updateCountWorker.RunWorkerAsync();
 			}
 		}
 
