@@ -58,7 +58,7 @@ namespace Views
           // Skips a node whose parent is checked and carries a Tag, so the parent and its children
           // are not both requested. Returns false at the first refused enqueue, without
           // withdrawing earlier requests.
-          if (!node.Parent.Checked || node.Parent.Tag == null)
+          if (node.Parent == null || !node.Parent.Checked || node.Parent.Tag == null)
           {
             bool success = DataGetAgent.instance.enqueueDataRequest(new DataRequestBusinessMall(
               this, DataType.CompanyInfo, (string)node.Tag, node.Text));
