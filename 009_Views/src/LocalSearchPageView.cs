@@ -50,6 +50,10 @@ namespace Views
 			m_worker.DoWork += (sender,e)=>{
 				searchHelper();
 			};
+			m_worker.RunWorkerCompleted += (sender,e)=>{
+				if (m_searchAgain && this.IsHandleCreated)
+					m_worker.RunWorkerAsync();
+			};
 			kChbxUrlLeft	= chbxUrl.Left;
 			// Setting this fires CheckedChanged, but no count starts yet because the handle does
 			// not exist. Load starts the first count.
@@ -101,7 +105,7 @@ namespace Views
 
 		public void updateTargetNum()
 		{
-			// The flag is set even when the worker is busy; the running pass sees it and recounts.
+			// The flag is set even when the worker is busy; the running pass or its completion sees it and recounts.
 			// The handle check keeps the worker from starting before Invoke can reach the UI.
 			m_searchAgain = true;
 			if (!m_worker.IsBusy && this.IsHandleCreated)
