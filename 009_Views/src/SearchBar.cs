@@ -28,7 +28,7 @@ public partial class SearchBar : UserControl
         //絞り込み対象プロパティのコンボボックスを初期化
         DataTable tableTarget = new DataTable();
         tableTarget.Columns.Add("name");
-        tableTarget.Columns.Add("value");
+        tableTarget.Columns.Add("value", typeof(SearchableProperty));
         // Rows follow Enum.GetValues order, so the drop-down order follows the enum values.
         foreach (SearchableProperty property in Enum.GetValues(typeof(SearchableProperty)))
         {
@@ -47,7 +47,7 @@ public partial class SearchBar : UserControl
 				// Every enum member needs a label here, or loading the control throws.
 				default: throw new System.NotImplementedException();
             };
-            tableTarget.Rows.Add(value, property.ToString());
+            tableTarget.Rows.Add(value, property);
         }
 
         this.comboBox3.DataSource = tableTarget;
@@ -57,7 +57,7 @@ public partial class SearchBar : UserControl
         //検索方法コンボボックスを初期化
         DataTable tableType = new DataTable();
         tableType.Columns.Add("name");
-        tableType.Columns.Add("value");
+        tableType.Columns.Add("value", typeof(CompareType));
         foreach (CompareType type in Enum.GetValues(typeof(CompareType)))
         {
             string value;
@@ -81,7 +81,7 @@ public partial class SearchBar : UserControl
         //条件コンボボックスを初期化
         DataTable tableLogic = new DataTable();
         tableLogic.Columns.Add("name");
-        tableLogic.Columns.Add("value");
+        tableLogic.Columns.Add("value", typeof(LogicType));
         foreach (LogicType logic in Enum.GetValues(typeof(LogicType)))
         {
             string value;
