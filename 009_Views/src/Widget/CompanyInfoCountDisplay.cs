@@ -91,6 +91,7 @@ namespace Views.Widget
             m_getter = new CompanyInfoCountGetter(DataAPI.instance.appDefines.companyInfoCountApiUrl);
             m_worker = new BackgroundWorker();
             m_worker.DoWork += new DoWorkEventHandler(m_worker_DoWork);
+            m_worker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(m_worker_RunWorkerCompleted);
         }
 
         CompanyInfoCountGetter m_getter;
@@ -141,8 +142,8 @@ namespace Views.Widget
 
             m_paramUpdated = true;
 
-            // While a fetch runs, only the fields above are replaced. The running loop picks them
-            // up, so a second worker run is never started.
+            // While a fetch runs, only the fields above are replaced. The running loop or its
+            // completion handler picks them up, so a second concurrent worker run is never started.
             if(!m_worker.IsBusy)
                 m_worker.RunWorkerAsync();
         }
@@ -209,6 +210,12 @@ namespace Views.Widget
 
             // The report is sent after every completed fetch loop, whether or not it succeeded.
             DataAPI.instance.reportSender.sendReport_InfoCountShown(DataAPI.instance.userName, DataAPI.instance.userPass);
+        }
+
+        void m_worker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        {
+            if (m_paramUpdated && !m_worker.IsBusy)
+                m_worker.RunWorkerAsync();
         }
 
         void linkLabel1_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
