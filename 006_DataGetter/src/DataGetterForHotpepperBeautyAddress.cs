@@ -104,8 +104,6 @@ namespace DataGetter
             targetNum = tds2.Count;
             finished = 0;
 
-            baseUrl = htmlGetter.pageUri.ToString();
-
             foreach (Tag a in tds2)
             {
                 // Relaxation region names come from a printtext('...') script call, not from the

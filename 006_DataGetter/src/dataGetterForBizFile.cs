@@ -179,8 +179,6 @@ namespace DataGetter
         {
             if (cancel) return;
 
-            string currUrl = htmlGetter.pageUri.ToString();
-
             string html = htmlGetter.getHTML(detailUrl, "EUC-JP");
 
             // Keeps the contact block and then drops everything up to the first hr, so the split
@@ -235,7 +233,7 @@ namespace DataGetter
                 else if (Regex.IsMatch(line, "企業情報続きはこちらをクリック"))
                 {
                     string nextUrl = HTMLParser.capture1(line, "<a href=\"(.+?)\">", RegexOptions.IgnoreCase);
-                    nextUrl = HTMLParser.getAbsoluteURL(currUrl, nextUrl);
+                    nextUrl = HTMLParser.getAbsoluteURL(detailUrl, nextUrl);
 
                     parseDetailNextPage(nextUrl, info);
                 }
