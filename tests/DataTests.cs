@@ -42,13 +42,17 @@ namespace Tests
         {
             var api = TestEnv.init();
             var path = Path.Combine(TestEnv.folder, "out.csv");
-            api.saveCompanyInfosToCSV(path, new List<CompanyInfo> { company("株式会社テスト", "03-1234-5678") }, new ProgressDialogDummy(), 0);
+            var info = company("株式会社テスト", "03-1234-5678");
+            info.memo = "担当は\"山田\"";
+            api.saveCompanyInfosToCSV(path, new List<CompanyInfo> { info }, new ProgressDialogDummy(), 0);
 
             var lines = File.ReadAllLines(path, Encoding.GetEncoding("Shift_JIS"));
             Assert.Equal("\"会社名\",\"郵便番号\",\"住所\",\"電話番号\",\"FAX\",\"メール\",\"URL\",\"データ元\",\"業種\",\"コメント\",\"日付\",\"メモ\"", lines[0]);
             Assert.StartsWith("\"株式会社テスト\",", lines[1]);
             Assert.Contains("\"03-1234-5678\"", lines[1]);
             Assert.Contains("\"info@example.co.jp\"", lines[1]);
+            // A quote in a value would end its field early, so it is dropped.
+            Assert.EndsWith(",\"担当は山田\"", lines[1]);
             Assert.Equal(2, lines.Length);
         }
 
@@ -110,6 +114,11 @@ namespace Tests
             api.loadData_UI(path);
             Assert.Equal(5, api.applicationSettings.getSettingLimitNum(SourceWebSite.Rakuten));
             Assert.Equal(SourceWebSite.Itp, Assert.Single(api.treeNodeSaveDatas).site);
+
+            // Settings saved without per-site limits read as no limit.
+            File.WriteAllText(path, "{\"applicationSettings\":{\"enableOptionFax\":false}}");
+            api.loadData_UI(path);
+            Assert.Equal(1000000, api.applicationSettings.getSettingLimitNum(SourceWebSite.Rakuten));
         }
     }
 }

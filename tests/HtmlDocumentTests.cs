@@ -28,6 +28,11 @@ namespace Tests
             var address = shops[0].searchTags("td")[1];
             Assert.Equal(new[] { "大阪府大阪市北区梅田1-1", "梅田ビル2F" }, address.innerPlainTextLines);
             Assert.DoesNotContain("var t", dom.searchTag("div", "id", "list").innerPlainText);
+
+            // Encoded brackets are text, not markup, and "<br/>" is a br tag.
+            var note = new HtmlDom("<td>定休日 &lt;水曜&gt;<br/>祝日営業</td>").searchTag("td");
+            Assert.Equal("定休日 <水曜>\n祝日営業", note.innerPlainText);
+            Assert.Single(note.searchTags("br"));
         }
     }
 }
