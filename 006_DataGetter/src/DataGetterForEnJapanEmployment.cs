@@ -116,9 +116,9 @@ namespace DataGetter
             {
                 // A missing or non-numeric count leaves the total at 0, so progress then reports
                 // names only.
-                string sss = tag.innerText;
-                sss = Regex.Replace(sss, ",", "");
-                m_allTaskNum = Convert.ToInt32(sss);
+                string countText = tag.innerText;
+                countText = Regex.Replace(countText, ",", "");
+                m_allTaskNum = Convert.ToInt32(countText);
             }
             catch (Exception)
             {

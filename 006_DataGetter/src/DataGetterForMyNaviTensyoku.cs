@@ -134,9 +134,9 @@ namespace DataGetter
             {
                 // "全1,234件" gives "1,234", and with the comma removed that becomes 1234; a missing
                 // tag or text that will not parse leaves the total at 0.
-                string sss = HTMLParser.capture1(tag.innerPlainText, "全([,0-9]+)件");
-                sss = Regex.Replace(sss, ",", "");
-                m_allTaskNum = Convert.ToInt32(sss);
+                string countText = HTMLParser.capture1(tag.innerPlainText, "全([,0-9]+)件");
+                countText = Regex.Replace(countText, ",", "");
+                m_allTaskNum = Convert.ToInt32(countText);
             }
             catch (Exception)
             {
@@ -185,9 +185,9 @@ namespace DataGetter
                 {
                     continue;
                 }
-                string zzz = tag.tryGetAttribute("href");
+                string href = tag.tryGetAttribute("href");
                 //javascript:pagingMethod('3','main_keyword','chk_listPageNum',nlist),かもしれないし、href="#">次の50件</a>な、かもしれない
-                sCParam = HTMLParser.capture1(zzz, @"\('?([0-9]+)'?[,)]");
+                sCParam = HTMLParser.capture1(href, @"\('?([0-9]+)'?[,)]");
                 break;
             }
 

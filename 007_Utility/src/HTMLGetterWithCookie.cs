@@ -203,8 +203,7 @@ namespace Utility
                         if (this.m_retryCount >= this.maxRetryTime)
                         {
                             this.emitHtmlGetFailed(url);
-                            String retcanceled = "";
-                            return retcanceled;
+                            return "";
                         }
                         if (this.m_retryCount > 0)
                         {
@@ -226,8 +225,8 @@ namespace Utility
                             {
                                 // Only commas are escaped; names and other characters are sent as
                                 // given, and the body is converted to ASCII.
-                                String vvv = Regex.Replace(value, ",", "%2C");
-                                postDataString += String.Format("{0}={1}&", name, vvv);
+                                String escapedValue = Regex.Replace(value, ",", "%2C");
+                                postDataString += String.Format("{0}={1}&", name, escapedValue);
                             }
                         }
                         byte[] postBytes = Encoding.ASCII.GetBytes(postDataString);
@@ -280,8 +279,7 @@ namespace Utility
                 }
                 catch (WebException)
                 {
-                    String reterror = "";
-                    return reterror;
+                    return "";
                 }
             }
         }
@@ -304,8 +302,7 @@ namespace Utility
                         if (this.m_retryCount >= this.maxRetryTime)
                         {
                             this.emitHtmlGetFailed(url);
-                            Bitmap retcanceled = null;
-                            return retcanceled;
+                            return null;
                         }
                         if (this.m_retryCount > 0)
                         {
@@ -357,8 +354,7 @@ namespace Utility
                 }
                 catch (WebException)
                 {
-                    Bitmap reterror = null;
-                    return reterror;
+                    return null;
                 }
             }
         }
