@@ -142,8 +142,8 @@ namespace Data
 
                 //zipCodeの除去
                 var rm = Regex.Match(m_address, "^([0-9]{3}-[0-9]{4})");
-                // Groups.Count is 2 even when the match fails, and the failed group's value is "",
-                // so this branch also runs on no match.
+                // A failed match has only group 0, so this branch runs only when the address starts
+                // with a zip code.
                 if (rm.Groups.Count == 2)
                 {
                     zipCode = rm.Groups[1].Value;

@@ -101,8 +101,7 @@ namespace DataGetter
 
 				// 会社名とURLぽリンクを取得
 				Match nameMatch = Regex.Match(nameBlock, "<a href=\"([^\"]+?)\"[^>]*?>([^<]+?)</a>");
-				// A Match always has three groups here even on failure, so this does not filter
-				// out rows without a link.
+				// A failed match has only group 0, so rows without a link are skipped.
 				if(nameMatch.Groups.Count == 3)
 				{
 					string url = HTMLParser.getAbsoluteURL(kBaseUrl, nameMatch.Groups[1].Value);

@@ -122,8 +122,7 @@ namespace DataGetter
             foreach (Match match in matches)
             {
                 var matches2 = Regex.Match(match.Groups[1].Value, @"<a href=""([^""]+?)""[^>]*?>([^<]+?)</a>");
-                // A Match always has three groups for this pattern, even when it fails, so a
-                // failed match adds a city with an empty name and URL.
+                // A failed match has only group 0, so a cell without a link adds no city.
                 if (matches2.Groups.Count == 3)
                 {
                     var cityUrl = HTMLParser.getAbsoluteURL(kBaseUrl, matches2.Groups[1].Value);

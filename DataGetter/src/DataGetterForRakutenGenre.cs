@@ -73,8 +73,8 @@ namespace DataGetter
                 string block = mch.Groups[1].Value;
                 Match mch2 = Regex.Match( block, @"<b><a href=""(.+?)""><font.+?>(.+?)</font>",
                                 RegexOptions.IgnoreCase );
-                // Groups.Count is three even when the match fails, so this branch is taken for
-                // every cell and the child branch below is never reached.
+                // A failed match has only group 0, so cells without a bold link go to the child
+                // branch below.
                 if ( mch2.Groups.Count == 3 )
                 {
                     //親ジャンル

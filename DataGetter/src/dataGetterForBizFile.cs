@@ -277,8 +277,7 @@ namespace DataGetter
                 m2 = Regex.Match(m.Groups[1].Value, @"<td>(.+?)</td>.+?<td>(.+?)</td>",
                     RegexOptions.IgnoreCase | RegexOptions.Singleline);
 
-                // Groups.Count is fixed by the pattern at 3 even when the match fails, so a failed
-                // match gets this far with empty values that the empty check below then drops.
+                // A failed match has only group 0, so rows without two cells are skipped.
                 if (m2.Groups.Count == 3)
                 {
                     string item, itemValue;
