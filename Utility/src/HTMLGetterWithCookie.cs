@@ -165,12 +165,13 @@ namespace Utility
             lock (this)
             {
                 String prevUrl = (this.pageUri == null) ? "" : this.pageUri.ToString();
+                Encoding enc = Encoding.GetEncoding(encoding);
                 String query = "";
                 foreach (String name in getArg.AllKeys)
                 {
                     foreach (String value in getArg.GetValues(name))
                     {
-                        query += String.Format("{0}={1}&", TextUtl.UrlEncode(name, Encoding.GetEncoding(encoding)), TextUtl.UrlEncode(value, Encoding.GetEncoding(encoding)));
+                        query += String.Format("{0}={1}&", TextUtl.UrlEncode(name, enc), TextUtl.UrlEncode(value, enc));
                     }
                 }
                 if (query.Length > 0)
