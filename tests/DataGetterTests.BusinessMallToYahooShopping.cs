@@ -68,6 +68,8 @@ namespace Tests
 
             string csv = tickAndCollectIntoLog(api, panel, 2, maker.Nodes[0]);
             Assert.Contains("\"〒104-0061\",\"東京都中央区銀座3-4-5\",\"03-3562-1111\",\"03-3562-1112\",\"info@minato.example.jp\"", line(csv, "食品工房みなと株式会社"));
+            // The continuation link is relative to the detail page, not the list page.
+            Assert.Contains("\"食品, 飲料, \",\"菓子製造\"", line(csv, "食品工房みなと株式会社"));
             Assert.Contains("\"〒530-0001\",\"大阪府大阪市北区梅田1-1-1\",\"06-6341-2222\",\"\",\"sales@naniwa.example.jp\"", line(csv, "株式会社なにわ製菓"));
         }
 

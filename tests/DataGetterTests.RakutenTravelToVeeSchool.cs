@@ -131,6 +131,8 @@ namespace Tests
             Assert.Equal("search?cid=2084&displayNum=10", genres[0].Tag);
             var prefs = panel.getTreeNodeData(DataType.Address).Cast<TreeNode>().ToArray();
             Assert.Equal(new[] { "東京都:13", "大阪府:27" }, prefs.Select(n => n.Text + ":" + n.Tag));
+            // The prefecture fetch's cover lies over the prefecture list.
+            Assert.Equal(((Control)LicenceTests.field(panel, "tree2")).Bounds, ((Control)LicenceTests.field(panel, "blockPanelGettingTree2")).Bounds);
 
             genres[0].Checked = true;
             prefs[0].Checked = true;
